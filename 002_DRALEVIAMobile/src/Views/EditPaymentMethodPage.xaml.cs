@@ -1,0 +1,29 @@
+using DRALEVIA.Mobile.Controls;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace DRALEVIA.Mobile.Views
+{
+    [XamlCompilationOptions(Compilation = XamlCompilationOptions.Compile)]
+    public partial class EditPaymentMethodPage : ContentPageBase
+    {
+        public EditPaymentMethodPage()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            // Sets the nickname keyboard's return key to Next so that pressing it moves on to the
+            // expiry-date picker.
+            txtNickName.ReturnType = ReturnType.Next;
+            txtNickName.NextView = expirationDate;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+        }
+    }
+}

@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using DRALEVIA.Services.Client.Api;
+using DRALEVIA.Services.Client.Models;
+
+namespace DRALEVIA.Mobile.Core.DataServices
+{
+    /// <summary>
+    /// Caches usage records per fetched date range. Each fetch widens the requested range by a
+    /// buffer of periods so nearby paging can be answered from memory.
+    /// </summary>
+    public class UsageDataStore
+    {
+        private string partnerNumber;
+        private string accountNumber;
+        private string esiid;
+        private Dictionary<string, System.Collections.Generic.Dictionary<DateTime, DRALEVIA.Services.Client.Models.UsageInfo>> cachedRanges;
+        private DRALEVIA.Services.Client.Models.GetUsageInfoRequest.GranularityEnum granularity;
+        private bool isCost;
+        private int recordsToBuffer;
+        private DRALEVIA.Services.Client.Api.IConsumptionApi consumptionApi;
+        private System.DateTime minDate = System.DateTime.MinValue;
+        private System.DateTime maxDate = System.DateTime.MaxValue;
+        /// <summary>
+        /// minDate and maxDate bound every request. A value equal to either bound is treated as
+        /// open-ended and is never rounded to a day or hour.
+        /// </summary>
+        public UsageDataStore(
+          DRALEVIA.Services.Client.Api.IConsumptionApi consumptionApi,
+          string partnerNumber,
+          string accountNumber,
+          string esiid,
+          System.DateTime minDate,
+          System.DateTime maxDate,
+          DRALEVIA.Services.Client.Models.GetUsageInfoRequest.GranularityEnum granularity,
+          bool isCost,
+          int recordsToBuffer = 24)
+        {
+            this.consumptionApi = consumptionApi;
+            this.partnerNumber = partnerNumber;
+            this.accountNumber = accountNumber;
+            this.esiid = esiid;
+            this.minDate = minDate;
+            this.maxDate = maxDate;
+            this.granularity = granularity;
+            this.isCost = isCost;
+            this.recordsToBuffer = recordsToBuffer;
+            this.cachedRanges = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>>();
+        }
+
+        public async System.Threading.Tasks.Task<System.Collections.Generic.List<DRALEVIA.Services.Client.Models.UsageInfo>> GetUsage(
+          System.DateTime from,
+          System.DateTime to,
+          int pageSize)
+        {
+            // Clamp the requested range first, so the bound comparisons in the switch below see
+            // the exact minDate or maxDate values.
+            if (from < minDate)
+                from = minDate;
+            if (to > maxDate)
+                to = maxDate;
+
+            DateTime adjustedFrom;
+            DateTime adjustedTo;
+            switch (granularity)
+            {
+                // Day granularity widens to whole days. For example, 3/5 14:20 to 3/7 09:10
+                // becomes 3/5 00:00:00 to 3/7 23:59:59.
+                case GetUsageInfoRequest.GranularityEnum.DAY:
+                    if (from != minDate)
+                        adjustedFrom = new DateTime(from.Year, from.Month, from.Day, 0, 0, 0);
+                    else
+                        adjustedFrom = from;
+                    if (to != maxDate)
+                        adjustedTo = new DateTime(to.Year, to.Month, to.Day, 23, 59, 59);
+                    else
+                        adjustedTo = to;
+                    break;
+                // Hour granularity starts from midnight of the first day but ends at the last
+                // second of the end hour. For example, an end of 09:10 becomes 09:59:59.
+                case GetUsageInfoRequest.GranularityEnum.HOUR:
+                    if (from != minDate)
+                        adjustedFrom = new DateTime(from.Year, from.Month, from.Day, 0, 0, 0);
+                    else
+                        adjustedFrom = from;
+                    if (to != maxDate)
+                        adjustedTo = new DateTime(to.Year, to.Month, to.Day, to.Hour, 59, 59);
+                    else
+                        adjustedTo = to;
+                    break;
+                default:
+                    adjustedFrom = from;
+                    adjustedTo = to;
+                    break;
+            }
+            System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> dictUsages = await GetCachedRange(adjustedFrom, adjustedTo);
+            // A cached range can be wider than the request, so records are filtered back to the
+            // adjusted window. Records without a DisplayedPeriod are dropped, and at most pageSize
+            // records are returned.
+            return dictUsages.Values.Where(x => { DateTime? displayedPeriod = x.DisplayedPeriod; DateTime dateTime = adjustedFrom; return displayedPeriod.HasValue && displayedPeriod.GetValueOrDefault() >= dateTime && ((displayedPeriod = x.DisplayedPeriod).HasValue && displayedPeriod.GetValueOrDefault() <= adjustedTo); })
+.Take(pageSize)
+.ToList();
+        }
+
+        private async Task<Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>> GetCachedRange(System.DateTime from, System.DateTime to)
+        {
+            string cacheKey = GetCacheKey(from, to);
+            System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> dictCachedRange = null;
+            // The first cached key whose range fully contains the request wins. Partial overlaps
+            // are not merged and cause a new fetch.
+            foreach (string str in cachedRanges.Keys)
+            {
+                // Keys are built by GetCacheKey as "from|to", so splitting on '|' yields exactly
+                // the two bounds.
+                string[] strArray = str.Split('|');
+                DateTime result1 = DateTime.Parse(strArray[0], null, System.Globalization.DateTimeStyles.RoundtripKind);
+                DateTime result2 = DateTime.Parse(strArray[1], null, System.Globalization.DateTimeStyles.RoundtripKind);
+                if (from >= result1 && to <= result2)
+                {
+                    dictCachedRange = cachedRanges[str];
+                    break;
+                }
+            }
+            if (dictCachedRange == null)
+            {
+                Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> result = await FetchAndCacheUsageData(from, to);
+                dictCachedRange = result;
+            }
+            return dictCachedRange;
+        }
+
+        private async Task<Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>> FetchAndCacheUsageData(
+          System.DateTime from,
+          System.DateTime to)
+        {
+            int num1;
+            int num2;
+            // By default the buffer is split evenly before and after the range. At minDate all of
+            // it goes after, and at maxDate nothing goes after. With the default of 24, that is 12
+            // periods each side.
+            if (from > minDate)
+            {
+                num1 = recordsToBuffer / 2;
+                num2 = to < maxDate ? recordsToBuffer / 2 : 0;
+            }
+            else
+            {
+                num1 = 0;
+                num2 = to < maxDate ? recordsToBuffer : 0;
+            }
+            // If a cached range starts one day after this one, or the range reaches maxDate, all
+            // buffering goes backward. Otherwise, if one ends a day before, or the range starts at
+            // minDate, all of it goes forward.
+            if (cachedRanges.Keys.Any(x => x.StartsWith(from.AddDays(1.0).ToString(), StringComparison.Ordinal)) || to >= maxDate)
+            {
+                num1 = recordsToBuffer;
+                num2 = 0;
+            }
+            else if (cachedRanges.Keys.Any(x => x.EndsWith(to.AddDays(-1.0).ToString(), StringComparison.Ordinal)) || from <= minDate)
+            {
+                num1 = 0;
+                num2 = recordsToBuffer;
+            }
+            System.DateTime adjustedFrom = from;
+            System.DateTime adjustedTo = to;
+            // The buffer counts periods of the current granularity: days, hours, or months for any
+            // other granularity.
+            switch (granularity)
+            {
+                case GetUsageInfoRequest.GranularityEnum.DAY:
+                    adjustedFrom = from.AddDays((double)(num1 * -1));
+                    adjustedTo = to.AddDays((double)num2);
+                    break;
+                case GetUsageInfoRequest.GranularityEnum.HOUR:
+                    adjustedFrom = from.AddHours((double)(num1 * -1));
+                    adjustedTo = to.AddHours((double)num2);
+                    break;
+                default:
+                    adjustedFrom = from.AddMonths(num1 * -1);
+                    adjustedTo = to.AddMonths(num2);
+                    break;
+            }
+            // The buffered range is clamped again so the service is never asked for data outside
+            // minDate and maxDate.
+            if (adjustedFrom < minDate)
+                adjustedFrom = minDate;
+            if (adjustedTo > maxDate)
+                adjustedTo = maxDate;
+
+            // The page size is twice recordsToBuffer, starting at page 0 and sorted newest first.
+            GetUsageInfoRequest getUsageInfoRequest1 = new GetUsageInfoRequest(partnerNumber, accountNumber, esiid, new DateTime?(adjustedFrom), new DateTime?(adjustedTo), new GetUsageInfoRequest.GranularityEnum?(granularity), new bool?(isCost), new int?(recordsToBuffer * 2), new int?(0), new GetUsageInfoRequest.SortDirectionEnum?(GetUsageInfoRequest.SortDirectionEnum.DESC));
+            GetUsageInfoResponse response = await consumptionApi.ConsumptionGetUsageAsync(getUsageInfoRequest1);
+            System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> result = new System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>();
+            // Records are kept only if at least one has a non-zero cost and non-zero usage, or a
+            // null value. If all are zero, an empty dictionary is cached for the range instead.
+            if (response?.Records != null && response.Records.Any(ui =>
+            {
+                double? cost = ui.Cost;
+                double num = 0.0;
+                return (cost.GetValueOrDefault() != num || !cost.HasValue) && ((cost = ui.TotalUsage).GetValueOrDefault() != num || !cost.HasValue);
+            }))
+            {
+                // Records are keyed by period, so a duplicate period keeps the last record. A
+                // record with a null DisplayedPeriod throws here.
+                foreach (UsageInfo record in response.Records)
+                    result[record.DisplayedPeriod.Value] = record;
+
+            }
+            // The key uses the buffered bounds, not the requested ones, so later requests inside
+            // the buffer hit this entry.
+            string cacheKey = GetCacheKey(adjustedFrom, adjustedTo);
+            cachedRanges[cacheKey] = result;
+            return result;
+        }
+
+        private string GetCacheKey(System.DateTime from, System.DateTime to)
+        {
+            return string.Format("{0}|{1}", from, to);
+        }
+    }
+}

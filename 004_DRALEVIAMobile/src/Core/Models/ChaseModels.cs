@@ -1,0 +1,9 @@
+namespace DRALEVIA.Mobile.Core.Models
+{
+    public class ChaseModels
+    {
+        public ChaseModels()
+        {
+        }
+    }
+}

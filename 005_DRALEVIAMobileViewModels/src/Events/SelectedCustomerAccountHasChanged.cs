@@ -1,0 +1,12 @@
+using Prism.Events;
+using DRALEVIA.Mobile.Core.Models;
+
+namespace DRALEVIA.Mobile.ViewModels.Events
+{
+    /// <summary>
+    /// Payload is the user profile of the account now selected.
+    /// </summary>
+    public class SelectedCustomerAccountHasChanged : PubSubEvent<UserProfile>
+    {
+    }
+}
