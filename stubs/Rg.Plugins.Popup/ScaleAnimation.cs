@@ -1,0 +1,36 @@
+// Stand-in for Rg.Plugins.Popup's ScaleAnimation: the animation settings a PopupPage's XAML gives.
+using Rg.Plugins.Popup.Enums;
+using Xamarin.Forms;
+
+namespace Rg.Plugins.Popup.Animations
+{
+    public class ScaleAnimation
+    {
+        public uint DurationIn { get; set; }
+
+        public uint DurationOut { get; set; }
+
+        public Easing EasingIn { get; set; }
+
+        public Easing EasingOut { get; set; }
+
+        public bool HasBackgroundAnimation { get; set; }
+
+        public MoveAnimationOptions PositionIn { get; set; }
+
+        public MoveAnimationOptions PositionOut { get; set; }
+
+        public double ScaleIn { get; set; }
+
+        public double ScaleOut { get; set; }
+    }
+}
+
+namespace Rg.Plugins.Popup.Enums
+{
+    public enum MoveAnimationOptions
+    {
+        Center,
+        Bottom
+    }
+}
