@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using DRALEVIA.Mobile.Interfaces;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

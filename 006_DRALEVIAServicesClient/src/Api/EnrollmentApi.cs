@@ -358,5 +358,40 @@ namespace DRALEVIA.Services.Client.Api
 				responseHttp.Headers.ToDictionary(x => x.Key, x => x.Value.ToString()),
 				(ChangePlanResponse) responseData);
 		}
+
+		/// <exception cref="DRALEVIA.Services.Client.Client.ApiException">Thrown when fails to make API call</exception>
+		/// <returns>Task</returns>
+		public async System.Threading.Tasks.Task RenewPlan()
+		{
+			// The request has no body and the response carries no data.
+			var path_ = "./enrollment/renewplan";
+
+			var pathParams = new Dictionary<String, String>();
+			var fileParams = new Dictionary<String, FileParameter>();
+			var queryParams = new List<KeyValuePair<String, String>>();
+			var headerParams = new Dictionary<String, String>(this.Configuration.DefaultHeader);
+			var formParams = new Dictionary<String, String>();
+			Object postBody = null;
+
+			// to determine the Content-Type header
+			string[] httpContentTypes = new string[] {
+				"application/json", 
+				"text/json" 
+			};
+			String httpContentType = this.Configuration.V2ApiClient.SelectHeaderContentType(httpContentTypes);
+
+			var response = await this.Configuration.V2ApiClient.CallApiAsync(path_,
+				Method.POST,
+				queryParams, postBody, headerParams, formParams, fileParams,
+				pathParams, httpContentType);
+
+			IRestResponse responseHttp = response as IRestResponse;
+
+			if (ExceptionFactory != null)
+			{
+				Exception exception = ExceptionFactory("RenewPlan", responseHttp);
+				if (exception != null) throw exception;
+			}
+		}
 	}
 }

@@ -58,6 +58,60 @@ namespace DRALEVIA.Services.Client.Client
             return await RestClient.Execute(request).ConfigureAwait(false);
         }
 
+        // Request scheme of the API classes (all but LoginApi and EnrollmentApi, whose paths stay
+        // their own): every call goes to "./api/{Area}/{Operation}" relative to the configuration's
+        // base path. Area is the interface name without the leading I and the trailing Api
+        // (ICustomerApi -> Customer); Operation is the method name without the Area prefix and
+        // without the Async suffix (CustomerGetUserBPAsync -> ./api/Customer/GetUserBP,
+        // GetUsernameByEmailAsync -> ./api/Customer/GetUsernameByEmail); the sync, async and
+        // WithHttpInfo forms of one operation share its path. Simple arguments (string,
+        // numbers, bool as true/false, enums by name, DateTime as yyyy-MM-dd'T'HH:mm:ss) go as query
+        // parameters named exactly as the C# parameters, nulls left out. One request-object argument
+        // goes as the JSON body and makes the call a POST; with no body it is a GET. The answer is
+        // JSON, except Stream and byte[] results, which are the raw body.
+        /// <summary>
+        /// Makes the HTTP request of an API class and reads its answer as T.
+        /// </summary>
+        /// <param name="accessor">The API object: its Configuration.DefaultHeader and ExceptionFactory are used.</param>
+        /// <param name="methodName">The name handed to the ExceptionFactory.</param>
+        public async Task<ApiResponse<T>> CallApiAsync<T>(IApiAccessor accessor, String methodName, Method method, String path,
+            Dictionary<String, String> pathParams, IDictionary<String, Object> queryParams, Object body)
+        {
+            var headerParams = new Dictionary<String, String>(accessor.Configuration.DefaultHeader);
+            String httpContentType = SelectHeaderContentType(new String[] { "application/json", "text/json" });
+            String httpHeaderAccept = SelectHeaderAccept(new String[] { "application/json", "text/json", "application/xml", "text/xml", "text/html" });
+            if (httpHeaderAccept != null)
+                headerParams.Add("Accept", httpHeaderAccept);
+
+            var query = new List<KeyValuePair<String, String>>();
+            foreach (var param in queryParams ?? new Dictionary<String, Object>())
+            {
+                if (param.Value == null)
+                    continue;
+                String value = param.Value is DateTime ? ((DateTime)param.Value).ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
+                    : param.Value is bool ? ((bool)param.Value ? "true" : "false")
+                    : Convert.ToString(param.Value, System.Globalization.CultureInfo.InvariantCulture);
+                query.Add(new KeyValuePair<String, String>(param.Key, value));
+            }
+
+            Object postBody = body != null && body.GetType() != typeof(byte[]) ? Serialize(body) : body;
+
+            var response = (IRestResponse)await CallApiAsync(path, method, query, postBody, headerParams,
+                new Dictionary<String, String>(), new Dictionary<String, FileParameter>(),
+                pathParams ?? new Dictionary<String, String>(), httpContentType).ConfigureAwait(false);
+
+            // The factory sees the answer before its body is read.
+            if (accessor.ExceptionFactory != null)
+            {
+                Exception exception = accessor.ExceptionFactory(methodName, response);
+                if (exception != null) throw exception;
+            }
+
+            return new ApiResponse<T>((int)response.StatusCode,
+                response.Headers.ToDictionary(x => x.Key, x => x.Value.ToString()),
+                (T)Deserialize(response, typeof(T), false));
+        }
+
         /// <summary>
         /// Deserializes the JSON string into a proper object; byte[], Stream and String take the body as it is.
         /// </summary>

@@ -1,6 +1,6 @@
 using System;
 using Newtonsoft.Json;
-using DRALEVIA.Services.Client.Models.CustomerData;
+using static DRALEVIA.Services.Client.Models.CustomerData;
 
 namespace DRALEVIA.Services.Client.Converters
 {

@@ -22,6 +22,10 @@ namespace DRALEVIA.Services.Client.Models
         [JsonConverter(typeof(StringEnumConverter))]
         public enum BillingTypeEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            BILLONLINEBILLNOT = PaperLess,
+
             /// <summary>
             /// Enum PaperLess for value: PaperLess
             /// </summary>

@@ -75,6 +75,11 @@ namespace DRALEVIA.Services.Client.Models
         [DataMember(Name="PersonPartnerNumber", EmitDefaultValue=false)]
         public string PersonPartnerNumber { get; set; }
 
+        /// <summary>
+        /// Gets or Sets PartnerNumber (the split payment sets this one).
+        /// </summary>
+        [DataMember(Name="PartnerNumber", EmitDefaultValue=false)]
+        public string PartnerNumber { get; set; }
 
         /// <summary>
         /// Gets or Sets SuperUser

@@ -27,6 +27,10 @@ namespace DRALEVIA.Services.Client.Models
         [JsonConverter(typeof(StringEnumConverter))]
         public enum LanguageEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            _1 = English,
+
             /// <summary>
             /// Enum English for value: English
             /// </summary>
@@ -58,6 +62,10 @@ namespace DRALEVIA.Services.Client.Models
         [JsonConverter(typeof(StringEnumConverter))]
         public enum UserLevelEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            _4 = ResidentialAccount,
+
             /// <summary>
             /// Enum ViewOnlyUser for value: ViewOnlyUser
             /// </summary>

@@ -383,6 +383,10 @@ namespace DRALEVIA.Services.Client.Models
         [JsonConverter(typeof(StringEnumConverter))]
         public enum TenderTypeEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            Undetermined = None,
+
             /// <summary>
             /// Enum None for value: None
             /// </summary>
@@ -445,6 +449,11 @@ namespace DRALEVIA.Services.Client.Models
         [JsonConverter(typeof(StringEnumConverter))]
         public enum ChannelEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            Mobile = IOS,
+            Mobile4android = Android,
+
             /// <summary>
             /// Enum Web for value: Web
             /// </summary>

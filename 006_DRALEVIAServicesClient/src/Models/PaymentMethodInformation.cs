@@ -26,6 +26,11 @@ namespace DRALEVIA.Services.Client.Models
         
         public enum TenderEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            CheckingSavings = Bank,
+            CreditCard = Credit,
+
             /// <summary>
             /// Enum None for "None"
             /// </summary>
@@ -66,7 +71,9 @@ namespace DRALEVIA.Services.Client.Models
             /// Enum Phone for "Phone"
             /// </summary>
             [EnumMember(Value = "Phone")]
-            Phone = 6
+            Phone = 6,
+            _4 = Bank,
+            _5 = Credit
         }
 
         /// <summary>
@@ -81,6 +88,12 @@ namespace DRALEVIA.Services.Client.Models
         
         public enum PaymentTypeEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            CC = Card,
+            CreditCard = Card,
+            BA = Bank,
+
             /// <summary>
             /// Enum Card for "Card"
             /// </summary>
@@ -97,7 +110,12 @@ namespace DRALEVIA.Services.Client.Models
             /// Enum Wallet for "Wallet"
             /// </summary>
             [EnumMember(Value = "Wallet")]
-            Wallet = 2
+            Wallet = 2,
+            _0 = Card,
+            BankAccount = Bank,
+            AccountNumber = Bank,
+            _1 = Bank,
+            DIGITALWALLET = Wallet
         }
 
         /// <summary>

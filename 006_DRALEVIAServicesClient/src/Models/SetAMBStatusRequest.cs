@@ -19,6 +19,10 @@ namespace DRALEVIA.Services.Client.Models {
         [JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))]
         public enum LanguagePreferenceEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            EN = English,
+
             /// <summary>
             /// Enum English for "English"
             /// </summary>
@@ -48,6 +52,11 @@ namespace DRALEVIA.Services.Client.Models {
         [JsonConverter(typeof(Newtonsoft.Json.Converters.StringEnumConverter))]
         public enum ChannelEnum
         {
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            MOBILEIOS = IOS,
+            MOBILEANDROID = Android,
+
             /// <summary>
             /// Enum Web for "Web"
             /// </summary>

@@ -92,7 +92,10 @@ namespace DRALEVIA.Services.Client.Models
             /// Enum Other for value: Other
             /// </summary>
             [EnumMember(Value = "Other")]
-            Other = 6            
+            Other = 6,
+            // Other names callers use (no EnumMember of their own). Where each stands decides which
+            // name Newtonsoft writes for a value: placed so it writes the EnumMember text.
+            Mob = MobileWeb
         }
         
         

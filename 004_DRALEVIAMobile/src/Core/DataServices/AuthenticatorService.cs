@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using DRALEVIA.Mobile.Common;
 using DRALEVIA.Mobile.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Models;
 using Unity;
@@ -38,7 +38,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
         }
 
         [Dependency]
-        public Configuration Configuration { get; set; }
+        public Mobile.Models.Configuration Configuration { get; set; }
 
 
         public async Task<string> AuthenticateAsync(string userName, string password)

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using DRALEVIA.Mobile.Common;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Client;
 using DRALEVIA.Services.Client.Models;
@@ -147,13 +147,13 @@ namespace DRALEVIA.Mobile.Core.DataServices
         {
             switch (selectedPaymentMethod.PaymentType)
             {
-                case PaymentMethodInformation.PaymentTypeEnum.CC:
+                case PaymentMethodInformation.PaymentTypeEnum.Card:
                     {
                         var cardEnrollmentResult = await this.SetupAutoPayCardInformation(paymentMethodService, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
                         return cardEnrollmentResult;
                     }
 
-                case PaymentMethodInformation.PaymentTypeEnum.BA:
+                case PaymentMethodInformation.PaymentTypeEnum.Bank:
                     {
                         var bankEnrollmentResult = await this.SetupAutoPayBankAccountInformation(paymentMethodService, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
                         return bankEnrollmentResult;
@@ -191,7 +191,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
             {
                 Identity = businessPartnerIdentity,
                 AccountNumber = UserProfile.SelectedAccountNumber,
-                Channel = SetupAutoPayRequest.ChannelEnum.Mob,
+                Channel = SetupAutoPayRequest.ChannelEnum.MobileWeb,
                 LanguagePreference = SetupAutoPayRequest.LanguagePreferenceEnum.English,
                 MakeOneTimePayment = oneTimePaymentRequired,
                 OneTimePaymentAmount = Convert.ToDouble(pendingBalanceAmount),
@@ -238,7 +238,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 ImpersonateUserName = UserProfile.UserName,
                 UserName = UserProfile.UserName,
                 LanguagePreference = SetupAutoPayRequest.LanguagePreferenceEnum.English,
-                Channel = SetupAutoPayRequest.ChannelEnum.Mob,
+                Channel = SetupAutoPayRequest.ChannelEnum.MobileWeb,
                 PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
             };
             var serviceresult = await paymentApi.PaymentMethodsSetupAutoPayBankAccountAsync(payMethodRequest);

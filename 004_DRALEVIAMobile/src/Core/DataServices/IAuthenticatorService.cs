@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 
 namespace DRALEVIA.Mobile.Core.DataServices
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using DRALEVIA.Mobile.Core.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 
 namespace DRALEVIA.Mobile.Core.DataServices
 {

@@ -10,7 +10,7 @@ using DRALEVIA.Mobile.Core.Common;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.Core.Unity;
 using DRALEVIA.Mobile.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Client;
 using DRALEVIA.Services.Client.Models;

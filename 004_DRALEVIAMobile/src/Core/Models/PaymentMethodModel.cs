@@ -62,9 +62,9 @@ namespace DRALEVIA.Mobile.Core.Models
         /// All three flags are false when PaymentType is null, so a method with no type is none of
         /// bank, card or wallet.
         /// </summary>
-        public bool IsBank => PaymentType.HasValue && PaymentType.Value == PaymentMethodInformation.PaymentTypeEnum.BankAccount;
+        public bool IsBank => PaymentType.HasValue && PaymentType.Value == PaymentMethodInformation.PaymentTypeEnum.Bank;
 
-        public bool IsCard => PaymentType.HasValue && PaymentType.Value == PaymentMethodInformation.PaymentTypeEnum.CreditCard;
+        public bool IsCard => PaymentType.HasValue && PaymentType.Value == PaymentMethodInformation.PaymentTypeEnum.Card;
 
         public bool IsWallet => PaymentType.HasValue && PaymentType.Value == PaymentMethodInformation.PaymentTypeEnum.Wallet;
 

@@ -8,6 +8,8 @@ namespace DRALEVIA.Mobile.Core.Unity
         PerResolve,
         PerHierarchicalParent,
         PerThread,
-        PerApplication
+        PerApplication,
+        Singleton = PerApplication,
+        Transient = PerResolve
     }
 }

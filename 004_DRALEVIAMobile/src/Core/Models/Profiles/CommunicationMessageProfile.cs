@@ -6,7 +6,7 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
     /// <summary>
     /// Maps service message records to app models, turning missing flags into false.
     /// </summary>
-    public class CommunicationMessageProfile : Profile
+    public class CommunicationMessageProfile : AutoMapper.Profile
     {
         public CommunicationMessageProfile()
         {

@@ -9,7 +9,7 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
     /// <summary>
     /// Maps service account and address data into the app's account and address models.
     /// </summary>
-    public class ContractAccountProfile : Profile
+    public class ContractAccountProfile : AutoMapper.Profile
     {
         public ContractAccountProfile()
         {

@@ -7,7 +7,7 @@ using DRALEVIA.Services.Client.Models;
 
 namespace DRALEVIA.Mobile.Core.Models.Profiles
 {
-	public class PaymentProfile : Profile
+	public class PaymentProfile : AutoMapper.Profile
 	{
 		public PaymentProfile()
 		{

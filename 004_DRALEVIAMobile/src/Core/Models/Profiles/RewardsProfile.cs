@@ -7,7 +7,7 @@ using DRALEVIA.Services.Client.Models;
 
 namespace DRALEVIA.Mobile.Core.Models.Profiles
 {
-	public class RewardsProfile : Profile
+	public class RewardsProfile : AutoMapper.Profile
 	{
 		public RewardsProfile()
 		{

@@ -1,0 +1,75 @@
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace DRALEVIA.Services.Client.Models
+{
+    /// <summary>
+    /// Replaces the primary email address and phone number of a customer.
+    /// </summary>
+    [DataContract]
+    public class UpdateCustomerContactDataRequest
+    {
+        /// <summary>
+        /// Defines LanguagePreference
+        /// </summary>
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum LanguagePreferenceEnum
+        {
+            /// <summary>
+            /// Enum English for value: English
+            /// </summary>
+            [EnumMember(Value = "English")]
+            English = 0
+        }
+
+        /// <summary>
+        /// Defines Channel
+        /// </summary>
+        [JsonConverter(typeof(StringEnumConverter))]
+        public enum ChannelEnum
+        {
+            /// <summary>
+            /// Enum iOS for value: iOS
+            /// </summary>
+            [EnumMember(Value = "iOS")]
+            iOS = 0,
+
+            /// <summary>
+            /// Enum Android for value: Android
+            /// </summary>
+            [EnumMember(Value = "Android")]
+            Android = 1
+        }
+
+        /// <summary>
+        /// Gets or Sets PartnerNumber
+        /// </summary>
+        [DataMember(Name="PartnerNumber", EmitDefaultValue=false)]
+        public string PartnerNumber { get; set; }
+
+        /// <summary>
+        /// Gets or Sets PrimaryEmailAddress
+        /// </summary>
+        [DataMember(Name="PrimaryEmailAddress", EmitDefaultValue=false)]
+        public string PrimaryEmailAddress { get; set; }
+
+        /// <summary>
+        /// Gets or Sets PrimaryPhoneNumber
+        /// </summary>
+        [DataMember(Name="PrimaryPhoneNumber", EmitDefaultValue=false)]
+        public string PrimaryPhoneNumber { get; set; }
+
+        /// <summary>
+        /// Gets or Sets LanguagePreference
+        /// </summary>
+        [DataMember(Name="LanguagePreference", EmitDefaultValue=false)]
+        public LanguagePreferenceEnum? LanguagePreference { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Channel
+        /// </summary>
+        [DataMember(Name="Channel", EmitDefaultValue=false)]
+        public ChannelEnum? Channel { get; set; }
+    }
+}
