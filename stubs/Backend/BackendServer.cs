@@ -37,6 +37,16 @@ namespace Backend
             SitecoreArea.Map(app, store);
             UserArea.Map(app, store);
             CustomerArea.Map(app, store);
+            CustomerAccountArea.Map(app, store);
+            ProfileAndSettingsArea.Map(app, store);
+            ConsumptionPreferencesArea.Map(app, store);
+            BillingArea.Map(app, store);
+            PaymentArea.Map(app, store);
+            PaymentMethodsArea.Map(app, store);
+            RewardsArea.Map(app, store);
+            PlanArea.Map(app, store);
+            ConsumptionArea.Map(app, store);
+            EnrollmentArea.Map(app, store);
             return app;
         }
     }

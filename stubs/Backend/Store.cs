@@ -34,6 +34,9 @@ namespace Backend
         public DateTime Expires { get; set; }
     }
 
+    // A mail the services "sent" (kept in the store's outbox, nothing leaves the machine).
+    public record SentMail(string To, string Subject, string Body);
+
     public class Store
     {
         public const string SessionCookie = ".AspNet.Cookies";
@@ -47,6 +50,11 @@ namespace Backend
         public List<Item> Roots { get; } = new List<Item>();
         public string MenuPath { get; set; }
         public string MaintenanceItemPath { get; set; }
+        public List<SentMail> Outbox { get; } = new List<SentMail>();
+        // User names whose security answer was just validated: each may set a new password once.
+        public HashSet<string> PasswordResets { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        // Contract accounts whose holder just proved who he is: each may get an online account.
+        public HashSet<string> VerifiedAccounts { get; } = new HashSet<string>();
 
         public List<Customer> Customers => Seed.Customers;
 

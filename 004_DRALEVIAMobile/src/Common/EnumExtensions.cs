@@ -25,5 +25,22 @@ namespace DRALEVIA.Mobile.Common
                 ?? member?.GetCustomAttribute<EnumMemberAttribute>()?.Value
                 ?? name;
         }
+
+        /// <summary>
+        /// The member whose name (any case) or GetStringValue text matches value; Enum.Parse's
+        /// error for text that matches none.
+        /// </summary>
+        public static T Parse<T>(this string value) where T : struct, Enum
+        {
+            foreach (T member in Enum.GetValues(typeof(T)))
+            {
+                if (string.Equals(member.GetStringValue(), value, StringComparison.OrdinalIgnoreCase))
+                {
+                    return member;
+                }
+            }
+
+            return (T)Enum.Parse(typeof(T), value, true);
+        }
     }
 }

@@ -17,6 +17,18 @@ namespace DRALEVIA.Services.Client.Models
         [JsonConverter(typeof(StringEnumConverter))]
         public enum GranularityEnum
         {
+            // Month and Day stand before Monthly and Daily on purpose: Newtonsoft writes the name a
+            // binary search over the value-sorted names hits, and this order makes it hit Monthly and Daily.
+            /// <summary>
+            /// Another name callers use for Monthly (the same value).
+            /// </summary>
+            Month = Monthly,
+
+            /// <summary>
+            /// Another name callers use for Daily (the same value).
+            /// </summary>
+            Day = Daily,
+
             /// <summary>
             /// Enum Monthly for value: Monthly
             /// </summary>
@@ -40,16 +52,6 @@ namespace DRALEVIA.Services.Client.Models
             /// </summary>
             [EnumMember(Value = "Hour")]
             Hour = 3,
-
-            /// <summary>
-            /// Another name callers use for Monthly (the same value).
-            /// </summary>
-            Month = Monthly,
-
-            /// <summary>
-            /// Another name callers use for Daily (the same value).
-            /// </summary>
-            Day = Daily,
 
             /// <summary>
             /// Another name callers use for Daily (the same value).

@@ -1,5 +1,6 @@
 // Stand-in for the DRALEVIA REST services, area Sitecore (ISitecoreApi): the content the app caches, the menu,
-// the maintenance notice and the taxonomy lists.
+// the maintenance notice, the taxonomy lists (security questions among them), whether a user name is taken, the
+// outage numbers and the energy-saving tips.
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
@@ -63,6 +64,18 @@ namespace Backend.Areas
 
             area.MapGet("/GetTaxonomyItemsByNode", (string node) =>
                 Results.Json(node != null && store.Seed.Taxonomy.TryGetValue(node, out var names) ? names : new List<string>()));
+
+            // Success when an online account has the user name (registration: the name is taken).
+            area.MapGet("/FindUserByName", (string userName) =>
+                string.IsNullOrWhiteSpace(userName) ? CustomerArea.Fail(400, "The user name is missing.")
+                : PaymentSide.Status(store.CustomerByUsername(userName.Trim()) != null));
+
+            area.MapGet("/GetSecurityQuestions", () =>
+                Results.Json(store.Seed.Taxonomy.TryGetValue("Security Questions", out var questions) ? questions : new List<string>()));
+
+            area.MapGet("/GetReportOutages", () => Results.Json(store.Seed.Outages));
+
+            area.MapGet("/GetBrightIdeas", () => Results.Json(store.Seed.BrightIdeas));
         }
 
         // The app's ContentItem: the item's fields, "__Revision" among them.
