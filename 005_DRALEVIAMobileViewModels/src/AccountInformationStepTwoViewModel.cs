@@ -249,7 +249,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 if (validationResult.IsValid)
                 {
-                    var CreateAccountRequest = new CreateOnlineAccountRequest { BusinessPartnerDetailInformation = new BusinessPartnerInformation { }, UserProfile = new UserProfile { } };
+                    var CreateAccountRequest = new CreateOnlineAccountRequest { BusinessPartnerDetailInformation = new BusinessPartnerInformation { }, UserProfile = new Services.UserProfile { } };
                     CreateAccountRequest.BusinessPartnerDetailInformation.AccountNumber = ValidAccountResult.ContractAccount;
 
 
@@ -339,7 +339,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     // of the partner data copied above.
                     CreateAccountRequest.UserProfile.PaperlessBilling = IspaperlessBilling;
                     CreateAccountRequest.UserProfile.SpecialOffers = HasSpecialOffers;
-                    CreateAccountRequest.UserProfile.Language = UserProfile.LanguageEnum.English;
+                    CreateAccountRequest.UserProfile.Language = Services.Client.Models.UserProfile.LanguageEnum.English;
                     CreateAccountRequest.UserName = UserName;
 
                     // The next step reads the built request under the key "COARequest".

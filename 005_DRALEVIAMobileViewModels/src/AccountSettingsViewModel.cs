@@ -251,7 +251,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 if (account.IsDefaultAccount != this.IsDefault)
                 {
                     // Any platform other than iOS reports the Android channel.
-                    var channel = Common.Helper.CurrentDeviceOS().Equals(AppEnums.DeviceOSEnum.iOS)
+                    var channel = Mobile.Common.Helper.CurrentDeviceOS().Equals(AppEnums.DeviceOSEnum.IOS)
                         ? ChangeDefaultAccountRequest.ChannelEnum.MYAccountiOS
                         : ChangeDefaultAccountRequest.ChannelEnum.MYAccountAndroid;
 

@@ -152,10 +152,10 @@ namespace DRALEVIA.Mobile.ViewModels
                     // Headers are added only when the profile loads successfully; they identify
                     // both the staff user and the impersonated user on later API calls.
                     var authResult = await this.ProfileService.SetCurrentProfile(localAccount, this.UserProfile.AccessToken);
-                    if (authResult == AppEnums.AuthenticationEnum.Profile)
+                    if (authResult == AppEnums.AuthenticationEnum.LoginSuccess)
                     {
-                        Configuration.Default.AddDefaultHeader("Current-User", this.UserProfile.UserName);
-                        Configuration.Default.AddDefaultHeader("Current-Impersonating-User", this.UserProfile.LocalAccount.ImpersonatingUserName);
+                        Services.Client.Client.Configuration.Default.AddDefaultHeader("Current-User", this.UserProfile.UserName);
+                        Services.Client.Client.Configuration.Default.AddDefaultHeader("Current-Impersonating-User", this.UserProfile.LocalAccount.ImpersonatingUserName);
                     }
                 }, false);
 

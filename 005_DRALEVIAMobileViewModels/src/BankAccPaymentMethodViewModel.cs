@@ -14,7 +14,7 @@ using DRALEVIA.Mobile.Common;
 using DRALEVIA.Mobile.Core;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using DRALEVIA.Mobile.ViewModels.Events;
 using DRALEVIA.Mobile.ViewModels.Helpers;
 using DRALEVIA.Mobile.ViewModels.Interface;
@@ -419,7 +419,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     ContractAccountNumber = UserProfile.SelectedAccountNumber,
                     TenderType = PaymentAccountInformation.TenderTypeEnum.Mobile,
                     Username = UserProfile.UserName,
-                    PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.iOS) ? "iOS" : "Android"
+                    PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
                 };
 
                 // The service call runs on the thread pool to keep the UI thread free.

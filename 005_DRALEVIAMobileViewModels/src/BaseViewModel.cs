@@ -13,7 +13,7 @@ using DRALEVIA.Mobile.Common.Extensions;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Models;
 using DRALEVIA.Mobile.Core.Models;
-using DRALEVIA.Mobile.Core.Models.Profile;
+using static DRALEVIA.Mobile.Core.Models.Profile;
 using DRALEVIA.Mobile.ViewModels.Common;
 using DRALEVIA.Mobile.ViewModels.Events;
 using Unity;
@@ -177,13 +177,13 @@ namespace DRALEVIA.Mobile.ViewModels
             SetErrorResult(DefaultErrorPolicy, message);
         }
 
-        [Dependency]
+        [Unity.Dependency]
         public IViewModelExceptionManager ExceptionsManager { get; set; }
-        [Dependency]
+        [Unity.Dependency]
         public IDialogService DialogService { get; set; }
-        [Dependency]
+        [Unity.Dependency]
         public IUserProfileService ProfileService { get; set; }
-        [Dependency]
+        [Unity.Dependency]
         public IEventAggregator EventAggregator { get; set; }
 
         protected List<string> Errors { get; set; }

@@ -14,7 +14,7 @@ using DRALEVIA.Mobile.Core;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using DRALEVIA.Mobile.ViewModels.Events;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Client;

@@ -1,5 +1,5 @@
 using FluentValidation;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using DRALEVIA.Mobile.Core.Models;
 
 namespace DRALEVIA.Mobile.ViewModels

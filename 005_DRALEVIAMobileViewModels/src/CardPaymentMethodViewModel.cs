@@ -13,14 +13,14 @@ using Prism.Navigation;
 using ReactiveUI;
 using Rg.Plugins.Popup.Pages;
 using DRALEVIA.Mobile.Common;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using DRALEVIA.Mobile.Core;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
 
 using DRALEVIA.Mobile.Models;
 
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 
 using DRALEVIA.Mobile.ViewModels.Events;
 using DRALEVIA.Mobile.ViewModels.Helpers;
@@ -529,7 +529,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 };
                 DeviceOSEnum deviceType = Helper.CurrentDeviceOS();
                 // Every device that is not iOS is reported as "Android".
-                addCardRequest.PaymentAccountInformation.PayChannel = deviceType.Equals(DeviceOSEnum.iOS) ? "iOS" : "Android";
+                addCardRequest.PaymentAccountInformation.PayChannel = deviceType.Equals(DeviceOSEnum.IOS) ? "iOS" : "Android";
                 // In this flow the card is not saved. The mapped model, the date and the amount
                 // are carried to the verification page. The leading slash makes this an absolute
                 // Prism navigation, which resets the stack.
@@ -600,7 +600,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 };
                 DeviceOSEnum deviceType = Helper.CurrentDeviceOS();
-                addCardRequest.PaymentAccountInformation.PayChannel = deviceType.Equals(DeviceOSEnum.iOS) ? "iOS" : "Android";
+                addCardRequest.PaymentAccountInformation.PayChannel = deviceType.Equals(DeviceOSEnum.IOS) ? "iOS" : "Android";
 
                 var result = await PerformBusyActionAsync(() =>
                   paymentMethodsManager.InvokeAsync(client =>

@@ -233,9 +233,9 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 if (result.Response.Success.GetValueOrDefault(false))
                 {
-                    DRALEVIA.Mobile.Core.AnalyticsTracker.Track("UpdateProfile", "dralevia.mobile.profile_update");
+                    DRALEVIA.Mobile.Core.AnalyticsTracker.Track("UpdateProfile", "dralevia.mobile.profile_update", 1);
 
-                    DRALEVIA.Mobile.Core.AnalyticsTracker.Track("SaveCommunicationPreferences", "dralevia.mobile.save_communication_preferences");
+                    DRALEVIA.Mobile.Core.AnalyticsTracker.Track("SaveCommunicationPreferences", "dralevia.mobile.save_communication_preferences", 1);
 
                     NavigationParameters parameters = new NavigationParameters();
                     // Success is known to be true here, so the previous page always receives true
@@ -281,7 +281,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
 
             NavigationParameters navParams = new NavigationParameters();
-            navParams.Add("url", Common.Constants.EditCommunicationPrefWebURL);
+            navParams.Add("url", Mobile.Common.Constants.EditCommunicationPrefWebURL);
             // Throws if the page content has no "LinkEditCommunicationPreferences" key or has not
             // been loaded yet.
             navParams.Add("title", CurrentItem["LinkEditCommunicationPreferences"]);

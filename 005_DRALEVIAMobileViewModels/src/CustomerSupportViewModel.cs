@@ -135,7 +135,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             var parameters = new NavigationParameters
             {
-                { "url",  Common.Constants.CustomerSupportWebURL},
+                { "url",  Mobile.Common.Constants.CustomerSupportWebURL},
                 {  "title" , CurrentItem["SearchOurFAQs"] }
             };
 

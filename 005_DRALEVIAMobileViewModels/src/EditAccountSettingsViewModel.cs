@@ -204,11 +204,11 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 if (errors != null && errors.Any())
                 {
-                    await AlertAsync(Common.Constants.AlertDialogTitles.ValidationFailed, string.Join(System.Environment.NewLine, errors.ToArray()), "Close");
+                    await AlertAsync(Mobile.Common.Constants.AlertDialogTitles.ValidationFailed, string.Join(System.Environment.NewLine, errors.ToArray()), "Close");
                 }
                 else
                 {
-                    await AlertAsync(Common.Constants.AlertDialogTitles.ValidationFailed, Common.Constants.ValidationMessages.GENERICVALIDATIONMESSAGE, "Close");
+                    await AlertAsync(Mobile.Common.Constants.AlertDialogTitles.ValidationFailed, Mobile.Common.Constants.ValidationMessages.GENERICVALIDATIONMESSAGE, "Close");
                 }
                 return;
             }

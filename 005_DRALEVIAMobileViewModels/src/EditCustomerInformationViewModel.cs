@@ -9,7 +9,7 @@ using DRALEVIA.Mobile.Common;
 using DRALEVIA.Mobile.Core;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Models;
 using Xamarin.Forms;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using DRALEVIA.Mobile.Common;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using FluentValidation;
 using Plugin.Fingerprint;
 using Prism.Navigation;
@@ -187,7 +187,7 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 // The toggle is bound two-way, so BiometricAuthenticationEnabled already holds the
                 // new value when this command runs. A null result skips the save.
-                var localAccount = UserProfile.LocalAccount.SetPropertyValue(AccountProperty.IsBiometricAuthenticationEnabled, BiometricAuthenticationEnabled);
+                var localAccount = UserProfile.LocalAccount.SetPropertyValue(AccountProperty.BiometricEnabled, BiometricAuthenticationEnabled);
                 if (localAccount != null)
                 {
                     try
@@ -214,7 +214,7 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 // Same pattern as the fingerprint toggle: the bound value is already updated and
                 // is written to the local credential store.
-                var localAccount = UserProfile.LocalAccount.SetPropertyValue(AccountProperty.IsRememberUserEnabled, RememberUserEnabled);
+                var localAccount = UserProfile.LocalAccount.SetPropertyValue(AccountProperty.RememberUserEnabled, RememberUserEnabled);
                 if (localAccount != null)
                 {
                     try

@@ -4,7 +4,7 @@ using System.Linq;
 using AutoMapper;
 using Prism.Navigation;
 using DRALEVIA.Mobile.Common;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using DRALEVIA.Mobile.Core;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;

@@ -12,9 +12,9 @@ using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.ViewModels.Events;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Services.Client.Models;
-using DRALEVIA.Services.Client.Models.PaymentMethodInformation;
+using static DRALEVIA.Services.Client.Models.PaymentMethodInformation;
 using DRALEVIA.Mobile.ViewModels.Helpers;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using Prism.Logging;
 using FluentValidation;
 
@@ -342,7 +342,7 @@ namespace DRALEVIA.Mobile.ViewModels
                         PaymentMethodNickName = BillAndPaymentsHelper.GetDefaultNickNameForCardIfEmpty(PaymentMethod.Nickname, PaymentMethod.Tender.HasValue ? PaymentMethod.Tender.Value.ToString() : "Card", PaymentMethod.AccountId),
                         ExpirationDate = new DateTime(ExpirationDate.Year, ExpirationDate.Month, DateTime.DaysInMonth(ExpirationDate.Year, ExpirationDate.Month)),
                         TenderType = PaymentMethod.Tender.ToString().Parse<UpdateCardProfileRequest.TenderTypeEnum>(),
-                        PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.iOS)?"iOS":"Android"
+                        PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS)?"iOS":"Android"
                     };
 
                     return await cl.PaymentMethodsUpdateCardAsync(updateCardProfileRequest);

@@ -344,11 +344,11 @@ namespace DRALEVIA.Mobile.ViewModels
 
             // Success requires both a stored account and a Success status from the cached-user
             // call; any other status records a biometric failure.
-            if (deviceAccount != null && callStatus == AppEnums.AuthenticationEnum.Success)
+            if (deviceAccount != null && callStatus == AppEnums.AuthenticationEnum.LoginSuccess)
             {
                 // The enrollment flag is set on the stored account after a successful biometric
                 // sign-in, so CheckRequiresBiometricEnrollment will not ask for enrollment again.
-                LocalAccount updatedAccount = deviceAccount.SetProperty(AccountProperty.IsBiometricEnrollmentCompleted, true);
+                LocalAccount updatedAccount = deviceAccount.SetProperty(AccountProperty.BiometricEnrollmentCompleted, true);
                 UserProperty = new Dictionary<string, string> { ["User Name"] = userName, ["Authentication Type"] = AuthenticationType.ToString() };
                 SendContactKey();
                 ExceptionsManager.RecordEvent("Login_Success", this);
@@ -377,13 +377,13 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 // Only service failures and invalid credentials get a message; any other failed
                 // status is recorded without an alert.
-                if (callStatus == AppEnums.AuthenticationEnum.ServiceFailure)
+                if (callStatus == AppEnums.AuthenticationEnum.ServiceError)
                 {
                     await AlertAsync("Error",
                         "There was a problem loading your account. Please try again, or give us a call at (555) 010-0100 for help with your MyAccount.",
                         "Close");
                 }
-                else if (callStatus == AppEnums.AuthenticationEnum.InvalidCredentials)
+                else if (callStatus == AppEnums.AuthenticationEnum.AuthenticationError)
                 {
                     await AlertAsync("Password Required",
                     "Please enter your username and password manually to continue.",
@@ -401,7 +401,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     var authResponse = await authService.AuthenticateAndCacheAsync(
                         userName.Trim(), password, biometricAuthenticationEnabled, rememberUserEnabled, IsMultiUserWelcomeComplete, IsAppTourDismissed, string.Empty);
 
-                    if (authResponse == AppEnums.AuthenticationEnum.InvalidCredentials)
+                    if (authResponse == AppEnums.AuthenticationEnum.AuthenticationError)
                     {
                         await AlertAsync("Invalid Credentials",
                             "The user name or password you entered was incorrect.",
@@ -415,7 +415,7 @@ namespace DRALEVIA.Mobile.ViewModels
                         // cleared; with it off, both fields are emptied.
                         ClearCredentials(rememberUserEnabled);
                     }
-                    else if (authResponse == AppEnums.AuthenticationEnum.ServiceFailure)
+                    else if (authResponse == AppEnums.AuthenticationEnum.ServiceError)
                     {
                         await AlertAsync("Something went wrong!",
                             "Please try again.",
@@ -449,7 +449,7 @@ namespace DRALEVIA.Mobile.ViewModels
                             // Marks the account so the welcome message is shown once; the save
                             // happens before navigation so the flag is stored even if the user
                             // leaves that page.
-                            var UserAccount = UserProfile.LocalAccount.SetPropertyValue(AccountProperty.IsTORRADORUserAlreadyLoggedIn, true);
+                            var UserAccount = UserProfile.LocalAccount.SetPropertyValue(AccountProperty.TORRADORUserAlreadyLoggedIn, true);
 
                             if (UserAccount != null)
                             {

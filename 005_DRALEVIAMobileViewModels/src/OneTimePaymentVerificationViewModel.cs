@@ -9,7 +9,7 @@ using DRALEVIA.Mobile.Common;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using DRALEVIA.Mobile.ViewModels.Events;
 using DRALEVIA.Mobile.ViewModels.Helpers;
 using DRALEVIA.Services.Client.Api;
@@ -303,7 +303,7 @@ namespace DRALEVIA.Mobile.ViewModels {
             Store = (this.SelectedPaymentDate > DateTime.Now),
             PriorityReconnectCode = 0,
             DeferralDate = DateTime.MinValue,
-            PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.iOS) ? "iOS" : "Android"
+            PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
         };
         /// <summary>
         /// Tender _4, the value GetBankDetails sends, maps to TenderType _5. Every other tender
@@ -316,7 +316,7 @@ namespace DRALEVIA.Mobile.ViewModels {
             PaymentAccountInformation.TenderTypeEnum._5 : PaymentAccountInformation.TenderTypeEnum._6,
             Username = this.UserProfile.UserName,
             ImpersonateUser = this.UserProfile.UserName,
-            PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.iOS) ? "iOS" : "Android"
+            PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
         };
 
         /// <summary>

@@ -11,7 +11,7 @@ using DRALEVIA.Mobile.Core;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.Models;
-using DRALEVIA.Mobile.Models.AppEnums;
+using static DRALEVIA.Mobile.Models.AppEnums;
 using DRALEVIA.Mobile.ViewModels.Common;
 using DRALEVIA.Mobile.ViewModels.Events;
 using DRALEVIA.Mobile.ViewModels.Helpers;
@@ -464,7 +464,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 PriorityReconnectCode = 0,
                 DeferralDate = DateTime.MinValue,
                 PayChannel = Helper.CurrentDeviceOS()
-                    .Equals(DeviceOSEnum.iOS) ? "iOS" : "Android"
+                    .Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
             };
         }
 
@@ -484,7 +484,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 Username = UserProfile.UserName,
                 ImpersonateUser = UserProfile.UserName,
                 PayChannel = Helper.CurrentDeviceOS()
-                    .Equals(DeviceOSEnum.iOS)
+                    .Equals(DeviceOSEnum.IOS)
                     ? "iOS"
                     : "Android"
             };
@@ -580,7 +580,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 // result throws, and the exception is recorded by OnContinueCommand.
                 var result = await userProfileService.ReloadCurrentProfile();
 
-                if (result == AuthenticationEnum.Error)
+                if (result == AuthenticationEnum.ReloadFailed)
                 {
                     throw new Exception("The user profile could not be set for partner number provided");
                 }
@@ -970,7 +970,7 @@ namespace DRALEVIA.Mobile.ViewModels
         /// </summary>
         private async Task<MultiPaymentResult> MakeRealtimePayment(List<ItemCriteria> paymentMethods)
         {
-            var deviceOs = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.iOS)
+            var deviceOs = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS)
                 ? MultiPaymentRequest.ChannelEnum.Mobile
                 : MultiPaymentRequest.ChannelEnum.Mobile4android;
 
@@ -988,7 +988,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 NoInteractionRecord = false,
                 IVFlag = false,
                 ImpersonateUser = string.Empty,
-                PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.iOS) ? "iOS" : "Android",
+                PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android",
                 HeaderCriteria = new HeaderCriteria
                 {
                     BusinessPartnerIdentity = new BusinessPartnerIdentity
@@ -1024,7 +1024,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             await AlertAsync("", CurrentItem["IsFraudWarningMessageText"], "Ok");
 
-            await NavigateAsync("AccountDashboardPage", animated: false);
+            await NavigateAsync("AccountDashboardPage", false);
         }
 
         /// <summary>

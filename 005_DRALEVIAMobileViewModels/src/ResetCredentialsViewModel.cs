@@ -287,7 +287,7 @@ namespace DRALEVIA.Mobile.ViewModels
             var statusResult = new HttpStatusResult() { Success = false };
 
             // Every OS other than Android is reported as the iOS channel.
-            var channel = Common.Helper.CurrentDeviceOS().Equals(AppEnums.DeviceOSEnum.Android)
+            var channel = Mobile.Common.Helper.CurrentDeviceOS().Equals(AppEnums.DeviceOSEnum.Android)
                 ? RecoverUsernameRequest.ChannelEnum.ANDROIDMOBILEAPP
                 : RecoverUsernameRequest.ChannelEnum.IOSMOBILEAPP;
 

@@ -241,9 +241,9 @@ namespace DRALEVIA.Mobile.ViewModels
                         profile.SelectedAccountNumber,
                         profile.SelectedEsiId,
                         paginator.Granularity,
-                        isCostGraph: (SelectedChartTypeTabItem != null && SelectedChartTypeTabItem == CostType),
-                        periodStart: paginator.PeriodStart,
-                        periodEnd: paginator.PeriodEnd,
+                        isCost: (SelectedChartTypeTabItem != null && SelectedChartTypeTabItem == CostType),
+                        minRange: paginator.PeriodStart,
+                        maxRange: paginator.PeriodEnd,
                         pageSize: pageSize), null);
 
                 // The graph is shown only if at least one entry has a DisplayedPeriod and at least

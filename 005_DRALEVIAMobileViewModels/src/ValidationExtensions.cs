@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using FluentValidation;
 using DRALEVIA.Mobile.Common;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using DRALEVIA.Mobile.Core.Common;
 using DRALEVIA.Mobile.Core.Models;
 using FluentValidation.Results;
@@ -191,7 +191,7 @@ namespace DRALEVIA.Mobile.ViewModels
         /// This applies the same end-of-month rule as ValidateExpiryDate. A null period fails
         /// instead of throwing.
         /// </summary>
-        public static bool ValidateMonthYearPeriod(Period period)
+        public static bool ValidateMonthYearPeriod(this Period period)
         {
             if (period != null)
             {

@@ -14,7 +14,7 @@ using System;
         void RecordException(Exception error, ErrorPolicy policy = ErrorPolicy.ShowAlertDialog);
         void RecordException(Exception error, BaseViewModel viewModel = null, ErrorPolicy policy = ErrorPolicy.ShowAlertDialog);
         void Manage(BaseViewModel viewModel, Exception error);
-        void Manage(BaseViewModel viewModel, Exception error, ErrorPolicy policy, string reloadPath);
+        void Manage(BaseViewModel viewModel, Exception error, ErrorPolicy policy, string reloadPath = "");
         /// <summary>
         /// No default is given for the view model here, unlike the implementation, so interface
         /// callers must pass one, even null.

@@ -79,7 +79,7 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers
         /// payments and a red decline block for failed ones. A null list gives null, and an empty
         /// list gives an empty list.
         /// </summary>
-        public static List<FormattedString> ConvertPaymentResultInfo(List<PaymentResultInfo> payments, ContentDictionary CurrentItem)
+        public static List<FormattedString> ConvertPaymentResultInfo(this List<PaymentResultInfo> payments, ContentDictionary CurrentItem)
         {
             if (payments == null)
             {

@@ -1,6 +1,6 @@
 using System;
 using FluentValidation;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using DRALEVIA.Mobile.Core.Models;
 
 namespace DRALEVIA.Mobile.ViewModels.Validators

@@ -1,6 +1,6 @@
 using System;
 using FluentValidation;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 using System.Text.RegularExpressions;
 
 namespace DRALEVIA.Mobile.ViewModels.Validators
@@ -23,14 +23,14 @@ namespace DRALEVIA.Mobile.ViewModels.Validators
                 .Cascade(CascadeMode.Stop)
                 .NotEmpty()
                     .WithMessage(ValidationMessages.STATE_REQUIRED)
-                .Must(x => !string.IsNullOrEmpty(x) && Regex.IsMatch(x.ToUpperInvariant(), RegularExpressions.US_STATE_REGEX))
+                .Must(x => !string.IsNullOrEmpty(x) && Regex.IsMatch(x.ToUpperInvariant(), Mobile.Common.RegularExpressions.US_STATE_REGEX))
                     .WithMessage(ValidationMessages.STATE_ERROR);
 
             RuleFor(viewModel => viewModel.PostalCode)
                 .Cascade(CascadeMode.Stop)
                 .NotEmpty()
                     .WithMessage(ValidationMessages.POSTAL_CODE_REQUIRED)
-                .Must(x => !string.IsNullOrEmpty(x) && Regex.IsMatch(x, RegularExpressions.ZIPCODEREGEX))
+                .Must(x => !string.IsNullOrEmpty(x) && Regex.IsMatch(x, Mobile.Common.RegularExpressions.ZIPCODEREGEX))
                     .WithMessage(ValidationMessages.POSTAL_CODE_ERROR);
         }
 

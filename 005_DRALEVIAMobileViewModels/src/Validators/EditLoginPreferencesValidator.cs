@@ -1,5 +1,5 @@
 using FluentValidation;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 
 namespace DRALEVIA.Mobile.ViewModels.Validators
 {

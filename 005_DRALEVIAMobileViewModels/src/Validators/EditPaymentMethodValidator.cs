@@ -1,6 +1,6 @@
 using DRALEVIA.Services.Client.Models;
 using FluentValidation;
-using DRALEVIA.Mobile.Common.Constants;
+using static DRALEVIA.Mobile.Common.Constants;
 
 namespace DRALEVIA.Mobile.ViewModels.Validators
 {

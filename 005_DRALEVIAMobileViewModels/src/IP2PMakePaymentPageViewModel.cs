@@ -1,0 +1,9 @@
+namespace DRALEVIA.Mobile.ViewModels
+{
+    /// <summary>
+    /// View model of the split-payment page.
+    /// </summary>
+    public interface IP2PMakePaymentPageViewModel
+    {
+    }
+}
