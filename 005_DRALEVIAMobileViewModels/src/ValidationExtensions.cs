@@ -92,7 +92,7 @@ namespace DRALEVIA.Mobile.ViewModels
         /// </summary>
         public static IRuleBuilderOptions<T, string> ConfirmSecurityAnswerValidation<T>(this IRuleBuilder<T, string> rule, Func<T, string> confirmSecurityAnswer)
         {
-            var builderOptions = rule.NotEmpty().WithMessage(ValidationMessages.SECURITYQUESTIONANSWERREQUIRED).Must((T target, string answer) => answer.Equals(confirmSecurityAnswer(target), StringComparison.OrdinalIgnoreCase)).WithMessage(ValidationMessages.CONFIRMSECURITYANSWERMATCHREQUIRED);
+            var builderOptions = rule.NotEmpty().WithMessage(ValidationMessages.SECURITYQUESTIONANSWERREQUIRED).Must((T target, string answer) => string.Equals(answer, confirmSecurityAnswer(target), StringComparison.OrdinalIgnoreCase)).WithMessage(ValidationMessages.CONFIRMSECURITYANSWERMATCHREQUIRED);
             return builderOptions;
         }
 
