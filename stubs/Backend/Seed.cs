@@ -99,6 +99,8 @@ namespace Backend
         // The ID of the AutoPay (recurring) payment method; null: no AutoPay.
         public string AutoPay { get; set; }
         public bool Paperless { get; set; }
+        // Average Monthly Billing is on.
+        public bool Amb { get; set; }
         // "Freedom": the energy-cash rewards program.
         public string RewardsProgram { get; set; }
         public Rewards Rewards { get; set; }
@@ -146,6 +148,8 @@ namespace Backend
         public int? EndInDays { get; set; }
         // The savings product the plan carries (e.g. "PRSNLYZTOU": free nights), if any.
         public string ProductType { get; set; }
+        // An e-Saver plan: its discount per kWh with AutoPay.
+        public decimal? ESaverDiscount { get; set; }
     }
 
     public class Bill

@@ -1,7 +1,7 @@
 // Stand-in for the DRALEVIA REST services, area Customer (ICustomerApi): the sign-in chain (user name by
 // e-mail, the user's business partner, the customer with its contract accounts), user name recovery, password
-// reset, online account registration, and the profile updates (contact data, e-mail, security question, mailing
-// addresses, account nickname, default account).
+// reset, online account registration, the e-Saver plan, and the profile updates (contact data, e-mail, security
+// question, mailing addresses, account nickname, default account).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,6 +40,20 @@ namespace Backend.Areas
                 var customer = store.CustomerByBp(bp);
                 return customer == null ? Results.NotFound() : Results.Json(ToCustomerData(store, customer));
             });
+
+            // The account's e-Saver plan (its AutoPay discount per kWh); an empty list when the plan is none.
+            area.MapGet("/GetESaverIsu", (string busineesPartnerNumber, string contactAccountNumber, HttpRequest request) =>
+                PaymentSide.WithAccount(store, request, contactAccountNumber, (customer, account) =>
+                    PaymentSide.CheckBp(customer, busineesPartnerNumber) ?? Results.Json(new[] { account.Plan }
+                        .Where(p => p?.ESaverDiscount != null)
+                        .Select(p => new
+                        {
+                            ProductID = p.Id,
+                            ContractAccountNumber = account.Ca,
+                            Status = account.Active,
+                            DiscountRate = p.ESaverDiscount.Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                            PlanName = p.Name
+                        }).ToList())));
 
             // Before sign-in: the user name of the online account with the address goes there by mail (the outbox).
             area.MapPost("/RecoverUsername", async (HttpRequest request) =>

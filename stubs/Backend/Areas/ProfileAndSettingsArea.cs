@@ -1,6 +1,7 @@
 // Stand-in for the DRALEVIA REST services, area ProfileAndSettings (IProfileAndSettingsApi): the password-reset
-// security challenge, and the message center (list, mark as read, delete).
+// security challenge, the message center (list, mark as read, delete), and Average Monthly Billing.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -141,7 +142,67 @@ namespace Backend.Areas
                     return PaymentSide.Status(true);
                 });
             });
+
+            // Average Monthly Billing: an active account with nothing past due may have its bills averaged (the last 12).
+            area.MapGet("/GetAMBStatus", (string bp, string ca, HttpRequest request) =>
+                PaymentSide.Run(store, request, customer =>
+                {
+                    var account = Find(customer, bp, ca, out var error);
+                    if (error != null)
+                    {
+                        return error;
+                    }
+                    var average = PaymentSide.Bills(store, account).Take(12).Select(b => b.Amount).DefaultIfEmpty(0).Average().ToString("0.00", CultureInfo.InvariantCulture);
+                    return Results.Json(new
+                    {
+                        IsAMBEnabled = account.Amb,
+                        IsAMBEligibile = AmbRefusal(account) == null,
+                        AMBResultMessage = account.Amb
+                            ? $"Your bill is averaged to ${average} a month. Turn off Average Monthly Billing? The difference between the averaged and the actual charges will be due on your next bill."
+                            : AmbRefusal(account) ?? $"With Average Monthly Billing your bill would be about ${average} a month."
+                    });
+                }));
+
+            area.MapPost("/SetAMBStatus", async (HttpRequest request) =>
+            {
+                var body = await PaymentSide.Body(request);
+                return PaymentSide.Run(store, request, customer =>
+                {
+                    var account = Find(customer, PaymentSide.Str(body, "BPNumber"), PaymentSide.Str(body, "CANumber"), out var error);
+                    var esiid = PaymentSide.Str(body, "ServiceContractAddress", "ESIID")?.Trim();
+                    error ??= !string.IsNullOrEmpty(esiid) && esiid != account.Esiid ? CustomerArea.Fail(400, "ESI ID " + esiid + " is not the account's.")
+                        : account.Amb ? CustomerArea.Fail(409, "Average Monthly Billing is already on for this account.")
+                        : AmbRefusal(account) is string refusal ? CustomerArea.Fail(409, refusal) : null;
+                    if (error != null)
+                    {
+                        return error;
+                    }
+                    account.Amb = true;
+                    return PaymentSide.Status(true);
+                });
+            });
+
+            area.MapPost("/CancelAMBStatus", async (HttpRequest request) =>
+            {
+                var body = await PaymentSide.Body(request);
+                return PaymentSide.Run(store, request, customer =>
+                {
+                    var account = Find(customer, PaymentSide.Str(body, "BPNumber"), PaymentSide.Str(body, "CANumber"), out var error);
+                    error ??= account.Amb ? null : CustomerArea.Fail(409, "Average Monthly Billing is not on for this account.");
+                    if (error != null)
+                    {
+                        return error;
+                    }
+                    account.Amb = false;
+                    return PaymentSide.Status(true);
+                });
+            });
         }
+
+        // Why the account may not have Average Monthly Billing; null when it may.
+        private static string AmbRefusal(Account account) =>
+            !account.Active ? "Average Monthly Billing is only for active accounts."
+            : account.PastDue > 0 ? "The past due balance of $" + account.PastDue.ToString("0.00", CultureInfo.InvariantCulture) + " must be paid first." : null;
 
         // The signed-in customer's account the request names; null with the error when it is not his.
         private static Account Find(Customer customer, string bp, string ca, out IResult error)
