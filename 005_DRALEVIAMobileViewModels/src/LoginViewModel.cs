@@ -52,6 +52,38 @@ namespace DRALEVIA.Mobile.ViewModels
         private GridLength headerHeight;
         private bool biometricAuthenticationSupported = false;
 
+        // Used by LoginPage (002): a view model without services, for showing the loading indicator.
+        public LoginViewModel()
+        {
+        }
+
+        private bool fingerPrintVisibility;
+
+        /// <summary>
+        /// True while the fingerprint sign-in form shows instead of the normal one.
+        /// </summary>
+        public bool FingerPrintVisibility
+        {
+            get => fingerPrintVisibility;
+            set => SetProperty(ref fingerPrintVisibility, value);
+        }
+
+        /// <summary>
+        /// Goes back from the fingerprint form to the normal sign-in form.
+        /// </summary>
+        public void OnGoToLoginPage()
+        {
+            FingerPrintVisibility = false;
+        }
+
+        /// <summary>
+        /// Shows the loading indicator with the message.
+        /// </summary>
+        public void ShowLoadingIndicator(string message)
+        {
+            Acr.UserDialogs.UserDialogs.Instance.Loading(message);
+        }
+
         public LoginViewModel(INavigationService navigationService,
 			IAuthenticatorService authService,
 			ISitecoreService sitecoreService,

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DRALEVIA.Mobile.Controls
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GlobalSquaredEntryControl : ContentView, IFocusableEntry
     {
         /// <summary>
@@ -18,25 +17,6 @@ namespace DRALEVIA.Mobile.Controls
         private Label TxtEntryPlaceHolderLabel;
         private Label TxtEntryPlaceHolderLabel2;
         private EntryControl TxtEntry;
-
-        public GlobalSquaredEntryControl()
-        {
-            InitializeComponent();
-            // TxtEntry only exists after InitializeComponent has run, so this assignment must stay
-            // after that call. An explicitly set value also takes precedence over anything
-            // TextEntryStyle sets.
-            TxtEntry.HorizontalOptions = LayoutOptions.FillAndExpand;
-        }
-
-        /// <summary>
-        /// This hides VisualElement.Focus rather than overriding it. Callers holding this control
-        /// as a VisualElement still get the base behaviour. Calls made through this type or
-        /// IFocusableEntry move focus to the inner text box.
-        /// </summary>
-        public new void Focus()
-        {
-            TxtEntry.Focus();
-        }
 
         /// <summary>
         /// Resources must be assigned before the first FindStaticResource call below. The local
@@ -141,7 +121,7 @@ namespace DRALEVIA.Mobile.Controls
             baseFrameEntryStyle.Setters.Add(new Setter { Property = PancakeView.OffsetAngleProperty, Value = 0d });
             baseFrameEntryStyle.Setters.Add(new Setter { Property = VisualElement.MinimumHeightRequestProperty, Value = 65d });
             baseFrameEntryStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(0) });
-            baseFrameEntryStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10, 0, 10, 0) });
+            baseFrameEntryStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10, 0, 10, 0) });
             baseFrameEntryStyle.Setters.Add(new Setter
             {
                 Property = PancakeView.ShadowProperty,
@@ -216,13 +196,13 @@ namespace DRALEVIA.Mobile.Controls
             // The 22-unit top and bottom padding, plus the label, keep the placeholder state near
             // the frame's 65-unit minimum height. This keeps the card from jumping when entry mode
             // toggles.
-            textEntryStackLayoutStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10, 22, 10, 22) });
+            textEntryStackLayoutStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10, 22, 10, 22) });
             resources.Add("TextEntryStackLayoutStyle", textEntryStackLayoutStyle);
 
             var textEntryAbsoluteLayoutStyle = new Style(typeof(AbsoluteLayout));
             textEntryAbsoluteLayoutStyle.Setters.Add(new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.FillAndExpand });
             textEntryAbsoluteLayoutStyle.Setters.Add(new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.FillAndExpand });
-            textEntryAbsoluteLayoutStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10, 0, 10, 14) });
+            textEntryAbsoluteLayoutStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10, 0, 10, 14) });
             resources.Add("TextEntryAbsoluteLayoutStyle", textEntryAbsoluteLayoutStyle);
 
             return resources;

@@ -370,6 +370,8 @@ namespace DRALEVIA.Mobile.Controls
     /// </summary>
     public interface IFocusableEntry
     {
+        bool Focus();
+
         event EventHandler EntryUnFocus;
 
         void UnFocus(object sender, EventArgs e);

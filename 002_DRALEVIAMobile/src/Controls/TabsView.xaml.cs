@@ -311,6 +311,7 @@ namespace DRALEVIA.Mobile.Controls
             }
             else if (propertyName == SelectedItemProperty.PropertyName)
             {
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
                 Label selectedItem = null;
                 foreach (var view in layTabsContainer.Children)
                 {

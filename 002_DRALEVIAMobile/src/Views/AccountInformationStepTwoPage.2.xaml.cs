@@ -5,18 +5,8 @@ using Xamarin.Forms;
 
 namespace DRALEVIA.Mobile.Views
 {
-    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class AccountInformationStepTwoPage : ContentPageBase
     {
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-            // Clears the answer on every appearance, including returning from later steps, so it
-            // is re-entered each time.
-            this.TxtSecurityAnswer.Text = string.Empty;
-            this.TxtSecurityAnswer.Focus();
-        }
-
         private void InitializeComponent()
         {
             var pageResources = new ResourceDictionary();

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DRALEVIA.Mobile.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AccountSettingsPage : ContentPageBase
     {
         private LoadingTileLayout DefaultAccount;
@@ -32,7 +31,7 @@ namespace DRALEVIA.Mobile.Views
             resources.Add("CancelWhiteBtnStyle", cancelWhiteButtonStyle);
 
             var buttonStackStyle = new Style(typeof(StackLayout));
-            buttonStackStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(15, 35, 15, 15) });
+            buttonStackStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(15, 35, 15, 15) });
             buttonStackStyle.Setters.Add(new Setter { Property = StackLayout.SpacingProperty, Value = 1d });
             resources.Add("CntBtnStackStyle", buttonStackStyle);
 

@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace DRALEVIA.Mobile.Views
 {
-    [XamlCompilationOptions(Compilation = XamlCompilationOptions.Compile)]
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditPaymentMethodPage : ContentPageBase
     {
         public EditPaymentMethodPage()

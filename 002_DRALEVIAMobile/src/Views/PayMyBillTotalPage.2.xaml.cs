@@ -73,7 +73,7 @@ namespace DRALEVIA.Mobile.Views
             resources.Add("AccountDashboardCardStyle", accountDashboardCardStyle);
 
             var parentStackStyle = new Style(typeof(StackLayout));
-            parentStackStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(20d, 40d, 20d, 0d) });
+            parentStackStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(20d, 40d, 20d, 0d) });
             parentStackStyle.Setters.Add(new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.FillAndExpand });
             resources.Add("ParentStackStyle", parentStackStyle);
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DRALEVIA.Mobile.Constants;
 using DRALEVIA.Mobile.Controls;
 using DRALEVIA.Mobile.Extensions;
 using DRALEVIA.Mobile.Utils;
@@ -150,7 +149,7 @@ namespace DRALEVIA.Mobile.Views
 				}
 			});
 
-			SetBinding(TitleProperty, "CurrentItem[RedeemRewardsTitle]");
+			this.SetBinding(TitleProperty, "CurrentItem[RedeemRewardsTitle]");
 
 			// Available rewards balance
 			var availableRewardsTitle = new Label

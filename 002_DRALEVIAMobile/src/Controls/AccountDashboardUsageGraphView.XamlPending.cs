@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+
+namespace DRALEVIA.Mobile.Controls
+{
+    // Stands in until Controls/AccountDashboardUsageGraphView.xaml is written: InitializeComponent and the named elements that
+    // the code uses, as the XAML build will generate them. Goes when the .xaml comes.
+    public partial class AccountDashboardUsageGraphView
+    {
+        private Syncfusion.SfRangeSlider.XForms.SfRangeSlider UsageSlider;
+
+        private void InitializeComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DRALEVIA.Mobile
+{
+    /// <summary>
+    /// An app version (AppVersion).
+    /// </summary>
+    public interface IAppVersion
+    {
+    }
+}
