@@ -57,24 +57,15 @@ namespace DRALEVIA.Mobile.ViewModels
         {
         }
 
-        private bool fingerPrintVisibility;
+        /// <summary>
+        /// True while the page offers the biometric sign-in (IsBiometricLoginReady).
+        /// </summary>
+        public bool FingerPrintVisibility => IsBiometricLoginReady;
 
         /// <summary>
-        /// True while the fingerprint sign-in form shows instead of the normal one.
+        /// Goes back from the biometric sign-in to the normal sign-in form.
         /// </summary>
-        public bool FingerPrintVisibility
-        {
-            get => fingerPrintVisibility;
-            set => SetProperty(ref fingerPrintVisibility, value);
-        }
-
-        /// <summary>
-        /// Goes back from the fingerprint form to the normal sign-in form.
-        /// </summary>
-        public void OnGoToLoginPage()
-        {
-            FingerPrintVisibility = false;
-        }
+        public void OnGoToLoginPage() => IsBiometricLoginReady = false;
 
         /// <summary>
         /// Shows the loading indicator with the message.

@@ -13,14 +13,14 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
 		{
 			CreateMap<PaymentData, PaymentHistoryModel>();
 			CreateMap<BillingHistory, IEnumerable<BillHistoryModel>>().ConstructUsing(ConvertBillHistory);
-			CreateMap<PaymentMethodCollection, List<PaymentMethodModel>>().ConstructUsing(ConvertPaymentMethodModel);
+			CreateMap<PaymentMethodCollection, List<PaymentMethodModel>>().ConvertUsing((s, d, c) => ConvertPaymentMethodModel(s, c));
 			CreateMap<CardInformation, PaymentMethodModel>();
             CreateMap<PaymentMethodModel, MultiSelectPaymentMethodModel>();
-			CreateMap<List<PaymentMethodModel>, List<MultiSelectPaymentMethodModel>>().ConstructUsing(ConvertMultiSelectPaymentMethodModel);
+			CreateMap<List<PaymentMethodModel>, List<MultiSelectPaymentMethodModel>>().ConvertUsing((s, d, c) => ConvertMultiSelectPaymentMethodModel(s, c));
 			CreateMap<BankAccountInformation, PaymentMethodModel>();
 			CreateMap<AddCardRequest, PaymentMethodModel>().ConstructUsing(ConvertCardMethod);
 			CreateMap<AddBankRequest, PaymentMethodModel>().ConstructUsing(ConvertBankMethod);
-			CreateMap<List<Hit>, List<BankSearchHit>>().ConstructUsing(ConvertBankSearchList);
+			CreateMap<List<Hit>, List<BankSearchHit>>().ConvertUsing((s, d, c) => ConvertBankSearchList(s, c));
 			CreateMap<Hit, BankSearchHit>().ConstructUsing(ConvertBankSearchHit);
 		}
 

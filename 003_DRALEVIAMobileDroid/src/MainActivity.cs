@@ -1,0 +1,48 @@
+using Android.App;
+using Android.Content.PM;
+using Android.OS;
+using DRALEVIA.Mobile.Core;
+using DRALEVIA.Mobile.Core.Common;
+using DRALEVIA.Mobile.Core.DataServices;
+using DRALEVIA.Mobile.Droid.DependencyService;
+using DRALEVIA.Mobile.Interfaces;
+
+namespace DRALEVIA.Mobile.Droid
+{
+    /// <summary>
+    /// The activity SplashActivity starts: it initialises Forms, registers the platform services the
+    /// shared code resolves through DependencyService, and loads the app.
+    /// </summary>
+    [Activity(Theme = "@style/MainTheme",
+                ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)]
+    public class MainActivity : global::Xamarin.Forms.Platform.Android.FormsAppCompatActivity
+    {
+        private static MainActivity current;
+
+        /// <summary>
+        /// A toolbar of the running activity by resource id, or null when there is none.
+        /// </summary>
+        public static AndroidX.AppCompat.Widget.Toolbar GetToolbar(int id)
+        {
+            return current?.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(id);
+        }
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            current = this;
+            base.OnCreate(savedInstanceState);
+
+            global::Xamarin.Essentials.Platform.Init(this, savedInstanceState);
+            global::Xamarin.Forms.Forms.Init(this, savedInstanceState);
+
+            global::Xamarin.Forms.DependencyService.Register<ISQLiteDb, SQLiteDb>();
+            global::Xamarin.Forms.DependencyService.Register<ICultureInfo, PlatformCultureInfo>();
+            global::Xamarin.Forms.DependencyService.Register<ISaveFile, SaveAndroidPdf>();
+            global::Xamarin.Forms.DependencyService.Register<IAnalyticsTracker, PlatformAnalyticsTracker>();
+            global::Xamarin.Forms.DependencyService.Register<IExecutionCorrelation, AndroidExecutionCorrelation>();
+            global::Xamarin.Forms.DependencyService.Register<IGooglePayService, GooglePayService>();
+
+            LoadApplication(new App(new AndroidInitializer()));
+        }
+    }
+}
