@@ -39,7 +39,7 @@ namespace Prism
             OnInitialized();
         }
 
-        protected IContainerProvider Container { get; }
+        public IContainerProvider Container { get; }
 
         protected INavigationService NavigationService { get; set; }
 

@@ -13,14 +13,12 @@ using Xunit;
 
 namespace DRALEVIA.Tests
 {
-    public class ClientTests : IClassFixture<BackendFixture>
+    public class ClientTests
     {
-        private readonly BackendFixture backend;
-
-        public ClientTests(BackendFixture backend)
+        public ClientTests()
         {
-            this.backend = backend;
-            Configuration.Default.BasePath = backend.Url;
+            BackendProcess.EnsureStarted();
+            Configuration.Default.BasePath = BackendProcess.Url;
         }
 
         [Fact]
