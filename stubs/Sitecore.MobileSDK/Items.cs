@@ -129,6 +129,11 @@ namespace Sitecore.MobileSDK.API.Items
 
         public int FieldsCount => Fields.Count();
 
+        // Serialized as one object of field name to raw value, the form the app's cache reads back.
+        [Newtonsoft.Json.JsonIgnore]
         public IEnumerable<IField> Fields { get; }
+
+        [Newtonsoft.Json.JsonProperty("Fields")]
+        private Dictionary<string, string> FieldValues => Fields.GroupBy(f => f.Name).ToDictionary(g => g.Key, g => g.First().RawValue);
     }
 }

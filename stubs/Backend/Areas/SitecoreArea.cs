@@ -82,7 +82,7 @@ namespace Backend.Areas
         private static object ToContentItem(Item item)
         {
             var fields = new Dictionary<string, string>(item.Fields) { ["__Revision"] = item.Revision };
-            return new { ItemId = item.Id, Name = item.Name, Path = item.Path, Fields = fields };
+            return new { Id = item.Id, Fields = fields };
         }
 
         private static object ToMenuItem(Item item)
