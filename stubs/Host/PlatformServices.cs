@@ -33,9 +33,19 @@ namespace DRALEVIA.Mobile.Host
 
         public bool IsCurrent => Thread.CurrentThread == thread;
 
-        public void Post(Action action) => queue.Add(action);
+        // Once the host has stopped, work posted to the UI thread is dropped.
+        public void Post(Action action)
+        {
+            try
+            {
+                queue.Add(action);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
 
-        public override void Post(SendOrPostCallback d, object state) => queue.Add(() => d(state));
+        public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
 
         public override SynchronizationContext CreateCopy() => this;
 
