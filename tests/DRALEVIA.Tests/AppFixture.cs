@@ -24,13 +24,16 @@ namespace DRALEVIA.Tests
         /// <summary>The answer the next alerts get: true taps Accept.</summary>
         public Func<AlertArguments, bool> Answer { get; set; } = args => args.Accept != null;
 
-        public Task InitializeAsync()
+        /// <summary>The login page's view model as the app showed it at its start.</summary>
+        public DRALEVIA.Mobile.ViewModels.LoginViewModel StartLogin { get; private set; }
+
+        public async Task InitializeAsync()
         {
             BackendProcess.EnsureStarted();
             HostPlatform.DataDirectory = Path.Combine(Path.GetTempPath(), "dralevia-tests-" + Guid.NewGuid().ToString("N"));
             HostPlatform.AnswerAlert = args => { lock (Alerts) Alerts.Add(args); return Answer(args); };
             App = HostPlatform.Start();
-            return Task.CompletedTask;
+            StartLogin = await On<DRALEVIA.Mobile.ViewModels.LoginViewModel>("LoginPage");
         }
 
         public Task DisposeAsync()

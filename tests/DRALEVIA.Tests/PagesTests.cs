@@ -37,6 +37,7 @@ namespace DRALEVIA.Tests
         [Fact]
         public async Task Every_registered_page_and_widget_is_created_through_the_container_with_its_view_model()
         {
+            await app.Navigate("/LoginPage");
             await app.On<DRALEVIA.Mobile.ViewModels.LoginViewModel>("LoginPage");
             var adapter = DispatchProxy.Create<IContainerAdapter, Recorder>();
             new NavigationContainerBuilder().RegisterTypes(adapter);

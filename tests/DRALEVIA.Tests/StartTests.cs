@@ -17,7 +17,7 @@ namespace DRALEVIA.Tests
         [Fact]
         public async Task The_app_starts_on_the_login_page_syncs_its_content_and_asks_for_biometrics()
         {
-            var login = await app.On<LoginViewModel>("LoginPage");
+            var login = app.StartLogin;
 
             // AutoCheckBiometric was handed over: the prompt waits for the page checks.
             await app.WaitFor(() => login.IsBiometricLoginPending || login.LoginPageChecksCompleted, "the biometric request");
