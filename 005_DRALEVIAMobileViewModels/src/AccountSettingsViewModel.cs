@@ -17,7 +17,7 @@ namespace DRALEVIA.Mobile.ViewModels
     /// <summary>
     /// Provides functionality for reviewing manage account settings for an individual customer account.
     /// </summary>
-    public class AccountSettingsViewModel : BaseViewModel, IInitializeAsync
+    public class AccountSettingsViewModel : BaseViewModel, IInitializeAsync, INavigatedAware
     {
         private bool isDefault;
 
@@ -308,6 +308,17 @@ namespace DRALEVIA.Mobile.ViewModels
                 ExceptionsManager.RecordEvent("PHONE_CALL_DELETE_ACCOUNT_FAILED", this);
             }
         }
+
+        /// <inheritdoc/>
+        public void OnNavigatedFrom(INavigationParameters parameters)
+        {
+        }
+
+        /// <summary>
+        /// Coming back from the account selector brings "AccountSelectionChanged", which reloads
+        /// the details for the account chosen there.
+        /// </summary>
+        public void OnNavigatedTo(INavigationParameters parameters) => Initialize(parameters);
 
         private void SelectAccount()
         {

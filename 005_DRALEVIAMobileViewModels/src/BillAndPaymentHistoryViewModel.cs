@@ -163,7 +163,7 @@ namespace DRALEVIA.Mobile.ViewModels
             new CustomDelegateCommand<BillHistoryModel>(itemTapped => HistoryItemSelected(itemTapped));
 
         public CustomDelegateCommand<PaymentHistoryModel> PaymentHistoryItemSelectedCommand => paymentHistoryItemSelectedCommand ??=
-               new CustomDelegateCommand<PaymentHistoryModel>(itemTapped => HistoryItemSelected(itemTapped));
+               new CustomDelegateCommand<PaymentHistoryModel>(itemTapped => PaymentHistoryItemSelected(itemTapped));
 
         public CustomDelegateCommand<BillHistoryModel> OpenBillPDFCommand => openBillPDFCommand ??=
             new CustomDelegateCommand<BillHistoryModel>(itemTapped => OpenBillPdf(itemTapped));
@@ -489,6 +489,22 @@ namespace DRALEVIA.Mobile.ViewModels
                     d.AddOrUpdate(newItem);
                 }
             });
+        }
+
+        /// <summary>
+        /// A scheduled payment opens the cancel question for it; other payments expand.
+        /// </summary>
+        private void PaymentHistoryItemSelected(PaymentHistoryModel selectedItem)
+        {
+            if (!selectedItem.HasPaymentScheduled)
+            {
+                HistoryItemSelected(selectedItem);
+                return;
+            }
+
+            selectedPayment = selectedItem;
+            FormattedLabelText = string.Format(CultureInfo.InvariantCulture, "Do you want to cancel your scheduled payment of <b>${0:0.00}</b> on {1:M/dd/yy}?", selectedItem.Amount, selectedItem.PostingDate);
+            ShowSchedulePaymentPopup = true;
         }
 
         private async void OpenBillPdf(BillHistoryModel selectedItem)

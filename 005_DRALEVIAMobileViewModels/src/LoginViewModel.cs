@@ -51,6 +51,7 @@ namespace DRALEVIA.Mobile.ViewModels
         private bool rememberUserEnabled = false;
         private GridLength headerHeight;
         private bool biometricAuthenticationSupported = false;
+        private static bool sitecoreSyncCompleted;
 
         // Used by LoginPage (002): a view model without services, for showing the loading indicator.
         public LoginViewModel()
@@ -311,7 +312,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 if (activeMaintenance)
                 {
-                    await NavigateAsync($"/MaintenancePage?Type={result.Response.MaintenanceType}?ReleaseDate={result.Response.ReleaseMaintenanceDate}");
+                    await NavigateAsync($"/MaintenancePage?Type={result.Response.MaintenanceType}&ReleaseDate={result.Response.ReleaseMaintenanceDate}");
                 }
 
                 return activeMaintenance;
@@ -614,11 +615,18 @@ namespace DRALEVIA.Mobile.ViewModels
             }
 
             // Page content is loaded once the content sync is reported complete; OnNavigatedFrom
-            // removes this subscription.
+            // removes this subscription. A login page shown after that report (resume, a failed
+            // session) loads it at once.
             MessagingCenter.Subscribe<string>(this, "SitecoreSyncCompleted", async (x) =>
             {
+                sitecoreSyncCompleted = true;
                 await InitializePage();
             });
+
+            if (sitecoreSyncCompleted)
+            {
+                await InitializePage();
+            }
 
             base.OnViewLoaded();
         }

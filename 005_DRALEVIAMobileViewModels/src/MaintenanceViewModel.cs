@@ -193,14 +193,18 @@ namespace DRALEVIA.Mobile.ViewModels
                 }
             }
 
+            // The pictures below are read from the content item.
+            if (this.CurrentItem == null)
+            {
+                await this.GetSitecoreContentById(Models.Settings.SitecoreMaintenanceItemId);
+            }
+
             // Kinds without a case keep the white background and no picture.
             switch (this.MaintenanceType)
             {
                 case MaintenanceResult.MaintenanceTypeEnum.unexpected:
                 case MaintenanceResult.MaintenanceTypeEnum.unexpectederror:
                     this.BackgroundColor = Color.FromRgb(209, 209, 209).ToHex();
-                    // These lookups read CurrentItem, so the content item must already be loaded
-                    // when InitializeAsync runs.
                     this.ImageData = await this.sitecoreService.GetMedia(this.CurrentItem.InnerItem, "UnexpectedBackgroundImage");
                     break;
                 case MaintenanceResult.MaintenanceTypeEnum.weekly:

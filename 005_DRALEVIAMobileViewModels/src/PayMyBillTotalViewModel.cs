@@ -159,8 +159,10 @@ namespace DRALEVIA.Mobile.ViewModels
         {
         }
 
-        public void OnNavigatedTo(INavigationParameters parameters)
+        public async void OnNavigatedTo(INavigationParameters parameters)
         {
+            // The texts below come from the content that OnViewLoaded may still be loading.
+            await GetSitecoreContentByName("PayMyBillViewModel");
             if (parameters != null)
             {
                 if (parameters.TryGetValue("PaymentDate", out DateTime paymentDate))

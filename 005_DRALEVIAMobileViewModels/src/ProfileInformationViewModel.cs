@@ -256,11 +256,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
         }
 
-        public void OnNavigatedTo(INavigationParameters parameters)
-        {
-        }
-
-        public override async Task InitializeAsync(INavigationParameters parameters)
+        public async void OnNavigatedTo(INavigationParameters parameters)
         {
 	        // Refresh preferences data on return, forcing new data retrieval in case anything has changed
 	        if (parameters.TryGetValue("CommunicationPreferencesChanged", out bool shouldRefresh))
@@ -270,8 +266,6 @@ namespace DRALEVIA.Mobile.ViewModels
 			        await GetCommunicationPreferences(UserProfile);
 		        }
 	        }
-
-            await base.InitializeAsync(parameters);
         }
     }
 }

@@ -47,6 +47,7 @@ namespace Backend
             PlanArea.Map(app, store);
             ConsumptionArea.Map(app, store);
             EnrollmentArea.Map(app, store);
+            TokenizerArea.Map(app, store);
             return app;
         }
     }

@@ -37,6 +37,28 @@ namespace Backend
             app.MapGet("/sitecore/api/ssc/item/{id}/children", (string id, string language, bool? includeStandardTemplateFields, HttpRequest request) =>
                 Read(store, request, () => store.ItemById(id), item => item.Children.Select(c => ToSsc(c, language, includeStandardTemplateFields == true)).ToList()));
 
+            // An editor's change to an item's fields (SSC item update), such as posting a maintenance notice;
+            // content accounts only, customers may not edit.
+            app.MapMethods("/sitecore/api/ssc/item/{id}", new[] { "PATCH" }, (string id, Dictionary<string, string> fields, HttpRequest request) =>
+            {
+                var session = store.SessionOf(request);
+                if (session == null || session.Customer != null)
+                {
+                    return Results.Unauthorized();
+                }
+                var item = store.ItemById(id);
+                if (item == null)
+                {
+                    return Results.NotFound();
+                }
+                foreach (var field in fields)
+                {
+                    item.Fields[field.Key] = field.Value;
+                }
+                item.Revision = System.Guid.NewGuid().ToString();
+                return Results.NoContent();
+            });
+
             app.MapGet("/sitecore/api/ssc/item", (string path, string language, bool? includeStandardTemplateFields, HttpRequest request) =>
                 Read(store, request, () => store.ItemByPath(path), item => ToSsc(item, language, includeStandardTemplateFields == true)));
 

@@ -55,6 +55,8 @@ namespace Backend
         public HashSet<string> PasswordResets { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         // Contract accounts whose holder just proved who he is: each may get an online account.
         public HashSet<string> VerifiedAccounts { get; } = new HashSet<string>();
+        // Card numbers the card tokenizer turned into tokens, by token.
+        public Dictionary<string, string> CardTokens { get; } = new Dictionary<string, string>();
 
         public List<Customer> Customers => Seed.Customers;
 

@@ -1,6 +1,7 @@
 // Stand-in for the Android host (MainActivity over Xamarin.Forms' Android platform): sets up the platform and 003's services, starts the app, shows its pages and answers its alerts.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using DRALEVIA.Mobile.Core;
@@ -46,6 +47,8 @@ namespace DRALEVIA.Mobile.Host
         {
             if (ui != null)
                 return;
+            // The phone's locale: a US phone, so amounts read and show as $1.00.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
             ui = new UiThread(ShowPages);
             Device.PlatformServices = new PlatformServices(ui);
             Device.SetIdiom(TargetIdiom.Phone);
@@ -108,7 +111,10 @@ namespace DRALEVIA.Mobile.Host
                 if (onScreen.LastOrDefault() != previous.LastOrDefault())
                     Console.WriteLine("[page] " + string.Join(" > ", onScreen.Select(p => p.GetType().Name)));
                 foreach (var page in onScreen.Except(previous).ToList())
+                {
+                    HostWebView.Attach(page);
                     page.SendAppearing();
+                }
             }
         }
 

@@ -94,12 +94,22 @@ namespace Xamarin.Essentials
 
     public static class Permissions
     {
+        private static readonly ConcurrentDictionary<Type, PermissionStatus> answered = new ConcurrentDictionary<Type, PermissionStatus>();
+
+        /// <summary>What the user answers when the app asks for a permission: Denied unless a test sets it.</summary>
+        public static PermissionStatus Answer { get; set; } = PermissionStatus.Denied;
+
         public abstract class BasePermission
         {
-            // The storage permissions the app asks for are granted on this device.
-            public virtual Task<PermissionStatus> CheckStatusAsync() => Task.FromResult(PermissionStatus.Granted);
+            // Not granted until asked; asking keeps the user's answer.
+            public virtual Task<PermissionStatus> CheckStatusAsync() =>
+                Task.FromResult(answered.TryGetValue(GetType(), out var status) ? status : PermissionStatus.Denied);
 
-            public virtual Task<PermissionStatus> RequestAsync() => CheckStatusAsync();
+            public virtual Task<PermissionStatus> RequestAsync()
+            {
+                answered[GetType()] = Answer;
+                return CheckStatusAsync();
+            }
 
             public virtual bool ShouldShowRationale() => false;
         }

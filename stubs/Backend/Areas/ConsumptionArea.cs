@@ -220,7 +220,7 @@ namespace Backend.Areas
                     }).ToList();
                     return Results.Json(new
                     {
-                        UsageChangePercent = first.Kwh > 0 ? Math.Round((other.Kwh - first.Kwh) / first.Kwh * 100, 1) : 0,
+                        UsageChangePercent = first.Kwh > 0 ? Math.Round((other.Kwh - first.Kwh) / first.Kwh, 3) : 0,
                         BillingDaysChange = entries[1].DaysInBillingCycle - entries[0].DaysInBillingCycle,
                         DisplayAverageTemperatureChange = true,
                         AverageTemperatureChange = (double)(entries[1].AvgOutdoorTemperature - entries[0].AvgOutdoorTemperature),
@@ -374,6 +374,17 @@ namespace Backend.Areas
             public double LowTemperature { get; set; }
             public double AverageTemperature { get; set; }
             public double HighTemperature { get; set; }
+
+            // Where the use comes from: a billed month, else the meter. One category, the whole period.
+            [System.Text.Json.Serialization.JsonIgnore]
+            public bool Billed { get; set; }
+
+            public object[] LineItems => new object[]
+            {
+                new { Category = new { Label = Billed ? "Billed Data" : "Meter Data", Color = Billed ? "Green" : "Lighter Blue", Index = Billed ? 0 : 1 }, ActualPortion = 100 }
+            };
+
+            public object[] TooltipLineItems => LineItems;
         }
 
         // The client's UsageInfo records whose DisplayedPeriod falls in [from, to], oldest first.
@@ -392,6 +403,7 @@ namespace Backend.Areas
                     records.Add(new Record
                     {
                         DisplayedPeriod = p.Month,
+                        Billed = p.Amount != null,
                         PeriodStart = p.From,
                         PeriodEnd = p.To.AddDays(1).AddSeconds(-1),
                         TotalUsage = Math.Round(kwh, 2),

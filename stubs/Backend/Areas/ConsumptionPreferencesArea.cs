@@ -27,7 +27,8 @@ namespace Backend.Areas
                     {
                         Success = true,
                         BudgetAlert = p.BudgetAlert,
-                        BudgetAlertAmount = p.BudgetAlertAmount,
+                        // The amount as a number, as the profile page formats it.
+                        BudgetAlertAmount = p.BudgetAlertAmount?.Replace("$", ""),
                         UsageAlert = p.UsageAlert,
                         UsageAlertPercent = p.UsageAlertPercent.ToString(CultureInfo.InvariantCulture),
                         EurReport = p.EurReport,

@@ -152,6 +152,10 @@ namespace Backend.Areas
                     }
                     if (type == "Card")
                     {
+                        if (!store.CardTokens.ContainsKey(token))
+                        {
+                            return PaymentSide.Bad("The card token is not one the card tokenizer issued.");
+                        }
                         var expiration = PaymentSide.Date(details, "Expiration");
                         if (expiration == null || expiration.Value.Date < new DateTime(store.Today.Year, store.Today.Month, 1))
                         {

@@ -45,7 +45,7 @@ namespace Backend.Areas
         public static IResult Status(bool success, string message = null) =>
             Results.Json(new { Success = success, Messages = message == null ? new List<string>() : new List<string> { message } });
 
-        // Runs the work for the customer the bearer token signed in, one request at a time.
+        // Runs the work for the customer the bearer token signed in (or the one staff impersonate), one request at a time.
         public static IResult Run(Store store, HttpRequest request, Func<Customer, IResult> work)
         {
             var session = store.SessionOf(request);
@@ -57,9 +57,12 @@ namespace Backend.Areas
             {
                 return Error(403, "Only a customer can do this.");
             }
+            // Staff on the admin build of the app act for the customer they impersonate.
+            string impersonated = request.Headers["Current-User"];
+            var customer = request.Headers["IsAdminClient"] == "true" && !string.IsNullOrEmpty(impersonated) ? store.CustomerByUsername(impersonated) : null;
             lock (store)
             {
-                return work(session.Customer);
+                return work(customer ?? session.Customer);
             }
         }
 

@@ -45,7 +45,9 @@ namespace Backend.Areas
                 {
                     return Results.NotFound();
                 }
-                return Results.Json(menu.Children.Select(ToMenuItem).ToList());
+                // Staff entries only for the admin build of the app (the IsAdminClient header).
+                var adminClient = request.Headers["IsAdminClient"] == "true";
+                return Results.Json(menu.Children.Where(i => adminClient || !i.Fields.ContainsKey("AdminOnly")).Select(ToMenuItem).ToList());
             });
 
             // The notice is the maintenance content item's fields.

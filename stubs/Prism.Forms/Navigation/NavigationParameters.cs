@@ -38,11 +38,11 @@ namespace Prism.Navigation
                     case T typed:
                         value = typed;
                         return true;
-                    case string text:
+                    case IConvertible text:
                         var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
                         try
                         {
-                            value = (T)(type.IsEnum ? Enum.Parse(type, text, true) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture));
+                            value = (T)(type.IsEnum ? Enum.Parse(type, text.ToString(CultureInfo.InvariantCulture), true) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture));
                             return true;
                         }
                         catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException || ex is OverflowException)

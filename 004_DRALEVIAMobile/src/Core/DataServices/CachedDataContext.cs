@@ -226,7 +226,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
         private async Task<bool> DeleteItem(string id, string language)
         {
-            var cachedDataItem = await CachedItems.FirstOrDefaultAsync(a => a.ItemId.ToString() == id && a.Language == language);
+            var cachedDataItem = await CachedItems.FirstOrDefaultAsync(a => a.ItemId == id && a.Language == language);
             if (cachedDataItem != null)
             {
                 Remove(cachedDataItem);
@@ -274,7 +274,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
             // anything has been written.
             Database.EnsureCreated();
 
-            cachedDataItem = await CachedItems.FirstOrDefaultAsync(a => a.ItemId.ToString() == id && a.Language == language);
+            cachedDataItem = await CachedItems.FirstOrDefaultAsync(a => a.ItemId == id && a.Language == language);
             return cachedDataItem;
         }
 
@@ -325,9 +325,9 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 using (var transaction = Database.BeginTransaction())
                 {
 
-                    if (CachedMediaItems.Any(e => e.ItemId.ToString() == id && e.Language == language))
+                    if (CachedMediaItems.Any(e => e.ItemId == id && e.Language == language))
                     {
-                        var dbCachedMedia = CachedMediaItems.SingleOrDefault(e => e.ItemId.ToString() == id && e.Language == language);
+                        var dbCachedMedia = CachedMediaItems.SingleOrDefault(e => e.ItemId == id && e.Language == language);
                         if (dbCachedMedia != null)
                         {
                             dbCachedMedia.MediaType = cachedMedia.MediaType;
