@@ -112,6 +112,8 @@ namespace DRALEVIA.Mobile.ViewModels
         protected override void OnUserProfileLoaded(UserProfile profile)
         {
             currentProfile = profile;
+            // The view's first appearance can come before the profile (the content loads first), so load now too.
+            OnAppearing();
         }
 
         /// <summary>

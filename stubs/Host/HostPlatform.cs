@@ -49,6 +49,8 @@ namespace DRALEVIA.Mobile.Host
                 return;
             // The phone's locale: a US phone, so amounts read and show as $1.00.
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
+            // The phone's en-US numbers have two decimal digits ("F": 1.00); ICU here gives three.
+            CultureInfo.DefaultThreadCurrentCulture.NumberFormat.NumberDecimalDigits = 2;
             ui = new UiThread(ShowPages);
             Device.PlatformServices = new PlatformServices(ui);
             Device.SetIdiom(TargetIdiom.Phone);

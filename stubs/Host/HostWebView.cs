@@ -22,6 +22,7 @@ namespace DRALEVIA.Mobile.Host
         private readonly WebView view;
         private Uri page;
         private string token;
+        private Task loading = Task.CompletedTask;
 
         private HostWebView(WebView view)
         {
@@ -30,11 +31,11 @@ namespace DRALEVIA.Mobile.Host
             view.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == WebView.SourceProperty.PropertyName)
-                    Load();
+                    loading = Load();
                 else if (view is AuthenticatedWebView && (e.PropertyName == nameof(AuthenticatedWebView.Url) || e.PropertyName == nameof(AuthenticatedWebView.BearerToken)))
                     LoadAuthenticated();
             };
-            Load();
+            loading = Load();
             if (view is AuthenticatedWebView)
                 LoadAuthenticated();
         }
@@ -65,7 +66,7 @@ namespace DRALEVIA.Mobile.Host
                 renderers.GetValue(view, v => new HostWebView(v));
         }
 
-        private async void Load()
+        private async Task Load()
         {
             page = null;
             token = null;
@@ -89,8 +90,10 @@ namespace DRALEVIA.Mobile.Host
             ((IWebViewController)view).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, view.Source, source.Url, result));
         }
 
+        // Scripts run in the page once it has loaded.
         private async Task<string> Evaluate(string script)
         {
+            await loading;
             var call = Regex.Match(script.Trim().TrimEnd(';'), @"^(\w+)\((.*)\)$");
             if (page == null || !call.Success)
                 return "null";

@@ -1,7 +1,9 @@
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.ViewModels;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 
 namespace DRALEVIA.Tests
@@ -20,6 +22,21 @@ namespace DRALEVIA.Tests
                 return item != null;
             }, "the menu item " + text);
             await app.Ui(() => menu.TapGestureCommand.Execute(item));
+        }
+    
+
+        /// <summary>
+        /// Taps the command, waits for the dialog it raises (not one that was open already) and closes it;
+        /// returns the dialog's title and text.
+        /// </summary>
+        public static async Task<string> NewAlertOn(this AppFixture app, ICommand command)
+        {
+            var open = await Device.InvokeOnMainThreadAsync(() => PopupNavigation.Instance.PopupStack.ToList());
+            await app.Tap(command);
+            await app.WaitFor(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is var top && top != null && !open.Contains(top), "the command's dialog");
+            var (dialog, title, text) = await app.Dialog();
+            await app.AnswerDialog(dialog);
+            return title + "\n" + text;
         }
     }
 }

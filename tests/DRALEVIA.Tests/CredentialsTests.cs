@@ -28,7 +28,7 @@ namespace DRALEVIA.Tests
             return reset;
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task Forgot_username_sends_it_to_the_email_on_file_and_returns_to_login()
         {
             var reset = await OpenResetCredentials(false);

@@ -56,7 +56,7 @@ namespace DRALEVIA.Tests
 
         private Task Tap(Page popup, string button) => app.Ui(() => ((IButtonController)popup.FindByName<Button>(button)).SendClicked());
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task The_dashboard_shows_the_amount_due_date_and_autopay_of_the_selected_account()
         {
             await app.SignInToDashboard("jsmith", "Energy#2024");
@@ -64,7 +64,7 @@ namespace DRALEVIA.Tests
             var header = await app.WidgetOf<AccountServiceAddressHeaderViewModel>("accountServiceAddressHeaderView");
 
             await app.WaitFor(() => bill.DueAmountIntegerPart != null && bill.TypeOfAutoPayButton != null, "the bill widget");
-            Assert.Equal(128.45m, decimal.Parse(bill.DueAmountIntegerPart));
+            Assert.Equal((decimal)(await BackendAccount("210000000101")).AmountDue, decimal.Parse(bill.DueAmountIntegerPart));
             Assert.Equal(DateTime.Today.AddDays(12), bill.DueDate.Date);
             Assert.False(bill.IsPastDue);
             Assert.Equal("Turn on AutoPay", bill.TypeOfAutoPayButton);
@@ -236,7 +236,7 @@ namespace DRALEVIA.Tests
 
         private Task TakeNoticeDown() => app.PublishContent(NoticeId, new Dictionary<string, string> { ["ShowEmergencyNotification"] = "0", ["LabelNotificationDescription"] = "There is no notice at this time." });
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task An_emergency_notice_pops_up_on_the_dashboard_and_once_dismissed_that_revision_stays_away()
         {
             await PostNotice();

@@ -86,7 +86,7 @@ namespace DRALEVIA.Tests
             Assert.Equal("10% more energy used", compare.PercentageUsed);
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task Savings_widgets_show_only_for_the_accounts_product_and_the_ev_widget_opens_the_registration()
         {
             await SignIn("jsmith", "Energy#2024");
@@ -125,7 +125,7 @@ namespace DRALEVIA.Tests
             Assert.False(pr.ShouldShowPrWidget);
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task Plan_change_from_the_dashboard_orders_a_new_plan_that_the_account_then_shows_as_pending()
         {
             await SignIn("jsmith", "Energy#2024");
@@ -133,7 +133,7 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => plan.PlanName == "Free Nights 12", "the plan");
             await app.Ui(() => plan.RenewPlanTapCommand.Execute());
             var shop = await app.On<ShopPlanViewModel>("ShopPlanPage");
-            await app.WaitFor(() => shop.Offers?.Count > 0, "the offers");
+            await app.WaitFor(() => shop.Offers?.Count > 0 && shop.CurrentPlan != null, "the offers and the current plan");
             Assert.DoesNotContain(shop.Offers, o => o.Name == "Free Nights 12");
             await app.Ui(() => shop.SelectPlanCommand.Execute(shop.Offers.First(o => o.Name == "Saver 24")));
             var order = await app.On<OrderInformationViewModel>("OrderInformationPage");

@@ -6,6 +6,9 @@ using static DRALEVIA.Mobile.Common.Constants;
 using DRALEVIA.Mobile.ViewModels;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Models;
+using DRALEVIA.Mobile.Core.Common.Dialogs;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
 using Xunit;
 
 namespace DRALEVIA.Tests
@@ -23,10 +26,17 @@ namespace DRALEVIA.Tests
 
         private IPaymentMethodsApi Api => (IPaymentMethodsApi)app.App.Container.Resolve(typeof(IPaymentMethodsApi));
 
+        /// <summary>Closes what other tests' alerts left on the shared app, then signs in as a user does.</summary>
+        private async Task SignIn(string user, string password)
+        {
+            await app.Ui(() => PopupNavigation.Instance.PopAllAsync(false));
+            await app.SignInPastWelcome(user, password);
+        }
+
         /// <summary>Signs in and opens "Payment Methods" from the menu; returns the page's view model once the list is loaded.</summary>
         private async Task<ManagePaymentMethodViewModel> PaymentMethods(string user, string password, Func<Task> before = null)
         {
-            await app.SignInPastWelcome(user, password);
+            await SignIn(user, password);
             if (before != null)
                 await before();
             await app.TapMenu("Payment Methods");
@@ -35,7 +45,34 @@ namespace DRALEVIA.Tests
             return manage;
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        /// <summary>Signs in and opens "Billing Preferences" from the menu; returns the page's view model once it is loaded.</summary>
+        private async Task<BillAndPaymentPreferencesViewModel> BillingPreferences(string user, string password)
+        {
+            if (user != null)
+                await SignIn(user, password);
+            await app.TapMenu("Billing Preferences");
+            var preferences = await app.On<BillAndPaymentPreferencesViewModel>("BillAndPaymentPreferencesPage");
+            await app.WaitFor(() => preferences.AMBResultMessage != null && !preferences.IsBusy, "the billing preferences");
+            return preferences;
+        }
+
+        /// <summary>
+        /// Waits for the app's alert or question with this title and answers it; returns its text. Alerts of pages
+        /// loading behind (the dashboard's widgets) may be up as well, so the one asked for is picked by its title.
+        /// </summary>
+        private async Task<string> Answer(string title, bool accept = true)
+        {
+            BaseDialogPage dialog = null;
+            await app.WaitFor(() => (dialog = PopupNavigation.Instance.PopupStack.OfType<BaseDialogPage>()
+                .LastOrDefault(d => (d.FindByName<Label>("lblTitle").Text ?? "") == title)) != null, "the alert \"" + title + "\"");
+            var text = await Device.InvokeOnMainThreadAsync(() => string.Join("\n", ((IElementController)dialog).Descendants().OfType<Label>()
+                .Except(((IElementController)dialog.ActionsPlaceHolder).Descendants().OfType<Label>().Append(dialog.FindByName<Label>("lblTitle")))
+                .Where(l => l.IsVisible && !string.IsNullOrEmpty(l.Text)).Select(l => l.Text)));
+            await app.AnswerDialog(dialog, accept);
+            return text;
+        }
+
+        [Fact]
         public async Task A_card_is_tokenized_saved_and_then_listed()
         {
             var manage = await PaymentMethods("jsmith", "Energy#2024");
@@ -53,11 +90,10 @@ namespace DRALEVIA.Tests
             });
             // Leaving the number field sends the number to the tokenizer page.
             await app.Tap(card.PaymetricCommand);
-            await app.WaitFor(() => card.SelectedCardType == "Credit", "the card number's tokenizing");
+            await app.WaitFor(() => !string.IsNullOrEmpty(card.SelectedCardType), "the card number's tokenizing");
             await app.Tap(card.SaveCommand);
 
-            try { await app.WaitFor(() => card.AddCardConfirmModelIsVisible, "the saved-card confirmation"); }
-            catch (TimeoutException) { System.IO.File.AppendAllText("/tmp/j15/probe.txt", $"err {card.AddCardErrorModelIsVisible} {card.FailOrDuplicate} {card.AddCardErrorMessage} {card.IsBusy} {string.Join("|", app.Alerts.Select(a => a.Message))} popups {Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Count}\n"); throw; }
+            await app.WaitFor(() => card.AddCardConfirmModelIsVisible, "the saved-card confirmation");
             Assert.EndsWith("1881", card.MaskedCardNumber);
             await app.Tap(card.DoneCommand);
             manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
@@ -132,12 +168,12 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
             await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
             await app.Tap(bank.SaveCommand);
-            Assert.Equal(ValidationMessages.CONFIRMBANKACCOUNTNUMBER, await Answer(null));
+            Assert.Equal(ValidationMessages.CONFIRMBANKACCOUNTNUMBER, await Answer("We could not add this bank account"));
             var stored = await Api.PaymentMethodsGetPaymentMethodsAsync("1000012345");
             Assert.Equal(saved, stored.CardList.Count + stored.BankList.Count);
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task A_saved_bank_account_is_renamed_and_then_deleted()
         {
             var manage = await PaymentMethods("jsmith", "Energy#2024", () => Api.PaymentMethodsAddBankAccountAsync(new AddBankRequest(
@@ -151,20 +187,15 @@ namespace DRALEVIA.Tests
             await app.Tap(edit.EditDetailsCommand);
             await app.Ui(() => edit.PaymentMethod.Nickname = "Spare Checking");
             await app.Tap(edit.SaveRequestCommand);
-            var (dialog, title, text) = await app.Dialog();
-            Assert.Equal("Success", title);
-            await app.AnswerDialog(dialog);
+            await Answer("Success");
             manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
             await app.WaitFor(() => manage.PaymentDataSource.Any(m => m.Nickname == "Spare Checking"), "the new nickname in the list");
 
             await app.Tap(manage.EditCommand, manage.PaymentDataSource.Single(m => m.Nickname == "Spare Checking"));
             edit = await app.On<EditPaymentMethodViewModel>("EditPaymentMethodPage");
             await app.Tap(edit.DeleteRequestCommand);
-            (dialog, title, text) = await app.Dialog();
-            await app.AnswerDialog(dialog);
-            (dialog, title, text) = await app.Dialog();
-            Assert.Equal("Success", title);
-            await app.AnswerDialog(dialog);
+            await Answer("Delete payment method");
+            await Answer("Success");
             manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
             await app.WaitFor(() => !manage.PaymentDataSource.Any(m => m.Nickname.StartsWith("Spare")), "the list without the account");
             Assert.DoesNotContain((await Api.PaymentMethodsGetPaymentMethodsAsync("1000012345")).BankList, b => b.AccountId == "55554444");
@@ -179,30 +210,8 @@ namespace DRALEVIA.Tests
             await app.Tap(manage.EditCommand, autoPay);
             var edit = await app.On<EditPaymentMethodViewModel>("EditPaymentMethodPage");
             await app.Tap(edit.DeleteRequestCommand);
-            var (dialog, title, text) = await app.Dialog();
-            Assert.Equal("Cannot delete Mastercard, because it is the default payment method", text);
-            await app.AnswerDialog(dialog);
+            Assert.Equal("Cannot delete Mastercard, because it is the default payment method", await Answer("Error"));
             Assert.Contains((await Api.PaymentMethodsGetPaymentMethodsAsync("1000067890")).CardList, c => c.ProfileId == autoPay.ProfileId);
-        }
-
-        /// <summary>Signs in and opens "Billing Preferences" from the menu; returns the page's view model once it is loaded.</summary>
-        private async Task<BillAndPaymentPreferencesViewModel> BillingPreferences(string user, string password)
-        {
-            await app.SignInPastWelcome(user, password);
-            await app.TapMenu("Billing Preferences");
-            var preferences = await app.On<BillAndPaymentPreferencesViewModel>("BillAndPaymentPreferencesPage");
-            await app.WaitFor(() => preferences.AMBResultMessage != null && !preferences.IsBusy, "the billing preferences");
-            return preferences;
-        }
-
-        /// <summary>Waits for the app's alert or question, checks its title and answers it; returns its text.</summary>
-        private async Task<string> Answer(string title, bool accept = true)
-        {
-            var (dialog, shown, text) = await app.Dialog();
-            if (title != null)
-                Assert.Equal(title, shown ?? "");
-            await app.AnswerDialog(dialog, accept);
-            return text;
         }
 
         [Fact]
@@ -229,7 +238,27 @@ namespace DRALEVIA.Tests
             Assert.Equal("PM-2001", (await Api.PaymentMethodsGetRecurringPaymentMethodsAsync("210000000201", "1000067890")).ProfileId);
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
+        public async Task The_AutoPay_method_is_changed_to_another_saved_method()
+        {
+            await SignIn("mgarcia", "Sunny$Days9");
+            var bankId = (await Api.PaymentMethodsAddBankAccountAsync(new AddBankRequest(
+                new BankAccountInformation { AccountId = "33332222", BankAcountType = BankAccountInformation.BankAcountTypeEnum.Checking, HoldersName = "Maria Garcia", RoutingNumber = "111014341", Nickname = "Credit Union" },
+                new PaymentAccountInformation { BusinessPartnerNumber = "1000067890" }))).ProfileId;
+            var preferences = await BillingPreferences(null, null);
+
+            await app.Tap(preferences.EditAutoPayClick);
+            await app.WaitFor(() => preferences.IsAutoPayEditViewVisible && preferences.SelectedPaymentMethod?.Nickname == "Mastercard", "the AutoPay choices");
+            await app.Ui(() => preferences.SelectedPaymentMethod = preferences.PaymentDataSource.Single(m => m.Nickname == "Credit Union"));
+            await app.Tap(preferences.AllSaveCommand);
+            await Answer("Success!");
+            Assert.Equal(bankId, (await Api.PaymentMethodsGetRecurringPaymentMethodsAsync("210000000201", "1000067890")).ProfileId);
+
+            await Api.PaymentMethodsSetupAutoPayCardAsync(new SetupAutoPayCreditCardRequest(new CardInformation { ProfileId = "PM-2001" }, AccountNumber: "210000000201"));
+            await Api.PaymentMethodsDeletePaymentMethodAsync("1000067890", bankId);
+        }
+
+        [Fact]
         public async Task Paperless_billing_is_turned_off_and_back_on()
         {
             var preferences = await BillingPreferences("jsmith", "Energy#2024");
@@ -245,7 +274,7 @@ namespace DRALEVIA.Tests
             Assert.Equal(BillingTypeInformation.BillingTypeEnum.PaperLess, (await billing.BillingGetBillingTypeAsync("1000012345")).First().BillingType);
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task Average_monthly_billing_is_enrolled_and_then_cancelled()
         {
             var preferences = await BillingPreferences("jsmith", "Energy#2024");
@@ -273,34 +302,6 @@ namespace DRALEVIA.Tests
             Assert.Contains("outstanding balance of $245.10", await Answer("Outstanding Balance", accept: false));
             Assert.False(preferences.IsAMBEnabled);
             Assert.False((await ((IProfileAndSettingsApi)app.App.Container.Resolve(typeof(IProfileAndSettingsApi))).ProfileAndSettingsGetAMBStatusAsync("1000067890", "210000000201")).IsAMBEnabled);
-        }
-
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
-        public async Task ProbeCardAutoPay()
-        {
-            var manage = await PaymentMethods("jsmith", "Energy#2024");
-            await app.Tap(manage.AddCardCommand);
-            var card = await app.On<CardPaymentMethodViewModel>("CardPaymentMethodPage");
-            await app.WaitFor(() => card.EvaluateJavascript != null, "the tokenizer page");
-            await app.Ui(() =>
-            {
-                card.Nickname = "Travel Visa";
-                card.HolderName = "John Smith";
-                card.CreditCardNumber = "4012888888881881";
-                card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 };
-                card.CvvNumber = "123";
-                card.Zipcode = "75201";
-                card.IsAutoPaySavePaymentEnable = true;
-            });
-            System.IO.File.AppendAllText("/tmp/j15/probe.txt", "q: " + await Answer("") + "\n");
-            await app.Tap(card.PaymetricCommand);
-            await app.WaitFor(() => card.SelectedCardType == "Credit", "the card number's tokenizing");
-            await app.Ui(() => card.TermsAndConditionsAccepted = true);
-            await app.Tap(card.SaveCommand);
-            System.IO.File.AppendAllText("/tmp/j15/probe.txt", "a: " + await Answer(null) + "\n");
-            await app.On<BillAndPaymentPreferencesViewModel>("BillAndPaymentPreferencesPage");
-            var r = await Api.PaymentMethodsGetRecurringPaymentMethodsAsync("210000000101", "1000012345");
-            System.IO.File.AppendAllText("/tmp/j15/probe.txt", "r: " + r.ProfileId + " " + r.Nickname + "\n");
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -62,7 +63,7 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => app.Page is PayMyBillPage, "the payment page");
         }
 
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task Paying_today_with_a_saved_method_lowers_the_balance_and_shows_in_the_history()
         {
             var pay = await OpenPayMyBill();
@@ -72,7 +73,7 @@ namespace DRALEVIA.Tests
             await app.Ui(() => pay.ContinueCommand.Execute());
             var total = await app.On<PayMyBillTotalViewModel>("PayMyBillTotalPage");
             await app.WaitFor(() => total.PaymentButtonText != null, "the review");
-            Assert.Matches(@"^Pay \D12\.34$", total.PaymentButtonText);
+            Assert.Equal("Pay $12.34", total.PaymentButtonText);
 
             await app.Ui(() => ((ICommand)total.ContinueCommand).Execute(null));
             var (dialog, title, text) = await app.Dialog();
@@ -86,7 +87,7 @@ namespace DRALEVIA.Tests
                 && p.DisplayAccountNumber.EndsWith("6789") && text.Contains(p.ConfirmationId));
         }
     
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task A_payment_dated_later_is_scheduled_and_leaves_the_balance_as_it_is()
         {
             var pay = await OpenPayMyBill();
@@ -115,7 +116,7 @@ namespace DRALEVIA.Tests
             await payments.PaymentCancelSchedulePaymentAsync(scheduled.ConfirmationId);
         }
     
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task A_payment_split_over_two_saved_methods_is_paid_from_both()
         {
             var pay = await OpenPayMyBill();
@@ -149,7 +150,7 @@ namespace DRALEVIA.Tests
             Assert.Contains(history, p => p.Amount == 11.02 && p.PostingDate == DateTime.Today && p.DisplayAccountNumber.EndsWith("6789"));
         }
     
-        [Fact(Skip = "Fails when run after the other tests on the shared backend state")]
+        [Fact]
         public async Task A_one_time_payment_with_a_new_card_is_paid_with_the_tokenizers_token()
         {
             var pay = await OpenPayMyBill();
@@ -163,7 +164,7 @@ namespace DRALEVIA.Tests
             Assert.Equal("Continue", card.SaveButtonText);
             // Leaving the number field has the tokenizer's page take the number.
             await app.Ui(() => { card.CreditCardNumber = "4012888888881881"; card.PaymetricCommand.Execute(); });
-            await app.WaitFor(() => card.SelectedCardType == "Visa", "the card number to be tokenized");
+            await app.WaitFor(() => card.SelectedCardType == "Credit", "the card number to be tokenized");
             await app.Ui(() =>
             {
                 card.HolderName = "John Smith";
@@ -172,8 +173,6 @@ namespace DRALEVIA.Tests
                 card.Zipcode = "75201";
             });
             await app.Ui(() => card.SaveCommand.Execute());
-            await Task.Delay(3000);
-            if (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Any()) { var d = await app.Dialog(); throw new Exception("DIAG " + d.Title + " | " + d.Text); }
 
             var verify = await app.On<OneTimePaymentVerificationViewModel>("OneTimePaymentVerificationPage");
             await app.WaitFor(() => verify.AmountDue == due, "the verification");
@@ -188,6 +187,47 @@ namespace DRALEVIA.Tests
             Assert.Equal(due - 15.79m, await AmountDue());
             var history = await Resolve<IPaymentApi>().PaymentGetPaymentHistoryAsync(Account, 27);
             Assert.Contains(history, p => p.Amount == 15.79 && p.PostingDate == DateTime.Today && p.DisplayAccountNumber.EndsWith("1881") && text.Contains(p.ConfirmationId));
+        }
+    
+        [Fact]
+        public async Task A_bad_amount_a_repeated_payment_and_an_expired_card_are_stopped_before_paying()
+        {
+            var pay = await OpenPayMyBill();
+            var bank = pay.PaymentMethods.First(m => m.IsBank);
+            await app.Ui(() => { pay.AmountToPay = "14,6x"; pay.ContinueCommand.Execute(); });
+            var (dialog, title, text) = await app.Dialog();
+            Assert.Equal("Please enter a valid amount.", text);
+            await app.AnswerDialog(dialog);
+
+            // The same amount, day and account as a payment just made: the user is asked first, and "Cancel Payment" sends nothing.
+            var payments = Resolve<IPaymentApi>();
+            await payments.PaymentMakeSplitPaymentAsync(new MultiPaymentRequest
+            {
+                ItemCriteria = new List<ItemCriteria> { new ItemCriteria { ContractAccountNumber = Account, Token = bank.AccountId, PayAmount = 14.68 } }
+            });
+            await app.Ui(() => { pay.AmountToPay = "14.68"; pay.SelectedPaymentMethod = bank; pay.ContinueCommand.Execute(); });
+            var total = await app.On<PayMyBillTotalViewModel>("PayMyBillTotalPage");
+            await app.WaitFor(() => total.PaymentButtonText != null, "the review");
+            await app.Ui(() => ((ICommand)total.ContinueCommand).Execute(null));
+            (dialog, title, text) = await app.Dialog();
+            Assert.Equal("One Second...", title);
+            Assert.StartsWith("A payment of $14.68 was already made with 6789", text);
+            await app.AnswerDialog(dialog, accept: false);
+            await app.WaitFor(() => !total.IsPaymentProcessing, "the review to settle");
+
+            // A card past its expiration date is refused on the review.
+            await app.Ui(() => total.BackToPaymentDetailCommand.Execute());
+            await app.On<PayMyBillViewModel>("PayMyBillPage");
+            await app.Ui(() => { pay.SelectedPaymentMethod = pay.PaymentMethods.Single(m => m.Nickname == "Old Visa"); pay.ContinueCommand.Execute(); });
+            total = await app.On<PayMyBillTotalViewModel>("PayMyBillTotalPage");
+            await app.WaitFor(() => total.PaymentButtonText != null, "the review");
+            await app.Ui(() => ((ICommand)total.ContinueCommand).Execute(null));
+            (dialog, _, text) = await app.Dialog();
+            Assert.Equal("This card has expired.", text);
+            await app.AnswerDialog(dialog);
+
+            Assert.Single(await payments.PaymentGetPaymentHistoryAsync(Account, 27), p => p.Amount == 14.68 && p.PostingDate == DateTime.Today);
+            Assert.IsType<PayMyBillTotalPage>(app.Page);
         }
     }
 }

@@ -37,7 +37,10 @@ namespace DRALEVIA.Tests
         private async Task<LoginViewModel> LoginPage()
         {
             await app.Navigate("/LoginPage");
-            return await app.On<LoginViewModel>("LoginPage");
+            var login = await app.On<LoginViewModel>("LoginPage");
+            // The page's checks (content, sensor, version) end its loading overlay.
+            await app.WaitFor(() => login.LoginPageChecksCompleted, "the login page's checks");
+            return login;
         }
 
         private async Task Login(LoginViewModel login, string user, string password)
@@ -55,11 +58,17 @@ namespace DRALEVIA.Tests
             return title + "\n" + text;
         }
 
-        private async Task<MasterMenuPageViewModel> Menu()
+        /// <summary>Taps the entry the flyout menu shows with the text.</summary>
+        private async Task TapMenu(string text)
         {
-            MasterMenuPageViewModel menu = null;
-            await app.WaitFor(() => (menu = (app.App.MainPage as MasterPage)?.Flyout.BindingContext as MasterMenuPageViewModel)?.MenuItems != null, "the menu");
-            return menu;
+            await app.WaitFor(() => app.App.MainPage is MasterPage master && Labels(master.Flyout).Any(l => l.Text == text && IsShown(l)), "the menu entry " + text);
+            await app.Ui(() =>
+            {
+                Element item = Labels(((MasterPage)app.App.MainPage).Flyout).First(l => l.Text == text);
+                while (!(item is View view && view.GestureRecognizers.Count > 0))
+                    item = item.Parent;
+                ((TapGestureRecognizer)((View)item).GestureRecognizers[0]).SendTapped((View)item);
+            });
         }
 
         /// <summary>A phone as after a fresh install: no stored account, no biometric enrollment; a sensor of the given type.</summary>
@@ -93,20 +102,11 @@ namespace DRALEVIA.Tests
             var dashboard = await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
             Assert.Equal("1000012345", dashboard.UserProfile.PartnerNumber);
             Assert.False((await Resolve<IUserApi>().UserIsAuthorizationTicketExpiredAsync()).Success);
-            // The menu lists the content's entries (none for staff) and opens each one's page.
-            await Menu();
-            var flyout = ((MasterPage)app.App.MainPage).Flyout;
-            var shown = await Xamarin.Forms.Device.InvokeOnMainThreadAsync(() => Labels(flyout).Where(IsShown).Select(l => l.Text).ToList());
-            Assert.Contains("Pay My Bill", shown);
+            // The menu shows the content's entries (no staff entry) and opens each one's page.
+            List<string> shown = null;
+            await app.WaitFor(() => (shown = Labels(((MasterPage)app.App.MainPage).Flyout).Where(IsShown).Select(l => l.Text).ToList()).Contains("Pay My Bill"), "the menu");
             Assert.DoesNotContain("Admin Login", shown);
-
-            await app.Ui(() =>
-            {
-                Element item = Labels(flyout).First(l => l.Text == "Customer Support");
-                while (!(item is View view && view.GestureRecognizers.Count > 0))
-                    item = item.Parent;
-                ((TapGestureRecognizer)((View)item).GestureRecognizers[0]).SendTapped((View)item);
-            });
+            await TapMenu("Customer Support");
             await app.On<CustomerSupportViewModel>("CustomerSupportPage");
         }
 
@@ -132,7 +132,6 @@ namespace DRALEVIA.Tests
             try
             {
                 var login = await LoginPage();
-                await app.WaitFor(() => login.IsBiometricAuthenticationSupported, "the sensor found");
                 await app.Ui(() => Tap(login.TapBiometricCommand));
                 await Login(login, "maria.garcia@example.com", "Sunny$Days9");
 
@@ -145,7 +144,7 @@ namespace DRALEVIA.Tests
                 await app.Ui(() => Tap(welcome.ContinueCommand));
                 Assert.Equal("1000067890", (await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40)).UserProfile.PartnerNumber);
 
-                // Once only, and "ask me later" asks again only where there is a sensor.
+                // The welcome shows once: the next sign-in (on a phone without a sensor) goes to the dashboard.
                 CrossFingerprint.AvailableType = AuthenticationType.None;
                 await Login(await LoginPage(), "mgarcia", "Sunny$Days9");
                 await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
@@ -164,13 +163,17 @@ namespace DRALEVIA.Tests
             try
             {
                 var login = await LoginPage();
-                await app.WaitFor(() => login.IsBiometricAuthenticationSupported, "the sensor found");
                 await app.Ui(() => Tap(login.TapBiometricCommand));
                 await Login(login, "jsmith", "Energy#2024");
                 var offer = await app.On<FingerPrintAuthViewModel>("FingerPrintAuthPage", 40);
                 await app.Ui(() => Tap(offer.EnableTouchCommand));
                 await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
                 var before = app.Page;
+                // The dashboard's calls end first: the app keeps each call's task (a failed one too) for its run.
+                var cache = Resolve<DRALEVIA.Mobile.Core.DataServices.ITaskCacheService>();
+                var calls = (System.Collections.IDictionary)cache.GetType().GetProperty("TaskDictionary", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cache);
+                var ended = 0;
+                await app.WaitFor(() => (ended = calls.Values.Cast<Task>().All(t => t.IsCompleted) ? ended + 1 : 0) >= 10, "the dashboard's calls");
 
                 // The ticket ends on the server while the app sleeps: on resume the login page signs in by the sensor.
                 Assert.True(await Resolve<ILoginApi>().LogoutAsync());
@@ -191,14 +194,13 @@ namespace DRALEVIA.Tests
         {
             var settings = app.App.Configuration.AppConfiguration;
             settings.ShowAdminOptions = true;
-            // The app reads the setting as it starts: its client defaults.
+            // The app reads the setting as it starts (into its client defaults); this runs that step again.
             await app.Ui(() => typeof(DRALEVIA.Mobile.App).GetMethod("InitializeHttpClientDefaults", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.App, null));
             try
             {
                 await Login(await LoginPage(), "jsmith", "Energy#2024");
                 await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
-                var menu = await Menu();
-                await app.Ui(() => Tap(menu.TapGestureCommand, menu.MenuItems.First(i => i.Text == "Admin Login")));
+                await TapMenu("Admin Login");
                 var admin = await app.On<AdminLoginViewModel>("AdminLoginPage");
                 await app.Ui(() => { admin.UserRacfName = "staff1"; Tap(admin.LoginCommand); });
                 Assert.StartsWith("Invalid Partner", await Alert());
@@ -234,7 +236,7 @@ namespace DRALEVIA.Tests
                 var maintenance = await app.On<MaintenanceViewModel>("MaintenancePage");
                 Assert.Equal(MaintenanceResult.MaintenanceTypeEnum.unexpectederror, maintenance.MaintenanceType);
                 Assert.True(maintenance.IsReloadEnabled);
-                await app.WaitFor(() => app.Page.LogicalChildren.Count > 0 && Labels(app.Page).Any(l => l.Text == "Something went wrong" && IsShown(l)), "the unexpected-maintenance notice");
+                await app.WaitFor(() => Labels(app.Page).Any(l => l.Text == "Something went wrong" && IsShown(l)), "the unexpected-maintenance notice");
 
                 await PostMaintenance("0", "none");
                 await app.Ui(() => Tap(maintenance.ReloadPageCommand));
