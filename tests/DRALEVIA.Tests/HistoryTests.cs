@@ -129,8 +129,8 @@ namespace DRALEVIA.Tests
         [Fact]
         public async Task Energy_cash_shows_its_balance_and_history_and_redeeming_lowers_it_and_the_amount_due()
         {
-            var dashboard = await app.SignInPastWelcome("mgarcia", "Sunny$Days9");
-            var rewards = await app.ViewModelOf<FreedomRewardsViewModel>("freedomRewardsView");
+            var dashboard = await app.SignInToDashboard("mgarcia", "Sunny$Days9");
+            var rewards = await app.WidgetOf<FreedomRewardsViewModel>("freedomRewardsView");
             await app.WaitFor(() => rewards.ShouldShowSummaryRewards && rewards.RewardsSummary != null, "the rewards");
             var balance = rewards.RewardsSummary.ActiveAmount;
             var amountDue = await AmountDue(dashboard.UserProfile);
@@ -138,14 +138,14 @@ namespace DRALEVIA.Tests
             await app.Ui(() => ((ICommand)rewards.ViewRewardsHistoryCommand).Execute(null));
             await app.On<BillAndPaymentHistoryViewModel>("BillAndPaymentHistoryPage");
             await app.WaitFor(() => app.Page.FindByName<SfTabView>("billAndPaymentTabView").SelectedIndex == 1, "the rewards tab");
-            var history = await app.ViewModelOf<RewardsHistoryViewModel>("rewardsHistoryView");
+            var history = await app.WidgetOf<RewardsHistoryViewModel>("rewardsHistoryView");
             await app.WaitFor(() => history.ShowRewardsHistoryTab && history.RewardsHistoryItems?.Count > 0, "the rewards history");
             Assert.Equal(balance, history.AvailableRewardsBalance);
             Assert.Contains(history.RewardsHistoryItems, i => i.EngDesc == "Energy Cash earned");
 
             await app.TapMenu("Dashboard");
             await app.On<AccountDashboardViewModel>("AccountDashboardPage");
-            rewards = await app.ViewModelOf<FreedomRewardsViewModel>("freedomRewardsView");
+            rewards = await app.WidgetOf<FreedomRewardsViewModel>("freedomRewardsView");
             await app.WaitFor(() => rewards.RewardsSummary != null, "the rewards");
             await app.Ui(() => ((ICommand)rewards.RedeemRewardsCommand).Execute(null));
             var redeem = await app.On<RedeemRewardsViewModel>("RedeemRewardsPage");
@@ -165,8 +165,8 @@ namespace DRALEVIA.Tests
         [Fact]
         public async Task Redeeming_nothing_or_more_than_the_rewards_balance_is_refused()
         {
-            var dashboard = await app.SignInPastWelcome("mgarcia", "Sunny$Days9");
-            var rewards = await app.ViewModelOf<FreedomRewardsViewModel>("freedomRewardsView");
+            var dashboard = await app.SignInToDashboard("mgarcia", "Sunny$Days9");
+            var rewards = await app.WidgetOf<FreedomRewardsViewModel>("freedomRewardsView");
             await app.WaitFor(() => rewards.RewardsSummary != null, "the rewards");
             await app.Ui(() => ((ICommand)rewards.RedeemRewardsCommand).Execute(null));
             var redeem = await app.On<RedeemRewardsViewModel>("RedeemRewardsPage");

@@ -30,7 +30,7 @@ namespace DRALEVIA.Tests
         private async Task SignIn(string user, string password)
         {
             await app.Ui(() => PopupNavigation.Instance.PopAllAsync(false));
-            await app.SignInPastWelcome(user, password);
+            await app.SignInToDashboard(user, password);
         }
 
         /// <summary>Signs in and opens "Payment Methods" from the menu; returns the page's view model once the list is loaded.</summary>

@@ -34,7 +34,7 @@ namespace DRALEVIA.Tests
         private async Task<PayMyBillViewModel> OpenPayMyBill()
         {
             await app.SignInToDashboard("jsmith", "Energy#2024");
-            var bill = await app.ViewModelOf<BillAndPaymentViewModel>("billAndPaymentView");
+            var bill = await app.WidgetOf<BillAndPaymentViewModel>("billAndPaymentView");
             await app.Ui(() => bill.MakePaymentCommand.Execute());
             var pay = await app.On<PayMyBillViewModel>("PayMyBillPage");
             await app.WaitFor(() => pay.PaymentMethods != null && pay.CurrentItem != null, "the saved payment methods");

@@ -93,7 +93,7 @@ namespace DRALEVIA.Tests
 
             // The confirmation does not match: the validator's message, and nothing is sent.
             await app.Ui(() => edit.EmailAddress = "john.smith@example.com");
-            Assert.Equal("Validation failed\nThe email addresses do not match.", await app.NewAlertOn(edit.SaveCommand));
+            Assert.Equal("Validation failed\nThe email addresses do not match.", await app.AlertOn(edit.SaveCommand));
             Assert.Equal("jsmith@example.com", (await Backend()).PrimaryEmail);
             try
             {
@@ -155,7 +155,7 @@ namespace DRALEVIA.Tests
 
                 await app.Ui(() => { prefs.EditSecurityQuestionCommand.Execute(null); prefs.SelectedSecurityQuestion = "In what city were you born?"; prefs.SecurityQuestionAnswer = "Dallas"; prefs.ConfirmSecurityQuestionAnswer = "Dalas"; });
                 Assert.True(prefs.EditSecurityQuestionEnabled);
-                Assert.Equal("Validation failed\nThe security answers you entered do not match.", await app.NewAlertOn(prefs.UpdateSecurityQuestionCommand));
+                Assert.Equal("Validation failed\nThe security answers you entered do not match.", await app.AlertOn(prefs.UpdateSecurityQuestionCommand));
                 Assert.Equal("What was the name of your first pet?", (await Backend()).SecurityQuestion);
 
                 await app.Ui(() => { prefs.ConfirmSecurityQuestionAnswer = "Dallas"; prefs.UpdateSecurityQuestionCommand.Execute(null); });
@@ -192,7 +192,7 @@ namespace DRALEVIA.Tests
             {
                 // A usage alert without a percent is refused: the user stays on the page.
                 await app.Ui(() => prefs.UsageAlert = true);
-                Assert.StartsWith("Alert\nSomething is going on at our end.", await app.NewAlertOn(prefs.SaveCommand));
+                Assert.StartsWith("Alert\nSomething is going on at our end.", await app.AlertOn(prefs.SaveCommand));
                 Assert.Equal("CommunicationPrefsPage", app.Page.GetType().Name);
 
                 await app.Ui(() => { prefs.UsageAlertPercentage = 15; prefs.BudgetAlertAmount = "200"; prefs.SelectedLanguage = "Spanish"; prefs.SaveCommand.Execute(); });
@@ -226,7 +226,7 @@ namespace DRALEVIA.Tests
             Assert.Equal(("Viewing : Notice", "Plan renewal coming up"), (center.SelectedFilterType, center.MessageItems.Single().Subject));
 
             // Deleting with nothing ticked names no message: the backend refuses, the list stays.
-            Assert.Equal("Delete Messages\nThere was a problem in deleting the messages. We apologize for the inconvenience.", await app.NewAlertOn(center.DeleteMessagesCommand));
+            Assert.Equal("Delete Messages\nThere was a problem in deleting the messages. We apologize for the inconvenience.", await app.AlertOn(center.DeleteMessagesCommand));
             await app.Ui(() => center.SelectFilterCommand.Execute(center.Messagetypes[0]));
             await app.WaitFor(() => center.MessageItems?.Count == 2 && !center.IsBusy, "all messages again");
 
@@ -250,7 +250,7 @@ namespace DRALEVIA.Tests
                 tick.GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(t => t.SendTapped(tick));
             });
             Assert.False(center.MessageItems.Single(m => m.ArcDocId == "N-3001").IsMessageChecked);
-            Assert.Equal("Delete Messages\nThe seleted message was deleted successfully", await app.NewAlertOn(center.DeleteMessagesCommand));
+            Assert.Equal("Delete Messages\nThe seleted message was deleted successfully", await app.AlertOn(center.DeleteMessagesCommand));
             await app.WaitFor(() => center.MessageItems?.Count == 1 && !center.IsBusy, "the remaining message");
             Assert.Equal(new[] { "B-7001" }, (await settings.ProfileAndSettingsGetCommunicationMessagesAsync("1000012345", null, "210000000101")).Select(m => m.ArcDocId));
         }

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Json;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using DRALEVIA.Mobile.Core.Common.Dialogs;
+using DRALEVIA.Mobile.Core.DataServices;
+using DRALEVIA.Mobile.Core.Models;
+using DRALEVIA.Mobile.Models;
+using DRALEVIA.Mobile.ViewModels;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+
+namespace DRALEVIA.Tests
+{
+    /// <summary>The steps a user takes in the app, shared by the job tests.</summary>
+    public static class AppSteps
+    {
+        /// <summary>Starts from the login page; returns its view model.</summary>
+        public static async Task<LoginViewModel> AtLogin(this AppFixture app)
+        {
+            await app.Navigate("/LoginPage");
+            return await app.On<LoginViewModel>("LoginPage");
+        }
+
+        /// <summary>Taps a bound command on the UI thread.</summary>
+        public static Task Tap(this AppFixture app, ICommand command, object parameter = null) => app.Ui(() => command.Execute(parameter));
+
+        /// <summary>Signs in from the login page as a user does; returns the login page's view model.</summary>
+        public static async Task<LoginViewModel> EnterLogin(this AppFixture app, string user, string password)
+        {
+            var login = await app.AtLogin();
+            await app.Ui(() => { login.UserName = user; login.Password = password; });
+            await app.WaitFor(() => ((ICommand)login.LoginCommand).CanExecute(null), "the login command");
+            return login;
+        }
+
+        /// <summary>
+        /// Starts from the login page and signs in as a user does, going on past the one-time welcome;
+        /// returns the dashboard's view model.
+        /// </summary>
+        public static async Task<AccountDashboardViewModel> SignInToDashboard(this AppFixture app, string user, string password)
+        {
+            var login = await app.EnterLogin(user, password);
+            await app.Tap((ICommand)login.LoginCommand);
+            await app.WaitFor(() => app.Page is Page page && (page.GetType().Name == "AccountDashboardPage" || page.BindingContext is TORRADORWelcomeMessageViewModel), "the dashboard", 40);
+            if (await Device.InvokeOnMainThreadAsync(() => app.Page.BindingContext) is TORRADORWelcomeMessageViewModel welcome)
+                await app.Ui(() => welcome.ContinueCommand.Execute());
+            return await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
+        }
+
+        /// <summary>The view model of the named view (a widget) on the page shown.</summary>
+        public static Task<T> WidgetOf<T>(this AppFixture app, string name) =>
+            Device.InvokeOnMainThreadAsync(() => (T)app.Page.FindByName<BindableObject>(name).BindingContext);
+
+        /// <summary>
+        /// A content editor changes fields of a content item on the content service; the app then syncs
+        /// its content as it does at start.
+        /// </summary>
+        public static async Task PublishContent(this AppFixture app, string itemId, Dictionary<string, string> fields)
+        {
+            var settings = app.App.Configuration.AppConfiguration;
+            using var client = new HttpClient { BaseAddress = new Uri(BackendProcess.Url) };
+            var login = await client.PostAsJsonAsync("sitecore/api/ssc/auth/login", new { Domain = "sitecore", Username = settings.SitecoreDefaultUserName, Password = settings.SitecoreDefaultPassword });
+            var token = (await login.Content.ReadFromJsonAsync<Dictionary<string, string>>())["Token"];
+            var patch = new HttpRequestMessage(HttpMethod.Patch, "sitecore/api/ssc/item/" + itemId) { Content = JsonContent.Create(fields) };
+            patch.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
+            (await client.SendAsync(patch)).EnsureSuccessStatusCode();
+            await ((ISitecoreService)app.App.Container.Resolve(typeof(ISitecoreService))).RefreshSitecoreContent(Settings.SitecoreDefaultLanguage);
+        }
+
+        /// <summary>Taps the flyout menu's item (or submenu item) with the given text.</summary>
+        public static async Task TapMenu(this AppFixture app, string text)
+        {
+            MasterMenuPageViewModel menu = null;
+            MenuItemModel item = null;
+            await app.WaitFor(() =>
+            {
+                menu = (app.App.MainPage as FlyoutPage)?.Flyout.BindingContext as MasterMenuPageViewModel;
+                item = menu?.MenuItems?.SelectMany(i => new[] { i }.Concat(i.SubMenu ?? Enumerable.Empty<MenuItemModel>())).FirstOrDefault(i => i.Text == text);
+                return item != null;
+            }, "the menu item " + text);
+            await app.Ui(() => menu.TapGestureCommand.Execute(item));
+        }
+
+        /// <summary>
+        /// Taps the command, waits for the dialog it raises (not one that was open already) and closes it;
+        /// returns the dialog's title and text.
+        /// </summary>
+        public static async Task<string> AlertOn(this AppFixture app, ICommand command, object parameter = null)
+        {
+            var open = await Device.InvokeOnMainThreadAsync(() => PopupNavigation.Instance.PopupStack.ToList());
+            await app.Tap(command, parameter);
+            await app.WaitFor(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is var top && top != null && !open.Contains(top), "the command's dialog");
+            var (dialog, title, text) = await app.Dialog();
+            await app.AnswerDialog(dialog);
+            return title + "\n" + text;
+        }
+
+        /// <summary>Waits for the app's own dialog (a popup) on screen; returns it with its title and its text.</summary>
+        public static async Task<(BaseDialogPage Dialog, string Title, string Text)> Dialog(this AppFixture app, int seconds = 30)
+        {
+            BaseDialogPage dialog = null;
+            await app.WaitFor(() => (dialog = PopupNavigation.Instance.PopupStack.LastOrDefault() as BaseDialogPage) != null, "a dialog", seconds);
+            return await Device.InvokeOnMainThreadAsync(() =>
+            {
+                var actions = ((IElementController)dialog.ActionsPlaceHolder).Descendants();
+                var labels = ((IElementController)dialog).Descendants().OfType<Label>().Where(l => !actions.Contains(l)).ToList();
+                var text = labels.Skip(1).Where(l => l.IsVisible && !string.IsNullOrEmpty(l.Text)).Select(l => l.Text);
+                return (dialog, labels[0].Text, string.Join("\n", text.Concat(dialog.Items?.Select(i => i.ToString()) ?? Enumerable.Empty<string>())));
+            });
+        }
+
+        /// <summary>Taps the dialog's button (close or yes), or with accept false its "no".</summary>
+        public static async Task AnswerDialog(this AppFixture app, BaseDialogPage dialog, bool accept = true)
+        {
+            await app.Ui(() => Answer(dialog, accept));
+            await app.WaitFor(() => !PopupNavigation.Instance.PopupStack.Contains(dialog), "the dialog to close");
+        }
+
+        private static void Answer(BaseDialogPage dialog, bool accept)
+        {
+            var actions = new[] { (Element)dialog.ActionsPlaceHolder }.Concat(((IElementController)dialog.ActionsPlaceHolder).Descendants()).OfType<View>();
+            if (accept)
+                actions.OfType<Button>().First().SendClicked();
+            else
+            {
+                var no = actions.First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+                no.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(no);
+            }
+        }
+    }
+}
