@@ -126,6 +126,8 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => split.PaymentMethods?.Count == pay.PaymentMethods.Count && split.AmountDue == due, "the methods to split over");
             foreach (var method in new[] { "1111", "6789" })
             {
+                // A tap while the last one is still applied is dropped, as on the phone.
+                await app.WaitFor(() => ((ICommand)split.SelectionChangedCommand).CanExecute(null), "the list to take a tap");
                 await app.Ui(() => split.SelectedPaymentMethod = split.PaymentMethods.Single(m => m.DisplayAccountNumber == method));
                 await app.WaitFor(() => split.SelectedPaymentMethod == null, "the selection");
             }
@@ -189,6 +191,42 @@ namespace DRALEVIA.Tests
             Assert.Contains(history, p => p.Amount == 15.79 && p.PostingDate == DateTime.Today && p.DisplayAccountNumber.EndsWith("1881") && text.Contains(p.ConfirmationId));
         }
     
+        [Fact]
+        public async Task A_one_time_payment_from_a_new_bank_account_is_paid_without_saving_it()
+        {
+            var pay = await OpenPayMyBill();
+            var due = await AmountDue();
+            await app.Ui(() => pay.AmountToPay = "16.18");
+            await app.Ui(() => pay.ManagePaymentMethodsCommand.Execute());
+            var manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
+            await app.Ui(() => manage.AddBankAccountCommand.Execute());
+            var bank = await app.On<BankAccPaymentMethodViewModel>("BankAccPaymentMethodPage");
+            await app.Ui(() =>
+            {
+                bank.AccountHolderName = "John Smith";
+                bank.SelectedBankAccountType = "Checking";
+                bank.BankAccountNumber = bank.ConfirmBankAccountNumber = "55501234";
+                bank.InputSearchText = "1119";
+            });
+            await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
+            await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
+            await app.Ui(() => bank.SaveCommand.Execute());
+
+            var verify = await app.On<OneTimePaymentVerificationViewModel>("OneTimePaymentVerificationPage");
+            await app.WaitFor(() => verify.AmountDue == due, "the verification");
+            Assert.EndsWith("1234", verify.AccountTitle);
+            await app.Ui(() => verify.ContinueCommand.Execute());
+            var (dialog, title, text) = await app.Dialog();
+            Assert.Equal("Success!", title);
+            await app.AnswerDialog(dialog);
+            await app.On<AccountDashboardViewModel>("AccountDashboardPage");
+
+            Assert.Equal(due - 16.18m, await AmountDue());
+            var history = await Resolve<IPaymentApi>().PaymentGetPaymentHistoryAsync(Account, 27);
+            Assert.Contains(history, p => p.Amount == 16.18 && p.PostingDate == DateTime.Today && p.DisplayAccountNumber.EndsWith("1234") && text.Contains(p.ConfirmationId));
+            Assert.DoesNotContain((await Resolve<IPaymentMethodsApi>().PaymentMethodsGetPaymentMethodsAsync("1000012345")).BankList, b => b.DisplayAccountNumber.EndsWith("1234"));
+        }
+
         [Fact]
         public async Task A_bad_amount_a_repeated_payment_and_an_expired_card_are_stopped_before_paying()
         {
