@@ -129,7 +129,8 @@ namespace DRALEVIA.Tests
             await SwitchTo("210000000102");
 
             await app.On<AccountDashboardViewModel>("AccountDashboardPage");
-            await app.WaitFor(() => bill.DueAmountIntegerPart != null && decimal.Parse(bill.DueAmountIntegerPart) == 64.20m, "the other account's bill");
+            var due = (decimal)(await BackendAccount("210000000102")).AmountDue;
+            await app.WaitFor(() => bill.DueAmountIntegerPart != null && decimal.Parse(bill.DueAmountIntegerPart) == due, "the other account's bill");
             Assert.Equal("210000000102", header.SelectedCustomerAccount.AccountNumber);
             Assert.Equal("Lake House", header.SelectedCustomerAccount.Nickname);
             Assert.Equal(DateTime.Today.AddDays(5), bill.DueDate.Date);

@@ -106,6 +106,54 @@ namespace DRALEVIA.Tests
         }
 
         [Fact]
+        public async Task A_card_saved_with_AutoPay_becomes_the_AutoPay_method_and_pays_the_balance_off()
+        {
+            // On the customer's second account (its default for this test), whose balance no other test pays.
+            const string Account = "210000000102";
+            var customers = (ICustomerApi)app.App.Container.Resolve(typeof(ICustomerApi));
+            await customers.CustomerChangeDefaultAccountAsync(new ChangeDefaultAccountRequest { PartnerNumber = "1000012345", DefaultAccountNumber = Account });
+            try
+            {
+                var due = (await customers.CustomerGetAsync("1000012345")).ContractAccounts.Single(a => a.ContractAccountNumber == Account).AmountDue.Value;
+                var manage = await PaymentMethods("jsmith", "Energy#2024");
+                await app.Tap(manage.AddCardCommand);
+                var card = await app.On<CardPaymentMethodViewModel>("CardPaymentMethodPage");
+                await app.WaitFor(() => card.EvaluateJavascript != null && card.ShowAutoPayOption, "the tokenizer page and the AutoPay choice");
+                await app.Ui(() =>
+                {
+                    card.Nickname = "AutoPay Visa";
+                    card.HolderName = "John Smith";
+                    card.CreditCardNumber = "4012888888881881";
+                    card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 };
+                    card.CvvNumber = "123";
+                    card.Zipcode = "75201";
+                });
+                await app.Tap(card.PaymetricCommand);
+                await app.WaitFor(() => !string.IsNullOrEmpty(card.SelectedCardType), "the card number's tokenizing");
+                // With a balance due the app first asks whether AutoPay pays it off now.
+                await app.Ui(() => card.IsAutoPaySavePaymentEnable = true);
+                Assert.Equal($"You have a pending balance of ${due:0.00}.", await Answer(""));
+                await app.WaitFor(() => card.IsAutoPaySavePaymentEnable, "AutoPay chosen");
+                await app.Ui(() => card.TermsAndConditionsAccepted = true);
+                await app.Tap(card.SaveCommand);
+
+                Assert.Contains("AutoPay Visa", await Answer("Success!"));
+                await app.On<BillAndPaymentPreferencesViewModel>("BillAndPaymentPreferencesPage");
+                var recurring = await Api.PaymentMethodsGetRecurringPaymentMethodsAsync(Account, "1000012345");
+                Assert.Equal(("AutoPay Visa", "1881"), (recurring.Nickname, recurring.DisplayAccountNumber));
+                Assert.Contains(await ((IPaymentApi)app.App.Container.Resolve(typeof(IPaymentApi))).PaymentGetPaymentHistoryAsync(Account, 27),
+                    p => p.Amount == due && p.PostingDate == DateTime.Today && p.DisplayAccountNumber.EndsWith("1881"));
+
+                await Api.PaymentMethodsCancelRecurringPaymentAsync(new CancelRecurringPaymentRequest { AccountNumber = Account, ProfileId = recurring.ProfileId });
+                await Api.PaymentMethodsDeletePaymentMethodAsync("1000012345", recurring.ProfileId);
+            }
+            finally
+            {
+                await customers.CustomerChangeDefaultAccountAsync(new ChangeDefaultAccountRequest { PartnerNumber = "1000012345", DefaultAccountNumber = "210000000101" });
+            }
+        }
+
+        [Fact]
         public async Task A_bank_account_found_by_its_routing_number_is_saved_and_then_listed()
         {
             var manage = await PaymentMethods("jsmith", "Energy#2024");
