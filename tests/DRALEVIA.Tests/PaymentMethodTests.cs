@@ -72,6 +72,22 @@ namespace DRALEVIA.Tests
             return text;
         }
 
+        /// <summary>Enters a valid card as a user types it; leaving the number field sends the number to the tokenizer page.</summary>
+        private async Task EnterCard(CardPaymentMethodViewModel card, string nickname)
+        {
+            await app.Ui(() =>
+            {
+                card.Nickname = nickname;
+                card.HolderName = "John Smith";
+                card.CreditCardNumber = "4012888888881881";
+                card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 };
+                card.CvvNumber = "123";
+                card.Zipcode = "75201";
+            });
+            await app.Tap(card.PaymetricCommand);
+            await app.WaitFor(() => !string.IsNullOrEmpty(card.SelectedCardType), "the card number's tokenizing");
+        }
+
         [Fact]
         public async Task A_card_is_tokenized_saved_and_then_listed()
         {
@@ -79,18 +95,7 @@ namespace DRALEVIA.Tests
             await app.Tap(manage.AddCardCommand);
             var card = await app.On<CardPaymentMethodViewModel>("CardPaymentMethodPage");
             await app.WaitFor(() => card.EvaluateJavascript != null, "the tokenizer page");
-            await app.Ui(() =>
-            {
-                card.Nickname = "Travel Visa";
-                card.HolderName = "John Smith";
-                card.CreditCardNumber = "4012888888881881";
-                card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 };
-                card.CvvNumber = "123";
-                card.Zipcode = "75201";
-            });
-            // Leaving the number field sends the number to the tokenizer page.
-            await app.Tap(card.PaymetricCommand);
-            await app.WaitFor(() => !string.IsNullOrEmpty(card.SelectedCardType), "the card number's tokenizing");
+            await EnterCard(card, "Travel Visa");
             await app.Tap(card.SaveCommand);
 
             await app.WaitFor(() => card.AddCardConfirmModelIsVisible, "the saved-card confirmation");
@@ -119,17 +124,7 @@ namespace DRALEVIA.Tests
                 await app.Tap(manage.AddCardCommand);
                 var card = await app.On<CardPaymentMethodViewModel>("CardPaymentMethodPage");
                 await app.WaitFor(() => card.EvaluateJavascript != null && card.ShowAutoPayOption, "the tokenizer page and the AutoPay choice");
-                await app.Ui(() =>
-                {
-                    card.Nickname = "AutoPay Visa";
-                    card.HolderName = "John Smith";
-                    card.CreditCardNumber = "4012888888881881";
-                    card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 };
-                    card.CvvNumber = "123";
-                    card.Zipcode = "75201";
-                });
-                await app.Tap(card.PaymetricCommand);
-                await app.WaitFor(() => !string.IsNullOrEmpty(card.SelectedCardType), "the card number's tokenizing");
+                await EnterCard(card, "AutoPay Visa");
                 // With a balance due the app first asks whether AutoPay pays it off now.
                 await app.Ui(() => card.IsAutoPaySavePaymentEnable = true);
                 Assert.Equal($"You have a pending balance of ${due:0.00}.", await Answer(""));
