@@ -10,6 +10,8 @@ using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.Models;
 using DRALEVIA.Mobile.ViewModels;
+using DRALEVIA.Services.Client.Api;
+using DRALEVIA.Services.Client.Models;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 
@@ -50,6 +52,10 @@ namespace DRALEVIA.Tests
                 await app.Ui(() => welcome.ContinueCommand.Execute());
             return await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
         }
+
+        /// <summary>The contract account as the backend holds it now.</summary>
+        public static async Task<ContractAccountDetail> BackendAccount(this AppFixture app, string ca, string bp = "1000012345") =>
+            (await ((ICustomerApi)app.App.Container.Resolve(typeof(ICustomerApi))).CustomerGetAsync(bp)).ContractAccounts.Single(a => a.ContractAccountNumber == ca);
 
         /// <summary>The view model of the named view (a widget) on the page shown.</summary>
         public static Task<T> WidgetOf<T>(this AppFixture app, string name) =>

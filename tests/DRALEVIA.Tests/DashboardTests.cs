@@ -36,9 +36,6 @@ namespace DRALEVIA.Tests
 
         private ICustomerApi Customers => (ICustomerApi)app.App.Container.Resolve(typeof(ICustomerApi));
 
-        private async Task<ContractAccountDetail> BackendAccount(string ca, string bp = "1000012345") =>
-            (await Customers.CustomerGetAsync(bp)).ContractAccounts.Single(a => a.ContractAccountNumber == ca);
-
         private async Task<AccountSettingsViewModel> AccountSettings()
         {
             await app.TapMenu("Account Settings");
@@ -64,7 +61,7 @@ namespace DRALEVIA.Tests
             var header = await app.WidgetOf<AccountServiceAddressHeaderViewModel>("accountServiceAddressHeaderView");
 
             await app.WaitFor(() => bill.DueAmountIntegerPart != null && bill.TypeOfAutoPayButton != null, "the bill widget");
-            Assert.Equal((decimal)(await BackendAccount("210000000101")).AmountDue, decimal.Parse(bill.DueAmountIntegerPart));
+            Assert.Equal((decimal)(await app.BackendAccount("210000000101")).AmountDue, decimal.Parse(bill.DueAmountIntegerPart));
             Assert.Equal(DateTime.Today.AddDays(12), bill.DueDate.Date);
             Assert.False(bill.IsPastDue);
             Assert.Equal("Turn on AutoPay", bill.TypeOfAutoPayButton);
@@ -96,7 +93,7 @@ namespace DRALEVIA.Tests
             var overlay = (DunningLevelOverlayViewModel)alert.BindingContext;
 
             Assert.Equal("Payment past due", overlay.OverlayTitle);
-            Assert.Equal((decimal)(await BackendAccount("210000000201", "1000067890")).PastDueAmount, decimal.Parse(overlay.AmountDue.TrimStart('$')));
+            Assert.Equal((decimal)(await app.BackendAccount("210000000201", "1000067890")).PastDueAmount, decimal.Parse(overlay.AmountDue.TrimStart('$')));
             Assert.Equal("210000000201", overlay.AccountNum);
             Assert.True(overlay.CanMakePayment);
             await Tap(alert, "btnMakePayment");
@@ -129,7 +126,7 @@ namespace DRALEVIA.Tests
             await SwitchTo("210000000102");
 
             await app.On<AccountDashboardViewModel>("AccountDashboardPage");
-            var due = (decimal)(await BackendAccount("210000000102")).AmountDue;
+            var due = (decimal)(await app.BackendAccount("210000000102")).AmountDue;
             await app.WaitFor(() => bill.DueAmountIntegerPart != null && decimal.Parse(bill.DueAmountIntegerPart) == due, "the other account's bill");
             Assert.Equal("210000000102", header.SelectedCustomerAccount.AccountNumber);
             Assert.Equal("Lake House", header.SelectedCustomerAccount.Nickname);
@@ -192,7 +189,7 @@ namespace DRALEVIA.Tests
             await app.Ui(() => settings.EditAccountSettingsCommand.Execute(null));
             var edit = await app.On<EditAccountSettingsViewModel>("EditAccountSettingsPage");
             await app.WaitFor(() => edit.City == "Dallas" && edit.CurrentItem != null, "the account's address");
-            var before = await BackendAccount("210000000101");
+            var before = await app.BackendAccount("210000000101");
 
             await app.Ui(() => { edit.AccountNickname = "Main House"; edit.City = ""; });
             await app.Ui(() => edit.SaveCommand.Execute(null));
@@ -201,7 +198,7 @@ namespace DRALEVIA.Tests
             Assert.Contains("Please enter a city.", await Device.InvokeOnMainThreadAsync(() => string.Join("\n", ((IElementController)alert).Descendants().OfType<Label>().Select(l => l.Text))));
             await Tap(alert, "btnClose");
             Assert.Equal("EditAccountSettingsPage", app.Page.GetType().Name);
-            Assert.Equal("Home", (await BackendAccount("210000000101")).AccountNickname);
+            Assert.Equal("Home", (await app.BackendAccount("210000000101")).AccountNickname);
 
             try
             {
@@ -210,7 +207,7 @@ namespace DRALEVIA.Tests
                 await app.On<AccountSettingsViewModel>("AccountSettingsPage");
                 await app.WaitFor(() => settings.AccountNickname == "Main House", "the saved nickname");
                 Assert.Contains("77 Oak Ln", settings.MailingAddress);
-                var after = await BackendAccount("210000000101");
+                var after = await app.BackendAccount("210000000101");
                 Assert.Equal("Main House", after.AccountNickname);
                 Assert.Equal(("77", "Oak Ln", "Plano", "75023"), (after.MailingAddress.StreetNumber, after.MailingAddress.StreetName, after.MailingAddress.City, after.MailingAddress.PostalCode));
             }

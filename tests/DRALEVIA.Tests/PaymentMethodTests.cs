@@ -119,7 +119,7 @@ namespace DRALEVIA.Tests
             await customers.CustomerChangeDefaultAccountAsync(new ChangeDefaultAccountRequest { PartnerNumber = "1000012345", DefaultAccountNumber = Account });
             try
             {
-                var due = (await customers.CustomerGetAsync("1000012345")).ContractAccounts.Single(a => a.ContractAccountNumber == Account).AmountDue.Value;
+                var due = (await app.BackendAccount(Account)).AmountDue.Value;
                 var manage = await PaymentMethods("jsmith", "Energy#2024");
                 await app.Tap(manage.AddCardCommand);
                 var card = await app.On<CardPaymentMethodViewModel>("CardPaymentMethodPage");
