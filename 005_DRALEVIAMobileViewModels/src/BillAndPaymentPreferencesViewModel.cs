@@ -760,7 +760,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
         /// <summary>
         /// Customers on the e-Saver plan skip this step, because EsaverUserCheck has already set
-        /// paperless billing from their e-Saver status. Only the first billing type returned
+        /// paperless billing from their e-Saver status. The billing type of the selected account
         /// decides the toggle.
         /// </summary>
         private void PaperlessBillingEnableCheckAsync(ServiceResult<List<BillingTypeInformation>> paperlessResult)
@@ -769,7 +769,7 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 if (paperlessResult != null && !paperlessResult.HasError && paperlessResult.Response != null && paperlessResult.Response.Any())
                 {
-                    IsPaperlessBillingEnable = paperlessResult.Response.First().BillingType == BillingTypeInformation.BillingTypeEnum.BILLONLINEBILLNOT;
+                    IsPaperlessBillingEnable = paperlessResult.Response.FirstOrDefault(t => t.AccountNumber == UserProfile.SelectedAccountNumber)?.BillingType == BillingTypeInformation.BillingTypeEnum.BILLONLINEBILLNOT;
                 }
                 // A null paperlessResult throws here, because this check runs outside the null
                 // guard above it.

@@ -137,5 +137,17 @@ namespace DRALEVIA.Tests
                 no.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(no);
             }
         }
+
+        /// <summary>On the dashboard, switches to the contract account from the header's account selector.</summary>
+        public static async Task SwitchAccount(this AppFixture app, string ca)
+        {
+            var header = await app.WidgetOf<AccountServiceAddressHeaderViewModel>("accountServiceAddressHeaderView");
+            await app.WaitFor(() => header.CanSwitchContractAccount, "the account switch");
+            await app.Ui(() => header.SwitchContractAccountCommand.Execute());
+            var selector = await app.On<AccountSelectorViewModel>("AccountSelectorViewPage");
+            await app.WaitFor(() => selector.AccountListItems.Any(a => a.AccountNumber == ca), "the accounts");
+            await app.Ui(() => selector.OnAccountSelctedCommand.Execute(selector.AccountListItems.Single(a => a.AccountNumber == ca)));
+            await app.WaitFor(() => header.SelectedCustomerAccount?.AccountNumber == ca, "the account " + ca);
+        }
     }
 }

@@ -50,7 +50,9 @@ namespace DRALEVIA.Tests
         {
             if (user != null)
                 await SignIn(user, password);
+            var shown = app.Page;
             await app.TapMenu("Billing Preferences");
+            await app.WaitFor(() => app.Page != shown, "a new page");
             var preferences = await app.On<BillAndPaymentPreferencesViewModel>("BillAndPaymentPreferencesPage");
             await app.WaitFor(() => preferences.AMBResultMessage != null && !preferences.IsBusy, "the billing preferences");
             return preferences;
@@ -301,20 +303,42 @@ namespace DRALEVIA.Tests
             await Api.PaymentMethodsDeletePaymentMethodAsync("1000067890", bankId);
         }
 
+        /// <summary>The page's paperless billing switch (beside its title) as the user sees it.</summary>
+        private Task<Switch> PaperlessSwitch() => Device.InvokeOnMainThreadAsync(() => ((IElementController)app.Page).Descendants().OfType<Label>()
+            .Single(l => l.Text == "Paperless Billing").Parent.LogicalChildren.OfType<Switch>().Single());
+
+        /// <summary>
+        /// Turns the selected account's paperless switch over and back as a user does; after each change the reopened
+        /// page shows the switch as the backend holds it for that account.
+        /// </summary>
+        private async Task TogglePaperlessTwice(string bp, string ca)
+        {
+            var billing = (IBillingApi)app.App.Container.Resolve(typeof(IBillingApi));
+            async Task<bool> Held() => (await billing.BillingGetBillingTypeAsync(bp)).Single(t => t.AccountNumber == ca).BillingType == BillingTypeInformation.BillingTypeEnum.PaperLess;
+            var before = await Held();
+            foreach (var wanted in new[] { !before, before })
+            {
+                await BillingPreferences(null, null);
+                var toggle = await PaperlessSwitch();
+                Assert.Equal(!wanted, toggle.IsToggled);
+                await app.Ui(() => toggle.IsToggled = wanted);
+                await Answer("Success!");
+                Assert.Equal(wanted, await Held());
+            }
+            await BillingPreferences(null, null);
+            Assert.Equal(before, (await PaperlessSwitch()).IsToggled);
+        }
+
         [Fact]
         public async Task Paperless_billing_is_turned_off_and_back_on()
         {
-            var preferences = await BillingPreferences("jsmith", "Energy#2024");
-            var billing = (IBillingApi)app.App.Container.Resolve(typeof(IBillingApi));
-            Assert.True(preferences.IsPaperlessBillingEnable);
+            // The second of two accounts (not the first the backend lists), then an e-Saver customer.
+            await SignIn("jsmith", "Energy#2024");
+            await app.SwitchAccount("210000000102");
+            await TogglePaperlessTwice("1000012345", "210000000102");
 
-            await app.Ui(() => preferences.IsPaperlessBillingEnable = false);
-            await Answer("Success!");
-            Assert.Equal(BillingTypeInformation.BillingTypeEnum.Paper, (await billing.BillingGetBillingTypeAsync("1000012345")).First().BillingType);
-
-            await app.Ui(() => preferences.IsPaperlessBillingEnable = true);
-            await Answer("Success!");
-            Assert.Equal(BillingTypeInformation.BillingTypeEnum.PaperLess, (await billing.BillingGetBillingTypeAsync("1000012345")).First().BillingType);
+            await SignIn("mgarcia", "Sunny$Days9");
+            await TogglePaperlessTwice("1000067890", "210000000201");
         }
 
         [Fact]

@@ -42,6 +42,7 @@ namespace Backend.Areas
             });
 
             // The account's e-Saver plan (its AutoPay discount per kWh); an empty list when the plan is none.
+            // Its status: the account is active and on paperless billing (back on paper bills it is off e-Saver).
             area.MapGet("/GetESaverIsu", (string busineesPartnerNumber, string contactAccountNumber, HttpRequest request) =>
                 PaymentSide.WithAccount(store, request, contactAccountNumber, (customer, account) =>
                     PaymentSide.CheckBp(customer, busineesPartnerNumber) ?? Results.Json(new[] { account.Plan }
@@ -50,7 +51,7 @@ namespace Backend.Areas
                         {
                             ProductID = p.Id,
                             ContractAccountNumber = account.Ca,
-                            Status = account.Active,
+                            Status = account.Active && account.Paperless,
                             DiscountRate = p.ESaverDiscount.Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
                             PlanName = p.Name
                         }).ToList())));
