@@ -4,8 +4,15 @@ using DRALEVIA.Mobile.ViewModels;
 
 namespace DRALEVIA.Mobile.Views
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderInformationPage : ContentPageBase
     {
+        public OrderInformationPage()
+        {
+            InitializeComponent();
+            BindableLayout.SetItemTemplate(connectDates, CreateConnectDateTemplate());
+        }
+
         /// <summary>
         /// Builds one radio button per start-date choice. Content shows the date in the current
         /// culture's long date pattern, Value carries the raw date, and IsChecked follows the
