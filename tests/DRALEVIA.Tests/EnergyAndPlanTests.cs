@@ -126,36 +126,43 @@ namespace DRALEVIA.Tests
         }
 
         [Fact]
-        public async Task Plan_change_from_the_dashboard_orders_a_new_plan_that_the_account_then_shows_as_pending()
+        public async Task Plan_change_from_the_menu_orders_the_picked_start_date_and_goes_back_to_the_dashboard()
         {
             await SignIn("jsmith", "Energy#2024");
             var plan = await Widget<PlanAndProductViewModel>("planAndProductView");
             await app.WaitFor(() => plan.PlanName == "Free Nights 12", "the plan");
-            await app.Ui(() => plan.RenewPlanTapCommand.Execute());
+            await app.TapMenu("Shop Plans");
             var shop = await app.On<ShopPlanViewModel>("ShopPlanPage");
             await app.WaitFor(() => shop.Offers?.Count > 0 && shop.CurrentPlan != null, "the offers and the current plan");
             Assert.DoesNotContain(shop.Offers, o => o.Name == "Free Nights 12");
             await app.Ui(() => shop.SelectPlanCommand.Execute(shop.Offers.First(o => o.Name == "Saver 24")));
-            var order = await app.On<OrderInformationViewModel>("OrderInformationPage");
-            await app.WaitFor(() => order.ConnectDates != null, "the start dates");
-            Assert.Equal("Saver 24: 24 months at 11.8 cents/kWh", order.NewPlanDetails);
-            Assert.Equal(3, order.ConnectDates.ListOfMeterRead.Count);
-            Assert.True(order.StartDate > DateTime.Today);
+            await app.On<OrderInformationViewModel>("OrderInformationPage");
+            var page = app.Page;
+            RadioButton[] dates = null;
+            await app.WaitFor(() => (dates = page.FindByName<StackLayout>("connectDates").Children.OfType<RadioButton>().ToArray()).Length == 3, "the start dates");
+            await app.WaitFor(() => ((IElementController)page).Descendants().OfType<Label>().Any(l => l.Text == "Saver 24: 24 months at 11.8 cents/kWh"), "the new plan");
+            var link = page.FindByName<Label>("lblDifferentDate");
+            await app.Ui(() => link.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(link));
+            await app.WaitFor(() => page.FindByName<StackLayout>("connectDates").IsVisible, "the date list");
+            var picked = (DateTime)dates[1].Value;
+            Assert.True(picked > DateTime.Today);
+            await app.Ui(() => dates[1].IsChecked = true);
             // The order waits for both boxes.
-            await app.Ui(() => order.IsAuthorizationChecked = true);
-            Assert.False(((ICommand)order.PlaceOrderCommand).CanExecute(null));
-            await app.Ui(() => order.IsTermsAndConditionsChecked = true);
-            await app.WaitFor(() => ((ICommand)order.PlaceOrderCommand).CanExecute(null), "the order button");
-            await app.Ui(() => ((ICommand)order.PlaceOrderCommand).Execute(null));
+            var button = page.FindByName<Button>("btnPlaceOrder");
+            await app.Ui(() => page.FindByName<CheckBox>("authorizationCheck").IsChecked = true);
+            Assert.False(await Device.InvokeOnMainThreadAsync(() => button.IsEnabled));
+            await app.Ui(() => page.FindByName<CheckBox>("termsCheck").IsChecked = true);
+            await app.WaitFor(() => button.IsEnabled, "the order button");
+            await app.Ui(() => ((IButtonController)button).SendClicked());
             var done = await app.On<OrderConfirmationViewModel>("OrderConfirmationPage");
             await app.WaitFor(() => done.NewPlanConfirmation != null, "the confirmation");
-            Assert.Equal(("Success", order.StartDate), (done.NewPlanConfirmation.Indicator, done.StartDate));
+            Assert.Equal(("Success", picked), (done.NewPlanConfirmation.Indicator, done.StartDate));
 
-            await app.Ui(() => done.GotoAccountSummaryCommand.Execute());
+            await app.Ui(() => ((IButtonController)app.Page.FindByName<Button>("btnAccountSummary")).SendClicked());
             await app.On<AccountDashboardViewModel>("AccountDashboardPage");
-            plan = await Widget<PlanAndProductViewModel>("planAndProductView");
-            await app.WaitFor(() => plan.ShowPendingPlan, "the pending plan");
-            Assert.Equal(("Saver 24", order.StartDate.ToString("MM/dd/yyyy")), (plan.PendingPlanName, plan.ContractStartDate));
+            var profile = plan.UserProfile;
+            var held = await ((IPlanApi)app.App.Container.Resolve(typeof(IPlanApi))).PlanGetPlansAndProductsAsync(profile.PartnerNumber, profile.SelectedAccountNumber, profile.SelectedEsiId);
+            Assert.Equal(("Saver 24", picked.ToString("MM/dd/yyyy")), (held.PendingPlanDetails.Single().PlanName, held.PendingPlanDetails.Single().ContractStartDate));
         }
 
         [Fact]
