@@ -46,11 +46,11 @@ namespace DRALEVIA.Mobile.Controls
            BindableProperty.Create(nameof(PlaceHolderText), typeof(string), typeof(GlobalSquaredEntryControl), string.Empty, BindingMode.TwoWay);
 
         /// <summary>
-        /// No binding mode is given, so bindings default to OneWay. Text changed inside the control
-        /// does not flow back to a bound source unless the binding itself requests TwoWay.
+        /// TwoWay by default, so text typed into the control flows back to the bound source even
+        /// when the binding sets no Mode.
         /// </summary>
         public static readonly BindableProperty TextProperty =
-            BindableProperty.Create(nameof(Text), typeof(string), typeof(GlobalSquaredEntryControl), string.Empty);
+            BindableProperty.Create(nameof(Text), typeof(string), typeof(GlobalSquaredEntryControl), string.Empty, BindingMode.TwoWay);
 
         public static readonly BindableProperty ErrorTextProperty =
             BindableProperty.Create(nameof(ErrorText), typeof(string), typeof(GlobalSquaredEntryControl), string.Empty);

@@ -65,7 +65,7 @@ namespace DRALEVIA.Mobile.Controls
             returnType: typeof(object),
             declaringType: typeof(GlobalSquaredPickerControl),
             defaultValue: null,
-            defaultBindingMode: BindingMode.OneWay,
+            defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: OnSelectedItemChanged);
 
         public object SelectedItem
