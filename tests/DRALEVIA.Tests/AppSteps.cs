@@ -149,5 +149,26 @@ namespace DRALEVIA.Tests
             await app.Ui(() => selector.OnAccountSelctedCommand.Execute(selector.AccountListItems.Single(a => a.AccountNumber == ca)));
             await app.WaitFor(() => header.SelectedCustomerAccount?.AccountNumber == ca, "the account " + ca);
         }
+
+        /// <summary>
+        /// Types into the named field of the page shown (an entry, or a control holding one) as the phone's
+        /// renderer does: the entry takes the focus, gets the text and loses the focus.
+        /// </summary>
+        public static Task TypeInto(this AppFixture app, string field, string text) => app.Ui(() =>
+        {
+            var view = app.Page.FindByName<View>(field);
+            IElementController entry = view as Entry ?? ((IElementController)view).Descendants().OfType<Entry>().Single();
+            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            entry.SetValueFromRenderer(Entry.TextProperty, text);
+            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        });
+
+        /// <summary>Picks the item in the named picker of the page shown (a picker, or a control holding one) as the phone's renderer does.</summary>
+        public static Task Choose(this AppFixture app, string picker, string item) => app.Ui(() =>
+        {
+            var view = app.Page.FindByName<View>(picker);
+            var inner = view as Picker ?? ((IElementController)view).Descendants().OfType<Picker>().Single();
+            ((IElementController)inner).SetValueFromRenderer(Picker.SelectedIndexProperty, inner.Items.IndexOf(item));
+        });
     }
 }

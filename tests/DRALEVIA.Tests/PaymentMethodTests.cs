@@ -77,16 +77,12 @@ namespace DRALEVIA.Tests
         /// <summary>Enters a valid card as a user types it; leaving the number field sends the number to the tokenizer page.</summary>
         private async Task EnterCard(CardPaymentMethodViewModel card, string nickname)
         {
-            await app.Ui(() =>
-            {
-                card.Nickname = nickname;
-                card.HolderName = "John Smith";
-                card.CreditCardNumber = "4012888888881881";
-                card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 };
-                card.CvvNumber = "123";
-                card.Zipcode = "75201";
-            });
-            await app.Tap(card.PaymetricCommand);
+            await app.TypeInto("TxtNickName", nickname);
+            await app.TypeInto("TxtName", "John Smith");
+            await app.TypeInto("TxtCreditCardNumber", "4012888888881881");
+            await app.Ui(() => card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 });
+            await app.TypeInto("TxtCvvNumber", "123");
+            await app.TypeInto("TxtZipCode", "75201");
             await app.WaitFor(() => !string.IsNullOrEmpty(card.SelectedCardType), "the card number's tokenizing");
         }
 
@@ -156,14 +152,12 @@ namespace DRALEVIA.Tests
             var manage = await PaymentMethods("jsmith", "Energy#2024");
             await app.Tap(manage.AddBankAccountCommand);
             var bank = await app.On<BankAccPaymentMethodViewModel>("BankAccPaymentMethodPage");
-            await app.Ui(() =>
-            {
-                bank.NickName = "Rainy Day";
-                bank.AccountHolderName = "John Smith";
-                bank.SelectedBankAccountType = "Savings";
-                bank.BankAccountNumber = bank.ConfirmBankAccountNumber = "987654321";
-                bank.InputSearchText = "1119";
-            });
+            await app.TypeInto("TxtNickName", "Rainy Day");
+            await app.Choose("TxtBankAccountType", "Savings");
+            await app.TypeInto("TxtAccountHolderName", "John Smith");
+            await app.TypeInto("TxtBankAccountNumber", "987654321");
+            await app.TypeInto("TxtConfirmBankAccountNumber", "987654321");
+            await app.Ui(() => bank.InputSearchText = "1119");
             await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
             Assert.Equal("Lone Star National Bank - 111900112", bank.BankSearchHits.Single().DisplayText);
             await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
@@ -187,14 +181,11 @@ namespace DRALEVIA.Tests
             var saved = manage.PaymentDataSource.Count;
             await app.Tap(manage.AddCardCommand);
             var card = await app.On<CardPaymentMethodViewModel>("CardPaymentMethodPage");
-            await app.Ui(() =>
-            {
-                card.HolderName = "John Smith";
-                card.CreditCardNumber = "4012888888881882";
-                card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 };
-                card.CvvNumber = "123";
-                card.Zipcode = "75201";
-            });
+            await app.TypeInto("TxtName", "John Smith");
+            await app.TypeInto("TxtCreditCardNumber", "4012888888881882");
+            await app.Ui(() => card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 });
+            await app.TypeInto("TxtCvvNumber", "123");
+            await app.TypeInto("TxtZipCode", "75201");
             await app.Tap(card.SaveCommand);
             Assert.Equal(ValidationMessages.INVALIDCARD, await Answer("Error"));
             await app.Tap(card.CancelCommand);
@@ -202,14 +193,11 @@ namespace DRALEVIA.Tests
             manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
             await app.Tap(manage.AddBankAccountCommand);
             var bank = await app.On<BankAccPaymentMethodViewModel>("BankAccPaymentMethodPage");
-            await app.Ui(() =>
-            {
-                bank.AccountHolderName = "John Smith";
-                bank.SelectedBankAccountType = "Checking";
-                bank.BankAccountNumber = "987654321";
-                bank.ConfirmBankAccountNumber = "987654312";
-                bank.InputSearchText = "111000025";
-            });
+            await app.Choose("TxtBankAccountType", "Checking");
+            await app.TypeInto("TxtAccountHolderName", "John Smith");
+            await app.TypeInto("TxtBankAccountNumber", "987654321");
+            await app.TypeInto("TxtConfirmBankAccountNumber", "987654312");
+            await app.Ui(() => bank.InputSearchText = "111000025");
             await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
             await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
             await app.Tap(bank.SaveCommand);

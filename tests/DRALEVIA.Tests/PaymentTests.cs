@@ -165,15 +165,12 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => card.CurrentItem != null && card.EvaluateJavascript != null, "the card form");
             Assert.Equal("Continue", card.SaveButtonText);
             // Leaving the number field has the tokenizer's page take the number.
-            await app.Ui(() => { card.CreditCardNumber = "4012888888881881"; card.PaymetricCommand.Execute(); });
+            await app.TypeInto("TxtCreditCardNumber", "4012888888881881");
             await app.WaitFor(() => card.SelectedCardType == "Credit", "the card number to be tokenized");
-            await app.Ui(() =>
-            {
-                card.HolderName = "John Smith";
-                card.ExpirationDate = new Period { Month = 5, Year = DateTime.Today.Year + 2 };
-                card.CvvNumber = "123";
-                card.Zipcode = "75201";
-            });
+            await app.TypeInto("TxtName", "John Smith");
+            await app.Ui(() => card.ExpirationDate = new Period { Month = 5, Year = DateTime.Today.Year + 2 });
+            await app.TypeInto("TxtCvvNumber", "123");
+            await app.TypeInto("TxtZipCode", "75201");
             await app.Ui(() => card.SaveCommand.Execute());
 
             var verify = await app.On<OneTimePaymentVerificationViewModel>("OneTimePaymentVerificationPage");
@@ -201,13 +198,11 @@ namespace DRALEVIA.Tests
             var manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
             await app.Ui(() => manage.AddBankAccountCommand.Execute());
             var bank = await app.On<BankAccPaymentMethodViewModel>("BankAccPaymentMethodPage");
-            await app.Ui(() =>
-            {
-                bank.AccountHolderName = "John Smith";
-                bank.SelectedBankAccountType = "Checking";
-                bank.BankAccountNumber = bank.ConfirmBankAccountNumber = "55501234";
-                bank.InputSearchText = "1119";
-            });
+            await app.TypeInto("TxtAccountHolderName", "John Smith");
+            await app.Choose("TxtBankAccountType", "Checking");
+            await app.TypeInto("TxtBankAccountNumber", "55501234");
+            await app.TypeInto("TxtConfirmBankAccountNumber", "55501234");
+            await app.Ui(() => bank.InputSearchText = "1119");
             await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
             await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
             await app.Ui(() => bank.SaveCommand.Execute());
