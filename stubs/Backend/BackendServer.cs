@@ -48,6 +48,7 @@ namespace Backend
             ConsumptionArea.Map(app, store);
             EnrollmentArea.Map(app, store);
             TokenizerArea.Map(app, store);
+            ChaseArea.Map(app, store);
             return app;
         }
     }

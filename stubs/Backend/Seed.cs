@@ -7,6 +7,7 @@ namespace Backend
     public class Seed
     {
         public List<ContentAccount> ContentAccounts { get; set; } = new List<ContentAccount>();
+        public List<ChaseMerchant> ChaseMerchants { get; set; } = new List<ChaseMerchant>();
         public Dictionary<string, List<string>> Taxonomy { get; set; } = new Dictionary<string, List<string>>();
         public List<Customer> Customers { get; set; } = new List<Customer>();
         public List<Offer> Offers { get; set; } = new List<Offer>();
@@ -21,6 +22,14 @@ namespace Backend
     public class ContentAccount
     {
         public string Domain { get; set; }
+        public string Username { get; set; }
+        public string Password { get; set; }
+    }
+
+    // A merchant of the card gateway (the app's ChaseMerchantId, OrbitalUsername and OrbitalPassword).
+    public class ChaseMerchant
+    {
+        public string MerchantId { get; set; }
         public string Username { get; set; }
         public string Password { get; set; }
     }

@@ -57,6 +57,8 @@ namespace Backend
         public HashSet<string> VerifiedAccounts { get; } = new HashSet<string>();
         // Card numbers the card tokenizer turned into tokens, by token.
         public Dictionary<string, string> CardTokens { get; } = new Dictionary<string, string>();
+        // Amounts the card gateway authorised for wallet tokens and the retailer has not yet recorded, by the gateway's reference.
+        public Dictionary<string, decimal> WalletAuthorizations { get; } = new Dictionary<string, decimal>();
 
         public List<Customer> Customers => Seed.Customers;
 

@@ -1,5 +1,6 @@
 // Stand-in for the DRALEVIA REST services, area Payment (IPaymentApi): payments by card or bank account (saved or
-// not), today or scheduled, split payments over saved methods, the payment history, cancelling a scheduled payment.
+// not), today or scheduled, split payments over saved methods, Google Pay payments the card gateway authorised, the
+// payment history, cancelling a scheduled payment.
 // A payment made today lowers the account's balance; a scheduled one waits in the history until it is cancelled.
 using System;
 using System.Collections.Generic;
@@ -47,6 +48,23 @@ namespace Backend.Areas
                     account.Payments.Remove(payment);
                     return Results.Json("X" + payment.Confirmation);
                 }));
+
+            // A Google Pay payment that the card gateway authorised (its reference Txref, for the amount Paymentamt), paid today.
+            area.MapPost("/WalletPayment", async (HttpRequest request) =>
+            {
+                var body = await PaymentSide.Body(request);
+                return PaymentSide.WithAccount(store, request, PaymentSide.Str(body, "Accnumb"), (customer, account) =>
+                {
+                    var amount = PaymentSide.Num(body, "Paymentamt");
+                    var reference = PaymentSide.Str(body, "Txref") ?? "";
+                    if (!store.WalletAuthorizations.TryGetValue(reference, out var authorised) || authorised != amount)
+                    {
+                        return PaymentSide.Bad("The card gateway authorised no such payment.");
+                    }
+                    store.WalletAuthorizations.Remove(reference);
+                    return Results.Json(new { Add(store, account, authorised, 0, null, PaymentSide.Str(body, "Last4"), "CC").Confirmation });
+                });
+            });
 
             // What the customer owes over his accounts.
             area.MapGet("/GetMultiCAPayDetail", (string requestPersonPartnerNumber, string requestUsername, string requestTenderType,
