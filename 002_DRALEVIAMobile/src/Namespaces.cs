@@ -12,5 +12,8 @@ namespace DRALEVIA.Mobile.Core.Interfaces { }
 namespace DRALEVIA.Mobile.Core.Views { }
 namespace DRALEVIA.Mobile.Models.Responses { }
 namespace DRALEVIA.Mobile.ViewModels.Employee.Resource { }
+namespace DRALEVIA.Mobile.ViewModels.Content { }
 namespace DRALEVIA.Mobile.ViewModels.Interfaces { }
+namespace DRALEVIA.Mobile.ViewModels.Interfaces.Content { }
+namespace DRALEVIA.Mobile.ViewModels.Interfaces.System { }
 namespace DRALEVIA.Mobile.ViewModels.MPB { }

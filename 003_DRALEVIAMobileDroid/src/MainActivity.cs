@@ -1,11 +1,15 @@
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
+using Android.Gms.Wallet;
 using Android.OS;
 using DRALEVIA.Mobile.Core;
 using DRALEVIA.Mobile.Core.Common;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Droid.DependencyService;
+using DRALEVIA.Mobile.Droid.Models;
 using DRALEVIA.Mobile.Interfaces;
+using Newtonsoft.Json;
 
 namespace DRALEVIA.Mobile.Droid
 {
@@ -43,6 +47,21 @@ namespace DRALEVIA.Mobile.Droid
             global::Xamarin.Forms.DependencyService.Register<IGooglePayService, GooglePayService>();
 
             LoadApplication(new App(new AndroidInitializer()));
+        }
+
+        /// <summary>
+        /// The Google Pay sheet's result (GooglePayService's request 991): the wallet's token, or
+        /// none when the sheet was cancelled or failed, goes to the shared completion.
+        /// </summary>
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (requestCode == 991)
+            {
+                GooglePayPayment.Complete(resultCode == Result.Ok
+                    ? JsonConvert.DeserializeObject<GooglePaymentResponse>(PaymentData.GetFromIntent(data).ToJson()).PaymentMethodData.TokenizationData.Token
+                    : null);
+            }
         }
     }
 }

@@ -1,28 +1,35 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
 using Prism.Navigation;
+using DRALEVIA.Mobile.Core.Common;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.ViewModels.Events;
+using DRALEVIA.Mobile.ViewModels.Helpers;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Client;
 using DRALEVIA.Services.Client.Models;
+using Xamarin.Forms;
 
 namespace DRALEVIA.Mobile.ViewModels
 {
     /// <summary>
     /// First step of bill pay: the amount (the amount due by default), the date and one of the
-    /// saved payment methods. Continue goes on to the review page; the split and manage links
-    /// hand the same choices to their pages.
+    /// saved payment methods, or Google Pay where the platform's wallet is available. Continue goes on
+    /// to the review page, or pays through the wallet; the split and manage links hand the same
+    /// choices to their pages.
     /// </summary>
     public class PayMyBillViewModel : BaseViewModel, INavigationAware
     {
         private readonly IServiceManager<IPaymentMethodsApi> paymentMethodsManager;
         private readonly ICustomerService customerService;
         private readonly IMapper mapper;
+        private readonly IPaymentApi paymentApi;
+        private readonly IGooglePayService googlePayService = DependencyService.Get<IGooglePayService>();
         private List<PaymentMethodModel> paymentMethods;
         private PaymentMethodModel selectedPaymentMethod;
         private decimal amountDue;
@@ -64,15 +71,16 @@ namespace DRALEVIA.Mobile.ViewModels
         public CustomDelegateCommand ManagePaymentMethodsCommand { get; private set; }
 
         public PayMyBillViewModel(ISitecoreService sitecoreService, INavigationService navigationService,
-            IPaymentMethodsApi paymentMethodsApi, ICustomerService customerService, IMapper mapper)
+            IPaymentMethodsApi paymentMethodsApi, ICustomerService customerService, IMapper mapper, IPaymentApi paymentApi)
             : base(sitecoreService, navigationService)
         {
             paymentMethodsManager = new ServiceManager<IPaymentMethodsApi>(paymentMethodsApi);
             this.customerService = customerService;
             this.mapper = mapper;
+            this.paymentApi = paymentApi;
             ContinueCommand = new CustomDelegateCommand(OnContinue);
             SplitPaymentCommand = new CustomDelegateCommand(async () => await NavigateAsync("PayMyBillSplitPaymentPage",
-                new NavigationParameters { { "PaymentDate", PaymentDate }, { "PaymentMethods", PaymentMethods } }));
+                new NavigationParameters { { "PaymentDate", PaymentDate }, { "PaymentMethods", PaymentMethods?.Where(m => !m.IsWallet).ToList() } }));
             ManagePaymentMethodsCommand = new CustomDelegateCommand(async () => await NavigateAsync("ManagePaymentMethodPage",
                 new NavigationParameters { { "PaymentDate", PaymentDate }, { "FromPayMyBill", true }, { "TotalAmountToPay", decimal.TryParse(AmountToPay, out var amount) ? amount : 0m } }));
         }
@@ -118,6 +126,10 @@ namespace DRALEVIA.Mobile.ViewModels
                 return;
             }
             var methods = mapper.Map<List<PaymentMethodModel>>(result.Response) ?? new List<PaymentMethodModel>();
+            if (googlePayService != null && await googlePayService.IsGooglePayAvailable())
+            {
+                methods.Add(new PaymentMethodModel { ProfileId = "___GooglePay___", Nickname = "Google Pay", PaymentType = PaymentMethodInformation.PaymentTypeEnum.Wallet });
+            }
             // Cash-only customers may pay only from a bank account.
             if (profile.IsCashOnly)
             {
@@ -143,6 +155,11 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 return;
             }
+            if (SelectedPaymentMethod.IsWallet)
+            {
+                await PayWithGooglePay(amount);
+                return;
+            }
 
             var parameters = new NavigationParameters
             {
@@ -151,6 +168,21 @@ namespace DRALEVIA.Mobile.ViewModels
                 { "DefaultPaymentMethod", SelectedPaymentMethod }
             };
             await NavigateAsync("PayMyBillTotalPage", parameters);
+        }
+
+        /// <summary>
+        /// The wallet's sheet takes the payment; its result is shown as the review page shows a
+        /// payment's, then the dashboard. Nothing happens when the sheet returns no token.
+        /// </summary>
+        private async Task PayWithGooglePay(decimal amount)
+        {
+            var result = await GooglePayPayment.Pay(googlePayService, paymentApi, amount.ToString("0.00", CultureInfo.InvariantCulture), UserProfile.SelectedAccountNumber);
+            if (result == null)
+            {
+                return;
+            }
+            await AlertAsync(result.IsFailed() ? "Payment Failed" : "Success!", "", new List<PaymentResultInfo> { result }.ConvertPaymentResultInfo(CurrentItem), "Done");
+            await NavigateAsync("AccountDashboardPage");
         }
 
         public void OnNavigatedFrom(INavigationParameters parameters)

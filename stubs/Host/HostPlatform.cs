@@ -59,6 +59,7 @@ namespace DRALEVIA.Mobile.Host
             DependencyService.Register<ICultureInfo, PlatformCultureInfo>();
             DependencyService.Register<ISaveFile, SaveFile>();
             DependencyService.Register<IAnalyticsTracker, PlatformAnalyticsTracker>();
+            DependencyService.Register<IGooglePayService, GooglePayService>();
 
             MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, "Xamarin.SendAlert", (page, args) => ui.Post(() =>
             {

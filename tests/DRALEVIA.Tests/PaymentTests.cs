@@ -223,6 +223,52 @@ namespace DRALEVIA.Tests
         }
 
         [Fact]
+        public async Task Paying_with_Google_Pay_where_the_wallet_is_available_lowers_the_balance_and_shows_in_the_history()
+        {
+            var pay = await OpenPayMyBill();
+            Assert.DoesNotContain(pay.PaymentMethods, m => m.ProfileId == "___GooglePay___");
+            Mobile.Host.GooglePayService.Available = true;
+            try
+            {
+                pay = await OpenPayMyBill();
+                var due = await AmountDue();
+                var wallet = pay.PaymentMethods.Single(m => m.ProfileId == "___GooglePay___");
+                var list = await Device.InvokeOnMainThreadAsync(() => app.Page.FindByName<CollectionView>("paymentMethodsCollection"));
+                // The list shows the entry in the Google Pay row.
+                var row = await Device.InvokeOnMainThreadAsync(() =>
+                {
+                    var templates = (PaymentMethodsTemplateSelector)list.ItemTemplate;
+                    var template = templates.SelectTemplate(wallet, list);
+                    Assert.Same(templates.GooglePayTemplate, template);
+                    var view = (View)template.CreateContent();
+                    view.BindingContext = wallet;
+                    return ((IElementController)view).Descendants().ToList();
+                });
+                Assert.Contains(row, v => v is Label label && label.Text == "Google Pay");
+
+                // The user types the amount, taps the Google Pay row and Continue; the wallet's sheet pays.
+                await app.Ui(() =>
+                {
+                    ((IElementController)app.Page.FindByName<GlobalEntryWithImageControl>("TxtDefaultAmount")).Descendants().OfType<Entry>().Single().Text = "17.29";
+                    list.SelectedItem = wallet;
+                    ((IButtonController)app.Page.FindByName<Button>("btnContinue")).SendClicked();
+                });
+                var (dialog, title, text) = await app.Dialog();
+                Assert.Equal("Success!", title);
+                await app.AnswerDialog(dialog);
+                await app.On<AccountDashboardViewModel>("AccountDashboardPage");
+
+                Assert.Equal(due - 17.29m, await AmountDue());
+                var history = await Resolve<IPaymentApi>().PaymentGetPaymentHistoryAsync(Account, 27);
+                Assert.Contains(history, p => p.Amount == 17.29 && p.PostingDate == DateTime.Today && p.DisplayAccountNumber.EndsWith(Mobile.Host.GooglePayService.Card.Substring(12)));
+            }
+            finally
+            {
+                Mobile.Host.GooglePayService.Available = false;
+            }
+        }
+
+        [Fact]
         public async Task A_bad_amount_a_repeated_payment_and_an_expired_card_are_stopped_before_paying()
         {
             var pay = await OpenPayMyBill();

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DRALEVIA.Mobile.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PayMyBillPage : ContentPageBase
     {
         /// <summary>

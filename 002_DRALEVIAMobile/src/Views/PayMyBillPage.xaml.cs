@@ -18,6 +18,7 @@ namespace DRALEVIA.Mobile.Views
         public PayMyBillPage()
         {
             InitializeComponent();
+            paymentMethodsTemplateSelector.GooglePayTemplate = new DataTemplate(LoadDataTemplate);
             btnContinue.Clicked += async (sender, e) =>
             {
                 // The button stays disabled for one second after a tap, so a quick second tap does
