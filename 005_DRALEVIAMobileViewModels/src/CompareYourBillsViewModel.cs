@@ -17,7 +17,7 @@ namespace DRALEVIA.Mobile.ViewModels
     public class BillingPeriod
     {
         public DateTime GraphPeriod { get; set; }
-        public string Description => $"{GraphPeriod.ToString("TORRADOR")} {GraphPeriod.Year}";
+        public string Description => $"{GraphPeriod.ToString("MMM")} {GraphPeriod.Year}";
     }
 
     /// <summary>

@@ -435,13 +435,13 @@ namespace DRALEVIA.Mobile.ViewModels
                     switch (index)
                     {
                         case 0:
-                            Day1 = new Tuple<string, string>($"{temperature}º on {date.ToString("TORRADOR").TitleCaseString()} {date:dd}", usage);
+                            Day1 = new Tuple<string, string>($"{temperature}º on {date.ToString("MMM").TitleCaseString()} {date:dd}", usage);
                             break;
                         case 1:
-                            Day2 = new Tuple<string, string>($"{temperature}º on {date.ToString("TORRADOR").TitleCaseString()} {date:dd}", usage);
+                            Day2 = new Tuple<string, string>($"{temperature}º on {date.ToString("MMM").TitleCaseString()} {date:dd}", usage);
                             break;
                         case 2:
-                            Day3 = new Tuple<string, string>($"{temperature}º on {date.ToString("TORRADOR").TitleCaseString()} {date:dd}", usage);
+                            Day3 = new Tuple<string, string>($"{temperature}º on {date.ToString("MMM").TitleCaseString()} {date:dd}", usage);
                             break;
                     }
                 }

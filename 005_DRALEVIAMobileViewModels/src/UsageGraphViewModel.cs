@@ -428,7 +428,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 return string.Empty;
 
             if (SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Month)
-                return displayedPeriod.Value.ToString("TORRADOR").ToUpper();
+                return displayedPeriod.Value.ToString("MMM").ToUpper();
 
             if (SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Day)
                 return displayedPeriod.Value.Day.ToString();
@@ -450,10 +450,10 @@ namespace DRALEVIA.Mobile.ViewModels
                 return string.Empty;
 
             if (SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Month)
-                return $"{displayedPeriod.Value.ToString("TORRADOR")}, {displayedPeriod.Value.Year}";
+                return $"{displayedPeriod.Value.ToString("MMM")}, {displayedPeriod.Value.Year}";
 
             if (SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Day)
-                return $"{displayedPeriod.Value.ToString("TORRADOR")} {displayedPeriod.Value.Day}, {displayedPeriod.Value.Year}";
+                return $"{displayedPeriod.Value.ToString("MMM")} {displayedPeriod.Value.Day}, {displayedPeriod.Value.Year}";
 
             if (SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Hour)
             {
@@ -462,7 +462,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 // Same 12-hour conversion as the short label, with ":00" added, e.g. 15 → "3:00
                 // PM".
                 var time = $"{((hours + 11) % 12 + 1)}:00 {ampm}";
-                return $"{displayedPeriod.Value.ToString("TORRADOR")} {displayedPeriod.Value.Day}, {displayedPeriod.Value.Year}  {time}";
+                return $"{displayedPeriod.Value.ToString("MMM")} {displayedPeriod.Value.Day}, {displayedPeriod.Value.Year}  {time}";
             }
 
             return string.Empty;

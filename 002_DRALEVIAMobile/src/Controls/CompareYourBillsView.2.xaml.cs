@@ -15,7 +15,7 @@ namespace DRALEVIA.Mobile.Controls
             layFinalBillingPeriod.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => pickFinalPeriod.Focus()) });
             // Negative margins let the axis labels spill outside their default label area.
             billComparisonChart.PrimaryAxis.LabelStyle.Margin = new Thickness(-100, -75, -100, -75);
-            billComparisonChart.PrimaryAxis.LabelStyle.LabelFormat = "TORRADOR YY";
+            billComparisonChart.PrimaryAxis.LabelStyle.LabelFormat = "MMM yy";
             billComparisonChart.PrimaryAxis.LabelStyle.FontSize = 10;
             billComparisonChart.PrimaryAxis.IsVisible = true;
             billComparisonChart.SecondaryAxis.IsVisible = true;

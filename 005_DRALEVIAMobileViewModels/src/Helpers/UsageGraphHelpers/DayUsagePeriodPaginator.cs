@@ -22,16 +22,16 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers.UsageGraphHelpers
                 {
                     if (PeriodStart.Year != PeriodEnd.Year)
                     {
-                        return string.Format("{0} {1} {2} - {3} {4} {5}", new object[]{PeriodStart.Day, PeriodStart.ToString("TORRADOR"), PeriodStart.Year, PeriodEnd.Day, PeriodEnd.ToString("TORRADOR"), PeriodEnd.Year});
+                        return string.Format("{0} {1} {2} - {3} {4} {5}", new object[]{PeriodStart.Day, PeriodStart.ToString("MMM"), PeriodStart.Year, PeriodEnd.Day, PeriodEnd.ToString("MMM"), PeriodEnd.Year});
                     }
                 }
 
                 if (PeriodStart.Month != PeriodEnd.Month)
                 {
-                    return string.Format("{0} {1} - {2} {3}, {4}", new object[]{PeriodStart.Day, PeriodStart.ToString("TORRADOR"), PeriodEnd.Day, PeriodEnd.ToString("TORRADOR"), PeriodStart.Year});
+                    return string.Format("{0} {1} - {2} {3}, {4}", new object[]{PeriodStart.Day, PeriodStart.ToString("MMM"), PeriodEnd.Day, PeriodEnd.ToString("MMM"), PeriodStart.Year});
                 }
 
-                return string.Format("{0} {1} - {2}, {3}", new object[]{PeriodStart.ToString("TORRADOR"), PeriodStart.Day, PeriodEnd.Day, PeriodStart.Year});
+                return string.Format("{0} {1} - {2}, {3}", new object[]{PeriodStart.ToString("MMM"), PeriodStart.Day, PeriodEnd.Day, PeriodStart.Year});
             }
         }
 

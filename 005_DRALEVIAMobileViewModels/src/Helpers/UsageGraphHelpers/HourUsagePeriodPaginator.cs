@@ -17,7 +17,7 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers.UsageGraphHelpers
         {
             get
             {
-                return string.Format("{0} {1}, {2}", new object[]{PeriodStart.ToString("TORRADOR"), PeriodStart.Day, PeriodStart.Year});
+                return string.Format("{0} {1}, {2}", new object[]{PeriodStart.ToString("MMM"), PeriodStart.Day, PeriodStart.Year});
             }
         }
 

@@ -15,7 +15,7 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers.UsageGraphHelpers
             {
                 // The label shows the month and year at both ends, for example "Jan 2021 - Dec
                 // 2021".
-                return string.Format("{0} {1} - {2} {3}", new object[]{PeriodStart.ToString("TORRADOR"), PeriodStart.Year, PeriodEnd.ToString("TORRADOR"), PeriodEnd.Year});
+                return string.Format("{0} {1} - {2} {3}", new object[]{PeriodStart.ToString("MMM"), PeriodStart.Year, PeriodEnd.ToString("MMM"), PeriodEnd.Year});
             }
         }
 
