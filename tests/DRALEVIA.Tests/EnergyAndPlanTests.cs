@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -6,6 +8,7 @@ using DRALEVIA.Mobile.ViewModels;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Client;
 using DRALEVIA.Services.Client.Models;
+using Syncfusion.SfChart.XForms;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
@@ -40,6 +43,29 @@ namespace DRALEVIA.Tests
         /// <summary>The view model of a named view on the page shown.</summary>
         private Task<T> Widget<T>(string name) => Device.InvokeOnMainThreadAsync(() => (T)app.Page.FindByName<BindableObject>(name).BindingContext);
 
+        /// <summary>The text of a named label in a view.</summary>
+        private static Task<string> ViewText(View view, string name) => Device.InvokeOnMainThreadAsync(() => view.FindByName<Label>(name).Text);
+
+        /// <summary>The usage graph's detail of the selected column: its period, then each row as "label value".</summary>
+        private static Task<List<string>> UsageDetailRows(View view) => Device.InvokeOnMainThreadAsync(() =>
+        {
+            var rows = view.FindByName<StackLayout>("layBreakdownItems").Children.OfType<Frame>()
+                .Select(f => string.Join(" ", ((StackLayout)f.Content).Children.OfType<Label>().Select(l => l.Text)));
+            return new[] { ((IElementController)view.FindByName<Frame>("frmDetailFrame")).Descendants().OfType<Label>().First().Text }.Concat(rows).ToList();
+        });
+
+        /// <summary>The stacked columns the usage graph draws for days and hours.</summary>
+        private static List<StackingColumnSeries> StackedColumns(View view) => view.FindByName<SfChart>("chart").Series.OfType<StackingColumnSeries>().ToList();
+
+        /// <summary>Taps the usage graph's "View detailed usage" link, which must be on screen.</summary>
+        private static Task TapDetailedUsageLink(View view) => Device.InvokeOnMainThreadAsync(() =>
+        {
+            var link = view.FindByName<Label>("lblViewDetailedUsage");
+            Assert.True(link.IsVisible && ((View)link.Parent).IsVisible && view.FindByName<Frame>("frmDetailFrame").IsVisible, "the link is on screen");
+            Assert.Equal("View detailed usage", link.Text);
+            link.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(link);
+        });
+
         private Task<Mobile.Controls.AuthenticatedWebView> WebView() => Device.InvokeOnMainThreadAsync(() => app.Page.FindByName<Mobile.Controls.AuthenticatedWebView>("webViewer"));
 
         [Fact]
@@ -53,6 +79,7 @@ namespace DRALEVIA.Tests
             await app.Ui(() => card.ViewMoreDetailsCommand.Execute());
             await app.On<MyEnergyDashboardViewModel>("MyEnergyDashboardPage");
             var graph = await Widget<UsageGraphViewModel>("usageGraphView");
+            var view = await Device.InvokeOnMainThreadAsync(() => app.Page.FindByName<Mobile.Controls.UsageGraphView>("usageGraphView"));
             var breakdown = await Widget<UsageBreakdownViewModel>("usageBreakdownView");
             var compare = await Widget<CompareYourBillsViewModel>("compareYourBillsView");
 
@@ -60,17 +87,38 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => graph.UsageHistory?.Count == 6, "six months of use");
             var month = graph.UsageHistory[4];
             Assert.Equal((1105d, 128.45d), (month.TotalUsage, month.TotalCost));
-            await app.Ui(() => { graph.SelectedUsageDetailItem = month; graph.OnViewDetailedUsageTappedCommand.Execute(); });
+            // The columns read the months' names (e.g. "OCT"), the period its first and last month and year.
+            string Mon(DateTime d) => CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(d.Month);
+            var columns = await Device.InvokeOnMainThreadAsync(() => view.FindByName<ColumnSeries>("usageHistoryColumnSeries"));
+            Assert.Equal(graph.UsageHistory.Select(m => Mon(m.Period).ToUpper()),
+                ((IEnumerable<UsageDetails>)columns.ItemsSource).Select(m => typeof(UsageDetails).GetProperty(columns.XBindingPath).GetValue(m)));
+            var first = graph.UsageHistory[0].Period;
+            var last = graph.UsageHistory[5].Period;
+            Assert.Equal($"{Mon(first)} {first.Year} - {Mon(last)} {last.Year}", await ViewText(view, "lblPeriodsInterval"));
+
+            // Tapping the month's column shows its usage, cost and temperatures, and the link to its days.
+            await app.Ui(() => columns.SelectedDataPointIndex = 4);
+            var rows = await UsageDetailRows(view);
+            Assert.Equal($"{Mon(month.Period)}, {month.Period.Year}", rows[0]);
+            Assert.Contains("Usage 1105 kWh", rows);
+            Assert.Contains("Cost $128.45", rows);
+            Assert.Contains($"High temperature {month.HighTemperature}° F", rows);
+            Assert.Contains($"Average temperature {month.AverageTemperature}° F", rows);
+            Assert.Contains($"Low temperature {month.LowTemperature}° F", rows);
+            await TapDetailedUsageLink(view);
             await app.WaitFor(() => graph.SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Day
                 && graph.UsageHistory.All(d => d.Period >= month.PeriodStart && d.Period <= month.PeriodEnd), "the days of the month");
             var day = graph.UsageHistory[0];
-            await app.Ui(() => { graph.SelectedUsageDetailItem = day; graph.OnViewDetailedUsageTappedCommand.Execute(); });
+            await app.Ui(() => StackedColumns(view).First().SelectedDataPointIndex = 0);
+            Assert.Equal($"{Mon(day.Period)} {day.Period.Day}, {day.Period.Year}", (await UsageDetailRows(view))[0]);
+            await TapDetailedUsageLink(view);
             await app.WaitFor(() => graph.SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Hour
                 && graph.UsageHistory.Count == 6 && graph.UsageHistory.All(h => h.Period.Date == day.Period), "the hours of the day");
             // Free Nights: the hours before 6 am cost nothing.
             Assert.All(graph.UsageHistory, h => Assert.Equal(0, h.TotalCost));
-            // Hours are the finest level: the detail link does nothing there.
-            await app.Ui(() => { graph.SelectedUsageDetailItem = graph.UsageHistory[0]; graph.OnViewDetailedUsageTappedCommand.Execute(); });
+            // Hours are the finest level: a selected hour shows no detail link.
+            await app.Ui(() => StackedColumns(view).First().SelectedDataPointIndex = 1);
+            Assert.False(await Device.InvokeOnMainThreadAsync(() => view.FindByName<Label>("lblViewDetailedUsage").IsVisible));
             Assert.Equal(GetUsageInfoRequest.GranularityEnum.Hour, graph.SelectedGranularity);
             await app.Ui(() => { graph.SelectedChartTypeTabItem = graph.ChartTypeTabItems[1]; graph.OnFiltersChangeCommand.Execute(); });
             await app.WaitFor(() => graph.IsCostGraph && graph.ChartTypeTitle == "$" && graph.UsageHistory.All(h => h.TotalValue == h.TotalCost), "the cost graph");
@@ -84,6 +132,9 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => compare.GraphEntries?.Count == 2 && compare.PercentageUsed != null, "the bill comparison");
             Assert.Equal(new int?[] { 1105, 1210 }, compare.GraphEntries.Select(e => e.TotalUsage));
             Assert.Equal("10% more energy used", compare.PercentageUsed);
+            // The bill pickers list the bills by month and year, e.g. "Oct 2026".
+            var picker = await Device.InvokeOnMainThreadAsync(() => app.Page.FindByName<View>("compareYourBillsView").FindByName<Picker>("pickInitialPeriod"));
+            Assert.Equal(compare.BillingPeriods.Select(p => $"{Mon(p.GraphPeriod)} {p.GraphPeriod.Year}"), picker.Items);
         }
 
         [Fact]
@@ -120,7 +171,12 @@ namespace DRALEVIA.Tests
             var pr = await Widget<ProductReinforcementWidgetViewModel>("productReinforcementWidgetView");
             await app.WaitFor(() => sizzle.ShowSizzleSavings, "the Summer Sizzle savings");
             Assert.True(sizzle.TotalSavingsAmount > 0);
-            Assert.All(new[] { sizzle.Day1, sizzle.Day2, sizzle.Day3 }, d => Assert.Matches(@"^\d+º on ", d.Item1));
+            // The hottest days read as "76º on Oct 26" on the widget.
+            var months = string.Join("|", CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedMonthNames.Where(m => m != ""));
+            var days = await Device.InvokeOnMainThreadAsync(() => ((IElementController)app.Page.FindByName<View>("sizzleWidgetView")).Descendants()
+                .OfType<Label>().Select(l => l.Text).Where(t => t != null && t.Contains("º on ")).ToList());
+            Assert.Equal(3, days.Count);
+            Assert.All(days, d => Assert.Matches($@"^\d+º on ({months}) \d{{2}}$", d));
             Assert.StartsWith("$", sizzle.SummerPassDescription2);
             Assert.False(pr.ShouldShowPrWidget);
         }
