@@ -415,7 +415,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
             Temperatures = new ObservableCollection<object>(modeledUsageDetails?
                 .Where(ud => ud.AverageTemperature != 0)
-                .Select(ud => new { PeriodText = ud.PeriodAsText, Temperature = ud.AverageTemperature }));
+                .Select(ud => new { ud.PeriodAsText, ud.AverageTemperature }));
 
             // Clearing the selection after each reload also hides the detailed-usage link through
             // the setter.

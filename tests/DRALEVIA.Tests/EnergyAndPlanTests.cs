@@ -92,6 +92,10 @@ namespace DRALEVIA.Tests
             var columns = await Device.InvokeOnMainThreadAsync(() => view.FindByName<ColumnSeries>("usageHistoryColumnSeries"));
             Assert.Equal(graph.UsageHistory.Select(m => Mon(m.Period).ToUpper()),
                 ((IEnumerable<UsageDetails>)columns.ItemsSource).Select(m => typeof(UsageDetails).GetProperty(columns.XBindingPath).GetValue(m)));
+            // The temperature line reads each month's average temperature.
+            var line = await Device.InvokeOnMainThreadAsync(() => view.FindByName<SfChart>("chart").Series.OfType<LineSeries>().Single());
+            Assert.Equal(graph.UsageHistory.Where(m => m.AverageTemperature != 0).Select(m => (object)m.AverageTemperature),
+                ((IEnumerable<object>)line.ItemsSource).Select(t => t.GetType().GetProperty(line.YBindingPath)?.GetValue(t)));
             var first = graph.UsageHistory[0].Period;
             var last = graph.UsageHistory[5].Period;
             Assert.Equal($"{Mon(first)} {first.Year} - {Mon(last)} {last.Year}", await ViewText(view, "lblPeriodsInterval"));
