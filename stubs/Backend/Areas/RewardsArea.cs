@@ -41,6 +41,11 @@ namespace Backend.Areas
                     }).Reverse().ToList();
                     var contract = PaymentSide.ContractId(account);
                     var bills = PaymentSide.Bills(store, account);
+                    // A bill earns its Energy Cash after it is issued: the bills issued since the latest earning are
+                    // still pending, each estimated at the average earned per bill so far.
+                    var earned = rewards.Activity.Where(a => a.Amount > 0).ToList();
+                    var pending = bills.Where(b => earned.Count > 0 && b.DaysAgo < earned.Min(a => a.DaysAgo))
+                        .Select(b => (Bill: b, Amount: Math.Round(earned.Average(a => a.Amount), 2))).ToList();
                     return Results.Json(new[]
                     {
                         new
@@ -48,15 +53,16 @@ namespace Backend.Areas
                             ContractAccount = account.Ca,
                             TrulyIndicator = "Y",
                             ActiveAmount = rewards.Balance,
-                            PendingAmount = 0m,
+                            PendingAmount = pending.Sum(p => p.Amount),
                             RedeemAmount = -rewards.Activity.Where(a => a.Amount < 0).Sum(a => a.Amount),
                             WriteOffAmount = 0m,
                             EnrollDate = (DateTime?)PaymentSide.Day(store, account.Plan?.StartDaysAgo ?? 0),
                             NAVITOHEAD = new
                             {
-                                results = rewards.Activity.Where(a => a.Amount > 0).Select(a =>
+                                results = earned.Select(a => (Bill: bills.Where(b => b.DaysAgo > a.DaysAgo).OrderBy(b => b.DaysAgo).FirstOrDefault(),
+                                    a.Amount, Flag: "A", a.DaysAgo)).Concat(pending.Select(p => (p.Bill, p.Amount, Flag: "P", p.Bill.DaysAgo))).Select(h =>
                                 {
-                                    var bill = bills.OrderBy(b => Math.Abs(b.DaysAgo - a.DaysAgo)).FirstOrDefault();
+                                    var bill = h.Bill;
                                     return new
                                     {
                                         ContractAccount = account.Ca,
@@ -64,10 +70,10 @@ namespace Backend.Areas
                                         Invoice = bill?.DocId,
                                         InvoiceDate = bill == null ? (DateTime?)null : PaymentSide.Day(store, bill.DaysAgo),
                                         InvoiceAmount = bill?.Amount,
-                                        CurrentReward = a.Amount,
+                                        CurrentReward = h.Amount,
                                         RewardsBalance = rewards.Balance,
-                                        StatusFlag = "A",
-                                        EarnDate = PaymentSide.Day(store, a.DaysAgo).ToString("MM/dd/yyyy")
+                                        StatusFlag = h.Flag,
+                                        EarnDate = PaymentSide.Day(store, h.DaysAgo).ToString("MM/dd/yyyy")
                                     };
                                 }).ToList()
                             },
