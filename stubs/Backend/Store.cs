@@ -59,6 +59,8 @@ namespace Backend
         public Dictionary<string, string> CardTokens { get; } = new Dictionary<string, string>();
         // Amounts the card gateway authorised for wallet tokens and the retailer has not yet recorded, by the gateway's reference.
         public Dictionary<string, decimal> WalletAuthorizations { get; } = new Dictionary<string, decimal>();
+        // The payment confirmation number given last.
+        public string LastConfirmation { get; set; }
 
         public List<Customer> Customers => Seed.Customers;
 

@@ -160,8 +160,9 @@ namespace Backend.Areas
 
         public static string ContractId(Account account) => "40" + account.Ca.Substring(Math.Min(2, account.Ca.Length));
 
-        public static string NewConfirmation(Store store) =>
-            NextId(store.Customers.SelectMany(c => c.Accounts).SelectMany(a => a.Payments).Select(p => p.Confirmation), "P-", 7001);
+        // After the last one given, so a cancelled payment's number is never given again.
+        public static string NewConfirmation(Store store) => store.LastConfirmation =
+            NextId(store.Customers.SelectMany(c => c.Accounts).SelectMany(a => a.Payments).Select(p => p.Confirmation).Append(store.LastConfirmation), "P-", 7001);
 
         // Temperature (°F) of a day: the season plus a fixed day-to-day swing.
         public static double AverageTemperature(DateTime day) =>
