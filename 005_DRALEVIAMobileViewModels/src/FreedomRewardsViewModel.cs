@@ -127,13 +127,14 @@ namespace DRALEVIA.Mobile.ViewModels
         }
 
         /// <summary>
-        /// Runs once the profile is known; OnAppearing only reloads after this has stored the
-        /// profile.
+        /// Runs once the profile is known, with a fresh fetch as on each appearing, so a new
+        /// dashboard shows balances redeemed since the last fetch; OnAppearing only reloads after
+        /// this has stored the profile.
         /// </summary>
         protected override async void OnUserProfileLoaded(UserProfile profile)
         {
             currentProfile = profile;
-            await LoadRewards();
+            await LoadRewards(true);
         }
 
         /// <summary>

@@ -150,19 +150,6 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => header.SelectedCustomerAccount?.AccountNumber == ca, "the account " + ca);
         }
 
-        /// <summary>
-        /// Types into the named field of the page shown (an entry, or a control holding one) as the phone's
-        /// renderer does: the entry takes the focus, gets the text and loses the focus.
-        /// </summary>
-        public static Task TypeInto(this AppFixture app, string field, string text) => app.Ui(() =>
-        {
-            var view = app.Page.FindByName<View>(field);
-            IElementController entry = view as Entry ?? ((IElementController)view).Descendants().OfType<Entry>().Single();
-            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
-            entry.SetValueFromRenderer(Entry.TextProperty, text);
-            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
-        });
-
         /// <summary>Picks the item in the named picker of the page shown (a picker, or a control holding one) as the phone's renderer does.</summary>
         public static Task Choose(this AppFixture app, string picker, string item) => app.Ui(() =>
         {
@@ -170,5 +157,57 @@ namespace DRALEVIA.Tests
             var inner = view as Picker ?? ((IElementController)view).Descendants().OfType<Picker>().Single();
             ((IElementController)inner).SetValueFromRenderer(Picker.SelectedIndexProperty, inner.Items.IndexOf(item));
         });
+
+        /// <summary>The views under the element (and itself) that are on screen: they and all their parents are visible.</summary>
+        private static IEnumerable<View> Shown(Element root) =>
+            new[] { root }.Concat(((IElementController)root).Descendants()).OfType<View>()
+                .Where(v => Parents(v).OfType<VisualElement>().All(e => e.IsVisible));
+
+        private static IEnumerable<Element> Parents(Element element)
+        {
+            for (; element != null; element = element.Parent)
+                yield return element;
+        }
+
+        /// <summary>Taps what the page or widget shows for the command: the button, else the view with a tap gesture, bound to it.</summary>
+        public static Task TapBound(this AppFixture app, Element root, ICommand command) => app.Ui(() =>
+        {
+            var shown = Shown(root).ToList();
+            if (shown.OfType<Button>().FirstOrDefault(b => b.Command == command) is IButtonController button)
+                button.SendClicked();
+            else
+            {
+                var view = shown.First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any(g => g.Command == command));
+                view.GestureRecognizers.OfType<TapGestureRecognizer>().First(g => g.Command == command).SendTapped(view);
+            }
+        });
+
+        /// <summary>
+        /// Types into the page's field (by its name or automation ID: an entry, or a control holding one) as a user
+        /// does: taps its edit icon while its entry is hidden or read-only; then the entry takes the focus, gets the
+        /// text and loses the focus, as the phone's renderer sets them.
+        /// </summary>
+        public static async Task TypeInto(this AppFixture app, string field, string text)
+        {
+            View view = null;
+            Entry Writable() => Shown(view).OfType<Entry>().FirstOrDefault(e => !e.IsReadOnly);
+            await app.Ui(() =>
+            {
+                view = app.Page.FindByName<View>(field) ?? Shown(app.Page).Single(v => v.AutomationId == field);
+                if (Writable() == null && Shown(view).OfType<Image>().FirstOrDefault(i => i.GestureRecognizers.Any()) is Image icon)
+                    icon.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(icon);
+            });
+            await app.WaitFor(() => Writable() != null, "the field " + field);
+            await app.Ui(() =>
+            {
+                IElementController entry = Writable();
+                entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                entry.SetValueFromRenderer(Entry.TextProperty, text);
+                entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+            });
+        }
+
+        /// <summary>Whether a label shown under the element reads the text (read on the UI thread, as in WaitFor).</summary>
+        public static bool Shows(this AppFixture app, Element root, string text) => Shown(root).OfType<Label>().Any(l => l.Text == text);
     }
 }

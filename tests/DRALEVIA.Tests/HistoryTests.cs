@@ -131,11 +131,11 @@ namespace DRALEVIA.Tests
         {
             var dashboard = await app.SignInToDashboard("mgarcia", "Sunny$Days9");
             var rewards = await app.WidgetOf<FreedomRewardsViewModel>("freedomRewardsView");
-            await app.WaitFor(() => rewards.ShouldShowSummaryRewards && rewards.RewardsSummary != null, "the rewards");
+            await app.WaitFor(() => rewards.ShouldShowEstimatedRewards, "the rewards and their estimate");
             var balance = rewards.RewardsSummary.ActiveAmount;
             var amountDue = await AmountDue(dashboard.UserProfile);
 
-            await app.Ui(() => ((ICommand)rewards.ViewRewardsHistoryCommand).Execute(null));
+            await app.TapBound(app.Page.FindByName<View>("freedomRewardsView"), rewards.ViewRewardsHistoryCommand);
             await app.On<BillAndPaymentHistoryViewModel>("BillAndPaymentHistoryPage");
             await app.WaitFor(() => app.Page.FindByName<SfTabView>("billAndPaymentTabView").SelectedIndex == 1, "the rewards tab");
             var history = await app.WidgetOf<RewardsHistoryViewModel>("rewardsHistoryView");
@@ -147,19 +147,24 @@ namespace DRALEVIA.Tests
             await app.On<AccountDashboardViewModel>("AccountDashboardPage");
             rewards = await app.WidgetOf<FreedomRewardsViewModel>("freedomRewardsView");
             await app.WaitFor(() => rewards.RewardsSummary != null, "the rewards");
-            await app.Ui(() => ((ICommand)rewards.RedeemRewardsCommand).Execute(null));
+            await app.TapBound(app.Page.FindByName<View>("freedomRewardsView"), rewards.RedeemRewardsCommand);
             var redeem = await app.On<RedeemRewardsViewModel>("RedeemRewardsPage");
             await app.WaitFor(() => redeem.CurrentItem != null && redeem.BalanceBeforeRewards == amountDue, "the redeem page");
             Assert.Equal(balance, redeem.AvailableRewardsBalance);
 
-            await app.Ui(() => redeem.RedeemAmount = "$10.00");
+            await app.TypeInto("txtRedeemThisAmount", "1000");
             await app.WaitFor(() => ((ICommand)redeem.RedeemRewardsCommand).CanExecute(null), "the redeem button");
             Assert.Equal(amountDue - 10, redeem.BalanceUponRedeeming);
-            Assert.Contains("$10.00", await Dialog((ICommand)redeem.RedeemRewardsCommand));
+            var redeemed = Dialog(null);
+            await app.TapBound(app.Page, (ICommand)redeem.RedeemRewardsCommand);
+            Assert.Contains("$10.00", await redeemed);
             Assert.StartsWith("Success: ", await Dialog(null));
 
             Assert.Equal(balance - 10, (await Api<IRewardsApi>().GetRewardsActivity(redeem.UserProfile.SelectedAccountNumber)).Single().ActiveAmount.Value);
             Assert.Equal(amountDue - 10, await AmountDue(redeem.UserProfile));
+            await app.TapMenu("Dashboard");
+            await app.On<AccountDashboardViewModel>("AccountDashboardPage");
+            await app.WaitFor(() => app.Shows(app.Page.FindByName<View>("freedomRewardsView"), (balance - 10).ToString("$0.00")), "the new balance on the widget");
         }
 
         [Fact]
