@@ -184,13 +184,13 @@ namespace DRALEVIA.Tests
 
         /// <summary>
         /// Types into the page's field (by its name or automation ID: an entry, or a control holding one) as a user
-        /// does: taps its edit icon while its entry is hidden or read-only; then the entry takes the focus, gets the
-        /// text and loses the focus, as the phone's renderer sets them.
+        /// does: taps its edit icon while its entry is read-only; then the entry takes the focus, gets the text and
+        /// loses the focus, as the phone's renderer sets them.
         /// </summary>
         public static async Task TypeInto(this AppFixture app, string field, string text)
         {
             View view = null;
-            Entry Writable() => Shown(view).OfType<Entry>().FirstOrDefault(e => !e.IsReadOnly);
+            Entry Writable() => new[] { view }.Concat(((IElementController)view).Descendants()).OfType<Entry>().FirstOrDefault(e => !e.IsReadOnly);
             await app.Ui(() =>
             {
                 view = app.Page.FindByName<View>(field) ?? Shown(app.Page).Single(v => v.AutomationId == field);

@@ -247,9 +247,9 @@ namespace DRALEVIA.Tests
                 Assert.Contains(row, v => v is Label label && label.Text == "Google Pay");
 
                 // The user types the amount, taps the Google Pay row and Continue; the wallet's sheet pays.
+                await app.TypeInto("TxtDefaultAmount", "17.29");
                 await app.Ui(() =>
                 {
-                    ((IElementController)app.Page.FindByName<GlobalEntryWithImageControl>("TxtDefaultAmount")).Descendants().OfType<Entry>().Single().Text = "17.29";
                     list.SelectedItem = wallet;
                     ((IButtonController)app.Page.FindByName<Button>("btnContinue")).SendClicked();
                 });
