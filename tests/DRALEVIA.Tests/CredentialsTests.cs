@@ -1,8 +1,10 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
+using DRALEVIA.Mobile.Controls;
 using DRALEVIA.Mobile.ViewModels;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Models;
+using Xamarin.Forms;
 using Xunit;
 
 namespace DRALEVIA.Tests
@@ -79,10 +81,21 @@ namespace DRALEVIA.Tests
             try
             {
                 var security = await SecurityFor("jsmith");
-                Assert.Equal("What was the name of your first pet?", security.SecurityQuestionText);
                 Assert.True(security.HasSecurityQuestionAnswer && security.HasSocialSecurityAnswer);
 
-                var reset = await Answer(security, SecurityQuestionType.SecurityQuestion, "rex");
+                // The user taps into the first row's box (the phone focuses its entry): its question shows there until an answer is typed.
+                var (question, entry) = await Device.InvokeOnMainThreadAsync(() =>
+                {
+                    var row = app.Page.FindByName<GlobalSecurityValidationControl>("valSecurityQuestion");
+                    return (row.FindByName<Label>("lblPlaceHolderText"), row.FindByName<Entry>("TxtEntry"));
+                });
+                await app.Ui(() => ((IElementController)entry).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true));
+                Assert.True(question.IsVisible);
+                Assert.Equal("What was the name of your first pet?", question.Text);
+                await app.Ui(() => ((IElementController)entry).SetValueFromRenderer(Entry.TextProperty, "rex"));
+                Assert.False(question.IsVisible);
+                await app.Tap(security.ContinueCommand);
+                var reset = await app.On<ResetPasswordViewModel>("ResetPasswordPage");
                 await app.Ui(() => { reset.UpdatedPassword = "Fresh#2025"; reset.ConfirmUpdatedPassword = "Fresh#2025"; });
                 Assert.StartsWith("Password Updated", await app.AlertOn(reset.ResetPasswordCommand));
                 await app.On<LoginViewModel>("LoginPage");
