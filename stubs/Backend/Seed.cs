@@ -108,6 +108,8 @@ namespace Backend
         // The ID of the AutoPay (recurring) payment method; null: no AutoPay.
         public string AutoPay { get; set; }
         public bool Paperless { get; set; }
+        // The customer classification the registration's account check answers with: "Mass", "SMB", "SMBPostPay" or "2" (residential).
+        public string Classification { get; set; }
         // Average Monthly Billing is on.
         public bool Amb { get; set; }
         // "Freedom": the energy-cash rewards program.

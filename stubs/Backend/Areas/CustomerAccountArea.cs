@@ -63,7 +63,7 @@ namespace Backend.Areas
                         IsAccountAlreadyExists = customer.Username != null,
                         IsUserBPNumberNotLock = false,
                         IsSAPInfoAvailable = HasIdentity(customer),
-                        CustomerClassification = "Mass",
+                        CustomerClassification = account.Classification,
                         BPNumber = customer.Bp,
                         ContractAccount = account.Ca,
                         FirstName = customer.FirstName,
