@@ -34,7 +34,8 @@ namespace DRALEVIA.Tests
         public static async Task<LoginViewModel> EnterLogin(this AppFixture app, string user, string password)
         {
             var login = await app.AtLogin();
-            await app.Ui(() => { login.UserName = user; login.Password = password; });
+            await app.TypeInto("TxtUserName", user);
+            await app.TypeInto("TxtPassword", password);
             await app.WaitFor(() => ((ICommand)login.LoginCommand).CanExecute(null), "the login command");
             return login;
         }

@@ -45,7 +45,8 @@ namespace DRALEVIA.Tests
 
         private async Task Login(LoginViewModel login, string user, string password)
         {
-            await app.Ui(() => { login.UserName = user; login.Password = password; });
+            await app.TypeInto("TxtUserName", user);
+            await app.TypeInto("TxtPassword", password);
             await app.WaitFor(() => ((ICommand)login.LoginCommand).CanExecute(null), "the login command");
             await app.Ui(() => Tap(login.LoginCommand));
         }
@@ -114,9 +115,10 @@ namespace DRALEVIA.Tests
         public async Task Login_needs_both_fields_and_a_wrong_password_is_refused_and_cleared()
         {
             var login = await LoginPage();
-            await app.Ui(() => { login.UserName = "jsmith"; login.Password = "Wrong#1"; });
+            await app.TypeInto("TxtUserName", "jsmith");
+            await app.TypeInto("TxtPassword", "Wrong#1");
             await app.WaitFor(() => ((ICommand)login.LoginCommand).CanExecute(null), "login enabled");
-            await app.Ui(() => login.UserName = "");
+            await app.TypeInto("TxtUserName", "");
             await app.WaitFor(() => !((ICommand)login.LoginCommand).CanExecute(null), "login disabled without a user name");
 
             await Login(login, "jsmith", "Wrong#1");
@@ -202,10 +204,12 @@ namespace DRALEVIA.Tests
                 await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
                 await TapMenu("Admin Login");
                 var admin = await app.On<AdminLoginViewModel>("AdminLoginPage");
-                await app.Ui(() => { admin.UserRacfName = "staff1"; Tap(admin.LoginCommand); });
+                await app.TypeInto("txtRacfId", "staff1");
+                await app.Ui(() => Tap(admin.LoginCommand));
                 Assert.StartsWith("Invalid Partner", await Alert());
 
-                await app.Ui(() => { admin.PartnerNumber = "1000067890"; Tap(admin.LoginCommand); });
+                await app.TypeInto("txtPartnerNumber", "1000067890");
+                await app.Ui(() => Tap(admin.LoginCommand));
 
                 Assert.Contains("continue as mgarcia", await Alert());
                 var dashboard = await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
