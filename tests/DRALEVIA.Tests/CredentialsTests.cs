@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using DRALEVIA.Mobile.Controls;
@@ -37,7 +39,7 @@ namespace DRALEVIA.Tests
             Assert.Equal("Forgot username", reset.TxtTitle);
             Assert.False(reset.IsPasswordReset);
 
-            await app.Ui(() => reset.TxtInput = " jsmith@example.com ");
+            await app.TypeInto("TxtInput", " jsmith@example.com ");
             var alert = await app.AlertOn(reset.SubmitCommand, reset.TxtInput);
 
             Assert.StartsWith("Request Sent", alert);
@@ -50,7 +52,7 @@ namespace DRALEVIA.Tests
         public async Task Forgot_username_refuses_abc_as_an_email()
         {
             var reset = await OpenResetCredentials(false);
-            await app.Ui(() => reset.TxtInput = "abc");
+            await app.TypeInto("TxtInput", "abc");
 
             var alert = await app.AlertOn(reset.SubmitCommand, reset.TxtInput);
 
@@ -61,16 +63,16 @@ namespace DRALEVIA.Tests
         private async Task<EnterSecurityInformationViewModel> SecurityFor(string user)
         {
             var reset = await OpenResetCredentials(true);
-            await app.Ui(() => reset.TxtInput = user);
+            await app.TypeInto("TxtInput", user);
             await app.Tap(reset.SubmitCommand, reset.TxtInput);
             var security = await app.On<EnterSecurityInformationViewModel>("EnterSecurityInformationPage");
             await app.WaitFor(() => security.UserName != null && !security.IsBusy, "the security questions");
             return security;
         }
 
-        private async Task<ResetPasswordViewModel> Answer(EnterSecurityInformationViewModel security, SecurityQuestionType question, string answer)
+        private async Task<ResetPasswordViewModel> Answer(EnterSecurityInformationViewModel security, string question, string answer)
         {
-            await app.Ui(() => { security.SelectedQuestion = question; security.AnswerText = answer; });
+            await app.TypeInto(question, answer);
             await app.Tap(security.ContinueCommand);
             return await app.On<ResetPasswordViewModel>("ResetPasswordPage");
         }
@@ -96,7 +98,8 @@ namespace DRALEVIA.Tests
                 Assert.False(question.IsVisible);
                 await app.Tap(security.ContinueCommand);
                 var reset = await app.On<ResetPasswordViewModel>("ResetPasswordPage");
-                await app.Ui(() => { reset.UpdatedPassword = "Fresh#2025"; reset.ConfirmUpdatedPassword = "Fresh#2025"; });
+                await app.TypeInto("TxtNewPassword", "Fresh#2025");
+                await app.TypeInto("TxtConfirmPassword", "Fresh#2025");
                 Assert.StartsWith("Password Updated", await app.AlertOn(reset.ResetPasswordCommand));
                 await app.On<LoginViewModel>("LoginPage");
 
@@ -118,16 +121,17 @@ namespace DRALEVIA.Tests
         public async Task Password_reset_refuses_an_unknown_user_a_wrong_answer_and_differing_passwords()
         {
             var reset = await OpenResetCredentials(true);
-            await app.Ui(() => reset.TxtInput = "nobody");
+            await app.TypeInto("TxtInput", "nobody");
             Assert.Contains("We are unable to complete your request at this time.", await app.AlertOn(reset.SubmitCommand, reset.TxtInput));
 
             var security = await SecurityFor("mgarcia");
-            await app.Ui(() => { security.SelectedQuestion = SecurityQuestionType.MothersMaidenName; security.AnswerText = "Smith"; });
+            await app.TypeInto("valMaidenNameQuestion", "Smith");
             Assert.Contains("The answer you entered does not match our records", await app.AlertOn(security.ContinueCommand));
             Assert.Equal("EnterSecurityInformationPage", app.Page.GetType().Name);
 
-            var password = await Answer(security, SecurityQuestionType.MothersMaidenName, "Lopez");
-            await app.Ui(() => { password.UpdatedPassword = "Fresh#2025"; password.ConfirmUpdatedPassword = "Fresh#2026"; });
+            var password = await Answer(security, "valMaidenNameQuestion", "Lopez");
+            await app.TypeInto("TxtNewPassword", "Fresh#2025");
+            await app.TypeInto("TxtConfirmPassword", "Fresh#2026");
             Assert.Contains("The passwords you entered do not match", await app.AlertOn(password.ResetPasswordCommand));
             Assert.Equal("ResetPasswordPage", app.Page.GetType().Name);
         }
@@ -138,9 +142,33 @@ namespace DRALEVIA.Tests
             await app.Tap(login.RegisterCommand);
             var step1 = await app.On<AccountInformationViewModel>("AccountInformationPage");
             await app.WaitFor(() => step1.CurrentItem != null && step1.StatesCollection != null, "the page's content");
-            await app.Ui(() => step1.TxtAccountNumber = accountNumber);
+            await app.TypeInto("TxtAccountNumber", accountNumber);
             return step1;
         }
+
+        /// <summary>
+        /// Types into, or picks in, the page's field that has no name or automation ID: the control whose
+        /// text or selected item binds the view model's property, as the phone's renderer sets its inner
+        /// entry (focus, text, unfocus) or picker.
+        /// </summary>
+        private Task EnterBound(string property, string value) => app.Ui(() =>
+        {
+            var context = typeof(BindableObject).GetMethod("GetContext", BindingFlags.NonPublic | BindingFlags.Instance);
+            string PathOf(BindableObject view, BindableProperty bound) =>
+                context.Invoke(view, new object[] { bound }) is object c ? (c.GetType().GetField("Binding").GetValue(c) as Binding)?.Path : null;
+            var field = ((IElementController)app.Page).Descendants().OfType<View>()
+                .Single(v => PathOf(v, GlobalEntryControl.TextProperty) == property || PathOf(v, GlobalPickerControl.SelectedItemProperty) == property);
+            var inner = ((IElementController)field).Descendants().ToList();
+            if (inner.OfType<Picker>().FirstOrDefault() is Picker picker)
+                ((IElementController)picker).SetValueFromRenderer(Picker.SelectedIndexProperty, picker.Items.IndexOf(value));
+            else
+            {
+                IElementController entry = inner.OfType<Entry>().First();
+                entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                entry.SetValueFromRenderer(Entry.TextProperty, value);
+                entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+            }
+        });
 
         [Fact]
         public async Task Registering_Pat_Lee_in_three_steps_gives_an_online_login_that_signs_in()
@@ -151,24 +179,21 @@ namespace DRALEVIA.Tests
             Assert.Equal("P**", step1.FirstName);
             Assert.True(step1.ShowDOB && step1.ShowSSN);
             // Only Pat Lee has no online account, so the mistakes are made on the way (a registered account can't come back here).
-            await app.Ui(() => step1.SSNNumber = "1234");
+            await app.TypeInto("TxtSSN", "1234");
             Assert.Contains("The information does not match our records.", await app.AlertOn(step1.ViewContinueCommand));
-            await app.Ui(() => step1.SSNNumber = "4321");
+            await app.TypeInto("TxtSSN", "4321");
             await app.Tap(step1.ViewContinueCommand);
 
             var step2 = await app.On<AccountInformationStepTwoViewModel>("AccountInformationStepTwoPage");
             await app.WaitFor(() => step2.SecurityQuestion != null && step2.CurrentItem != null, "the security questions");
             Assert.Equal("pat.lee@example.com", step2.CurrentEmailAddress);
-            await app.Ui(() =>
-            {
-                step2.UserName = "jsmith";
-                step2.Password = "Plano#1975";
-                step2.ConfirmPassword = "Plano#1975";
-                step2.SelectedSecurityQuestion = step2.SecurityQuestion[2];
-                step2.SecurityAnswer = "Civic";
-            });
+            await app.TypeInto("txtUserName", "jsmith");
+            await app.TypeInto("txtPassword", "Plano#1975");
+            await EnterBound("ConfirmPassword", "Plano#1975");
+            await EnterBound("SelectedSecurityQuestion", step2.SecurityQuestion[2]);
+            await app.TypeInto("txtSecurityAnswer", "Civic");
             Assert.Contains("That username is taken. Please choose another.", await app.AlertOn(step2.ContinueCommand));
-            await app.Ui(() => step2.UserName = "patlee");
+            await app.TypeInto("txtUserName", "patlee");
             Assert.Contains("Please accept the terms and conditions.", await app.AlertOn(step2.ContinueCommand));
             await app.Ui(() => step2.HasAcceptedTermsAndConditions = true);
             await app.Tap(step2.ContinueCommand);
@@ -194,7 +219,7 @@ namespace DRALEVIA.Tests
             var step1 = await OpenRegistration("");
             Assert.Contains("We could not find a matching account.", await app.AlertOn(step1.ContinueCommand));
 
-            await app.Ui(() => step1.TxtAccountNumber = "210000000201");
+            await app.TypeInto("TxtAccountNumber", "210000000201");
             Assert.Contains("This account already has an online login.", await app.AlertOn(step1.ContinueCommand));
             await app.On<LoginViewModel>("LoginPage");
         }
