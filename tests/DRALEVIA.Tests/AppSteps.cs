@@ -152,12 +152,18 @@ namespace DRALEVIA.Tests
         }
 
         /// <summary>Picks the item in the named picker of the page shown (a picker, or a control holding one) as the phone's renderer does.</summary>
-        public static Task Choose(this AppFixture app, string picker, string item) => app.Ui(() =>
+        public static async Task Choose(this AppFixture app, string picker, string item) => await app.Choose(await app.Field(picker), item);
+
+        /// <summary>Picks the item in the picker (or the control holding one) as the phone's renderer does.</summary>
+        public static Task Choose(this AppFixture app, View picker, string item) => app.Ui(() =>
         {
-            var view = app.Page.FindByName<View>(picker);
-            var inner = view as Picker ?? ((IElementController)view).Descendants().OfType<Picker>().Single();
+            var inner = picker as Picker ?? ((IElementController)picker).Descendants().OfType<Picker>().Single();
             ((IElementController)inner).SetValueFromRenderer(Picker.SelectedIndexProperty, inner.Items.IndexOf(item));
         });
+
+        /// <summary>The page's field by its name or automation ID.</summary>
+        private static Task<View> Field(this AppFixture app, string field) =>
+            Device.InvokeOnMainThreadAsync(() => app.Page.FindByName<View>(field) ?? Shown(app.Page).Single(v => v.AutomationId == field));
 
         /// <summary>The views under the element (and itself) that are on screen: they and all their parents are visible.</summary>
         private static IEnumerable<View> Shown(Element root) =>
@@ -188,17 +194,18 @@ namespace DRALEVIA.Tests
         /// does: taps its edit icon while its entry is read-only; then the entry takes the focus, gets the text and
         /// loses the focus, as the phone's renderer sets them.
         /// </summary>
-        public static async Task TypeInto(this AppFixture app, string field, string text)
+        public static async Task TypeInto(this AppFixture app, string field, string text) => await app.TypeInto(await app.Field(field), text);
+
+        /// <summary>Types into the field (an entry, or a control holding one) as <see cref="TypeInto(AppFixture, string, string)"/> does.</summary>
+        public static async Task TypeInto(this AppFixture app, View field, string text)
         {
-            View view = null;
-            Entry Writable() => new[] { view }.Concat(((IElementController)view).Descendants()).OfType<Entry>().FirstOrDefault(e => !e.IsReadOnly);
+            Entry Writable() => new[] { field }.Concat(((IElementController)field).Descendants()).OfType<Entry>().FirstOrDefault(e => !e.IsReadOnly);
             await app.Ui(() =>
             {
-                view = app.Page.FindByName<View>(field) ?? Shown(app.Page).Single(v => v.AutomationId == field);
-                if (Writable() == null && Shown(view).OfType<Image>().FirstOrDefault(i => i.GestureRecognizers.Any()) is Image icon)
+                if (Writable() == null && Shown(field).OfType<Image>().FirstOrDefault(i => i.GestureRecognizers.Any()) is Image icon)
                     icon.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(icon);
             });
-            await app.WaitFor(() => Writable() != null, "the field " + field);
+            await app.WaitFor(() => Writable() != null, "the field " + (field.AutomationId ?? field.GetType().Name));
             await app.Ui(() =>
             {
                 IElementController entry = Writable();

@@ -151,24 +151,15 @@ namespace DRALEVIA.Tests
         /// text or selected item binds the view model's property, as the phone's renderer sets its inner
         /// entry (focus, text, unfocus) or picker.
         /// </summary>
-        private Task EnterBound(string property, string value) => app.Ui(() =>
+        private async Task EnterBound(string property, string value)
         {
             var context = typeof(BindableObject).GetMethod("GetContext", BindingFlags.NonPublic | BindingFlags.Instance);
             string PathOf(BindableObject view, BindableProperty bound) =>
                 context.Invoke(view, new object[] { bound }) is object c ? (c.GetType().GetField("Binding").GetValue(c) as Binding)?.Path : null;
-            var field = ((IElementController)app.Page).Descendants().OfType<View>()
-                .Single(v => PathOf(v, GlobalEntryControl.TextProperty) == property || PathOf(v, GlobalPickerControl.SelectedItemProperty) == property);
-            var inner = ((IElementController)field).Descendants().ToList();
-            if (inner.OfType<Picker>().FirstOrDefault() is Picker picker)
-                ((IElementController)picker).SetValueFromRenderer(Picker.SelectedIndexProperty, picker.Items.IndexOf(value));
-            else
-            {
-                IElementController entry = inner.OfType<Entry>().First();
-                entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
-                entry.SetValueFromRenderer(Entry.TextProperty, value);
-                entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
-            }
-        });
+            var field = await Device.InvokeOnMainThreadAsync(() => ((IElementController)app.Page).Descendants().OfType<View>()
+                .Single(v => PathOf(v, GlobalEntryControl.TextProperty) == property || PathOf(v, GlobalPickerControl.SelectedItemProperty) == property));
+            await (field is GlobalPickerControl ? app.Choose(field, value) : app.TypeInto(field, value));
+        }
 
         [Fact]
         public async Task Registering_Pat_Lee_in_three_steps_gives_an_online_login_that_signs_in()
