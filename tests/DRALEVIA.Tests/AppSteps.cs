@@ -13,6 +13,7 @@ using DRALEVIA.Mobile.ViewModels;
 using DRALEVIA.Services.Client.Api;
 using DRALEVIA.Services.Client.Models;
 using Rg.Plugins.Popup.Services;
+using Syncfusion.SfAutoComplete.XForms;
 using Xamarin.Forms;
 
 namespace DRALEVIA.Tests
@@ -217,5 +218,32 @@ namespace DRALEVIA.Tests
 
         /// <summary>Whether a label shown under the element reads the text (read on the UI thread, as in WaitFor).</summary>
         public static bool Shows(this AppFixture app, Element root, string text) => Shown(root).OfType<Label>().Any(l => l.Text == text);
+
+        /// <summary>Picks the item in the page's picker that lists it (a picker with no name or automation ID) as the phone's renderer does.</summary>
+        public static Task ChooseItem(this AppFixture app, string item) => app.Ui(() =>
+        {
+            var picker = ((IElementController)app.Page).Descendants().OfType<Picker>().Single(p => p.Items.Contains(item));
+            ((IElementController)picker).SetValueFromRenderer(Picker.SelectedIndexProperty, picker.Items.IndexOf(item));
+        });
+
+        /// <summary>Types into the page's plain entry that shows the placeholder (an entry with no name or automation ID) as the phone's renderer does.</summary>
+        public static Task TypeIntoPlaceholder(this AppFixture app, string placeholder, string text) => app.Ui(() =>
+        {
+            IElementController entry = Shown(app.Page).OfType<Entry>().Single(e => e.Placeholder == placeholder);
+            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            entry.SetValueFromRenderer(Entry.TextProperty, text);
+            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        });
+
+        /// <summary>Types into the page's auto-complete box (by name) as its renderer does.</summary>
+        public static Task TypeIntoSearch(this AppFixture app, string box, string text) =>
+            app.Ui(() => ((IElementController)app.Page.FindByName<SfAutoComplete>(box)).SetValueFromRenderer(SfAutoComplete.TextProperty, text));
+
+        /// <summary>Taps the suggestion that the page's auto-complete box (by name) lists at the index, as its renderer does.</summary>
+        public static Task PickSuggestion(this AppFixture app, string box, int index = 0) => app.Ui(() =>
+        {
+            var view = app.Page.FindByName<SfAutoComplete>(box);
+            ((IElementController)view).SetValueFromRenderer(SfAutoComplete.SelectedItemProperty, view.DataSource.Cast<object>().ElementAt(index));
+        });
     }
 }

@@ -191,7 +191,8 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => edit.City == "Dallas" && edit.CurrentItem != null, "the account's address");
             var before = await app.BackendAccount("210000000101");
 
-            await app.Ui(() => { edit.AccountNickname = "Main House"; edit.City = ""; });
+            await app.TypeInto("txtAccountNickname", "Main House");
+            await app.TypeInto("txtCity", "");
             await app.Ui(() => edit.SaveCommand.Execute(null));
             AlertDialogPage alert = null;
             await app.WaitFor(() => (alert = PopupNavigation.Instance.PopupStack.OfType<AlertDialogPage>().LastOrDefault()) != null, "the validation alert");
@@ -202,7 +203,10 @@ namespace DRALEVIA.Tests
 
             try
             {
-                await app.Ui(() => { edit.City = "Plano"; edit.StreetNumber = "77"; edit.StreetName = "Oak Ln"; edit.PostalCode = "75023"; });
+                await app.TypeInto("txtCity", "Plano");
+                await app.TypeInto("txtStreetNumber", "77");
+                await app.TypeInto("txtStreetName", "Oak Ln");
+                await app.TypeInto("txtPostalCode", "75023");
                 await app.Ui(() => edit.SaveCommand.Execute(null));
                 await app.On<AccountSettingsViewModel>("AccountSettingsPage");
                 await app.WaitFor(() => settings.AccountNickname == "Main House", "the saved nickname");

@@ -27,18 +27,7 @@ namespace DRALEVIA.Tests
         }
 
         /// <summary>Signs in from the login page as a user does, past the one-time welcome; returns the dashboard.</summary>
-        private async Task<AccountDashboardViewModel> SignIn(string user, string password)
-        {
-            await app.Navigate("/LoginPage");
-            var login = await app.On<LoginViewModel>("LoginPage");
-            await app.Ui(() => { login.UserName = user; login.Password = password; });
-            await app.WaitFor(() => ((ICommand)login.LoginCommand).CanExecute(null), "the login command");
-            await app.Ui(() => ((ICommand)login.LoginCommand).Execute(null));
-            await app.WaitFor(() => app.Page?.GetType().Name == "AccountDashboardPage" || app.Page?.BindingContext is TORRADORWelcomeMessageViewModel, "the dashboard", 40);
-            if (await Device.InvokeOnMainThreadAsync(() => app.Page.BindingContext) is TORRADORWelcomeMessageViewModel welcome)
-                await app.Ui(() => welcome.ContinueCommand.Execute());
-            return await app.On<AccountDashboardViewModel>("AccountDashboardPage", 40);
-        }
+        private Task<AccountDashboardViewModel> SignIn(string user, string password) => app.SignInToDashboard(user, password);
 
         /// <summary>The view model of a named view on the page shown.</summary>
         private Task<T> Widget<T>(string name) => Device.InvokeOnMainThreadAsync(() => (T)app.Page.FindByName<BindableObject>(name).BindingContext);
@@ -277,7 +266,7 @@ namespace DRALEVIA.Tests
             await app.Ui(() => menu.TapGestureCommand.Execute(menu.MenuItems.First(i => i.Text == "Customer Support")));
             var support = await app.On<CustomerSupportViewModel>("CustomerSupportPage");
             await app.WaitFor(() => support.LocationList?.Count == 3, "the outage numbers");
-            await app.Ui(() => support.SelectedLocation = support.LocationList.First(l => l.CompanyName == "Gulf Coast Power Delivery"));
+            await app.ChooseItem("Gulf Coast Power Delivery");
             // "1-800-555-0152 or 1-800-555-0153": only the first number is dialled.
             await app.Ui(() => support.DialNumberCommand.Execute(support.SelectedLocation.CompanyContact));
             Assert.Equal("tel:1-800-555-0152", Launcher.Opened.Last().ToString());

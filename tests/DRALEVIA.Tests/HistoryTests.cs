@@ -177,12 +177,12 @@ namespace DRALEVIA.Tests
             var redeem = await app.On<RedeemRewardsViewModel>("RedeemRewardsPage");
             await app.WaitFor(() => redeem.CurrentItem != null, "the redeem page");
 
-            await app.Ui(() => redeem.RedeemAmount = "$0.00");
+            await app.TypeInto("txtRedeemThisAmount", "$0.00");
             await app.WaitFor(() => redeem.RedeemAmountError == "Please enter an amount greater than zero", "the zero refused");
             Assert.False(((ICommand)redeem.RedeemRewardsCommand).CanExecute(null));
 
             var tooMuch = redeem.AvailableRewardsBalance + 1;
-            await app.Ui(() => redeem.RedeemAmount = tooMuch.ToString("$0.00", CultureInfo.InvariantCulture));
+            await app.TypeInto("txtRedeemThisAmount", tooMuch.ToString("$0.00", CultureInfo.InvariantCulture));
             await app.WaitFor(() => redeem.RedeemAmountError.Contains(redeem.AvailableRewardsBalance.ToString("$0.00", CultureInfo.InvariantCulture)), "too much refused");
             Assert.True(redeem.ErrorContentIsVisible);
             Assert.False(((ICommand)redeem.RedeemRewardsCommand).CanExecute(null));

@@ -157,10 +157,10 @@ namespace DRALEVIA.Tests
             await app.TypeInto("TxtAccountHolderName", "John Smith");
             await app.TypeInto("TxtBankAccountNumber", "987654321");
             await app.TypeInto("TxtConfirmBankAccountNumber", "987654321");
-            await app.Ui(() => bank.InputSearchText = "1119");
+            await app.TypeIntoSearch("TxtRoutingNumberAutoComplete", "1119");
             await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
             Assert.Equal("Lone Star National Bank - 111900112", bank.BankSearchHits.Single().DisplayText);
-            await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
+            await app.PickSuggestion("TxtRoutingNumberAutoComplete");
             await app.Tap(bank.SaveCommand);
 
             await app.WaitFor(() => bank.AddBankConfirmModelIsVisible, "the saved-account confirmation");
@@ -197,9 +197,9 @@ namespace DRALEVIA.Tests
             await app.TypeInto("TxtAccountHolderName", "John Smith");
             await app.TypeInto("TxtBankAccountNumber", "987654321");
             await app.TypeInto("TxtConfirmBankAccountNumber", "987654312");
-            await app.Ui(() => bank.InputSearchText = "111000025");
+            await app.TypeIntoSearch("TxtRoutingNumberAutoComplete", "111000025");
             await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
-            await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
+            await app.PickSuggestion("TxtRoutingNumberAutoComplete");
             await app.Tap(bank.SaveCommand);
             Assert.Equal(ValidationMessages.CONFIRMBANKACCOUNTNUMBER, await Answer("We could not add this bank account"));
             var stored = await Api.PaymentMethodsGetPaymentMethodsAsync("1000012345");
@@ -218,7 +218,7 @@ namespace DRALEVIA.Tests
             var edit = await app.On<EditPaymentMethodViewModel>("EditPaymentMethodPage");
             Assert.Equal("Account ending in 4444", edit.TypeAndNumber);
             await app.Tap(edit.EditDetailsCommand);
-            await app.Ui(() => edit.PaymentMethod.Nickname = "Spare Checking");
+            await app.TypeInto("txtNickName", "Spare Checking");
             await app.Tap(edit.SaveRequestCommand);
             await Answer("Success");
             manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");

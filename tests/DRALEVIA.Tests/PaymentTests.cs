@@ -69,7 +69,8 @@ namespace DRALEVIA.Tests
             var pay = await OpenPayMyBill();
             var due = await AmountDue();
             Assert.Equal(due, pay.AmountDue);
-            await app.Ui(() => { pay.AmountToPay = "12.34"; pay.SelectedPaymentMethod = pay.PaymentMethods.First(m => m.IsBank); });
+            await app.TypeInto("TxtDefaultAmount", "12.34");
+            await app.Ui(() => pay.SelectedPaymentMethod = pay.PaymentMethods.First(m => m.IsBank));
             await app.Ui(() => pay.ContinueCommand.Execute());
             var total = await app.On<PayMyBillTotalViewModel>("PayMyBillTotalPage");
             await app.WaitFor(() => total.PaymentButtonText != null, "the review");
@@ -93,7 +94,8 @@ namespace DRALEVIA.Tests
             var pay = await OpenPayMyBill();
             var due = await AmountDue();
             var date = DateTime.Today.AddDays(3);
-            await app.Ui(() => { pay.AmountToPay = "13.57"; pay.SelectedPaymentMethod = pay.PaymentMethods.First(m => m.IsCard); });
+            await app.TypeInto("TxtDefaultAmount", "13.57");
+            await app.Ui(() => pay.SelectedPaymentMethod = pay.PaymentMethods.First(m => m.IsCard));
             await PickDate(date);
             Assert.Equal(date, pay.PaymentDate);
             await app.Ui(() => pay.ContinueCommand.Execute());
@@ -133,7 +135,8 @@ namespace DRALEVIA.Tests
             }
             await app.Ui(() => split.ContinueCommand.Execute());
             await app.WaitFor(() => split.ShowSplitAmount, "the amount fields");
-            await app.Ui(() => { split.FirstSplitAmount = "10.01"; split.SecondSplitAmount = "11.02"; });
+            await app.TypeIntoPlaceholder("First amount", "10.01");
+            await app.TypeIntoPlaceholder("Second amount", "11.02");
             Assert.Equal(21.03m, split.PaymentAmount);
             await app.Ui(() => split.ContinueCommand.Execute());
 
@@ -157,7 +160,7 @@ namespace DRALEVIA.Tests
         {
             var pay = await OpenPayMyBill();
             var due = await AmountDue();
-            await app.Ui(() => pay.AmountToPay = "15.79");
+            await app.TypeInto("TxtDefaultAmount", "15.79");
             await app.Ui(() => pay.ManagePaymentMethodsCommand.Execute());
             var manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
             await app.Ui(() => manage.AddCardCommand.Execute());
@@ -193,7 +196,7 @@ namespace DRALEVIA.Tests
         {
             var pay = await OpenPayMyBill();
             var due = await AmountDue();
-            await app.Ui(() => pay.AmountToPay = "16.18");
+            await app.TypeInto("TxtDefaultAmount", "16.18");
             await app.Ui(() => pay.ManagePaymentMethodsCommand.Execute());
             var manage = await app.On<ManagePaymentMethodViewModel>("ManagePaymentMethodPage");
             await app.Ui(() => manage.AddBankAccountCommand.Execute());
@@ -202,9 +205,9 @@ namespace DRALEVIA.Tests
             await app.Choose("TxtBankAccountType", "Checking");
             await app.TypeInto("TxtBankAccountNumber", "55501234");
             await app.TypeInto("TxtConfirmBankAccountNumber", "55501234");
-            await app.Ui(() => bank.InputSearchText = "1119");
+            await app.TypeIntoSearch("TxtRoutingNumberAutoComplete", "1119");
             await app.WaitFor(() => bank.BankSearchHits.Count > 0, "the bank search");
-            await app.Ui(() => bank.SelectedHit = bank.BankSearchHits[0]);
+            await app.PickSuggestion("TxtRoutingNumberAutoComplete");
             await app.Ui(() => bank.SaveCommand.Execute());
 
             var verify = await app.On<OneTimePaymentVerificationViewModel>("OneTimePaymentVerificationPage");
@@ -273,7 +276,8 @@ namespace DRALEVIA.Tests
         {
             var pay = await OpenPayMyBill();
             var bank = pay.PaymentMethods.First(m => m.IsBank);
-            await app.Ui(() => { pay.AmountToPay = "14,6x"; pay.ContinueCommand.Execute(); });
+            await app.TypeInto("TxtDefaultAmount", "14,6x");
+            await app.Ui(() => pay.ContinueCommand.Execute());
             var (dialog, title, text) = await app.Dialog();
             Assert.Equal("Please enter a valid amount.", text);
             await app.AnswerDialog(dialog);
@@ -284,7 +288,8 @@ namespace DRALEVIA.Tests
             {
                 ItemCriteria = new List<ItemCriteria> { new ItemCriteria { ContractAccountNumber = Account, Token = bank.AccountId, PayAmount = 14.68 } }
             });
-            await app.Ui(() => { pay.AmountToPay = "14.68"; pay.SelectedPaymentMethod = bank; pay.ContinueCommand.Execute(); });
+            await app.TypeInto("TxtDefaultAmount", "14.68");
+            await app.Ui(() => { pay.SelectedPaymentMethod = bank; pay.ContinueCommand.Execute(); });
             var total = await app.On<PayMyBillTotalViewModel>("PayMyBillTotalPage");
             await app.WaitFor(() => total.PaymentButtonText != null, "the review");
             await app.Ui(() => ((ICommand)total.ContinueCommand).Execute(null));

@@ -64,7 +64,10 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => edit.City == "Dallas" && edit.MailingFormCityAddressText == "City", "the address form");
             try
             {
-                await app.Ui(() => { edit.StreetNumber = "77"; edit.StreetName = "Main St"; edit.City = "Addison"; edit.PostalCode = "75001-1234"; });
+                await app.TypeInto("txtStreetNumber", "77");
+                await app.TypeInto("txtStreetName", "Main St");
+                await app.TypeInto("txtCity", "Addison");
+                await app.TypeInto("txtPostalCode", "75001-1234");
                 await app.Ui(() => edit.SaveCommand.Execute(null));
 
                 await app.On<ProfileInformationViewModel>("ProfileInformationPage");
@@ -92,12 +95,14 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => edit.PrimaryPhoneNumber == "2145550101" && edit.CurrentItem != null, "the contact form");
 
             // The confirmation does not match: the validator's message, and nothing is sent.
-            await app.Ui(() => edit.EmailAddress = "john.smith@example.com");
+            await app.TypeInto("txtEmailAddress", "john.smith@example.com");
             Assert.Equal("Validation failed\nThe email addresses do not match.", await app.AlertOn(edit.SaveCommand));
             Assert.Equal("jsmith@example.com", (await Backend()).PrimaryEmail);
             try
             {
-                await app.Ui(() => { edit.ConfirmEmailAddress = "john.smith@example.com"; edit.PrimaryPhoneNumber = "214-555-0199"; edit.SaveCommand.Execute(null); });
+                await app.TypeInto("txtConfirmEmailAddress", "john.smith@example.com");
+                await app.TypeInto("txtPrimaryPhoneNumber", "214-555-0199");
+                await app.Ui(() => edit.SaveCommand.Execute(null));
 
                 await app.On<ProfileInformationViewModel>("ProfileInformationPage");
                 await app.WaitFor(() => profile.PrimaryEmailAddress == "john.smith@example.com", "the new e-mail on the profile");
@@ -121,12 +126,15 @@ namespace DRALEVIA.Tests
             var edit = await app.On<EditEmailViewModel>("EditEmailPage");
             await app.WaitFor(() => edit.Email == "jsmith@example.com", "the e-mail form");
 
-            await app.Ui(() => { edit.Email = "john.smith@example.com"; edit.ConfirmEmail = "jon.smith@example.com"; edit.SaveCommand.Execute(null); });
+            await app.TypeInto("txtEmail", "john.smith@example.com");
+            await app.TypeInto("txtConfirmEmail", "jon.smith@example.com");
+            await app.Ui(() => edit.SaveCommand.Execute(null));
             Assert.True(edit.IsInvalidConfirmEmail);
             Assert.Equal("Email and Confirm Email don't match", edit.ErrorText);
             try
             {
-                await app.Ui(() => { edit.ConfirmEmail = "john.smith@example.com"; edit.SaveCommand.Execute(null); });
+                await app.TypeInto("txtConfirmEmail", "john.smith@example.com");
+                await app.Ui(() => edit.SaveCommand.Execute(null));
 
                 await app.On<BillAndPaymentPreferencesViewModel>("BillAndPaymentPreferencesPage");
                 await app.WaitFor(() => billing.EmailAddress == "john.smith@example.com", "the new e-mail on the billing preferences");
@@ -153,12 +161,16 @@ namespace DRALEVIA.Tests
                 // The switches run their commands: the device's account keeps the new values.
                 await app.Ui(() => { prefs.RememberUserEnabled = !remember; prefs.BiometricAuthenticationEnabled = !biometric; });
 
-                await app.Ui(() => { prefs.EditSecurityQuestionCommand.Execute(null); prefs.SelectedSecurityQuestion = "In what city were you born?"; prefs.SecurityQuestionAnswer = "Dallas"; prefs.ConfirmSecurityQuestionAnswer = "Dalas"; });
+                await app.Ui(() => prefs.EditSecurityQuestionCommand.Execute(null));
+                await app.ChooseItem("In what city were you born?");
+                await app.TypeInto("TxtSecurityAnswer", "Dallas");
+                await app.TypeInto("TxtConfirmSecurityAnswer", "Dalas");
                 Assert.True(prefs.EditSecurityQuestionEnabled);
                 Assert.Equal("Validation failed\nThe security answers you entered do not match.", await app.AlertOn(prefs.UpdateSecurityQuestionCommand));
                 Assert.Equal("What was the name of your first pet?", (await Backend()).SecurityQuestion);
 
-                await app.Ui(() => { prefs.ConfirmSecurityQuestionAnswer = "Dallas"; prefs.UpdateSecurityQuestionCommand.Execute(null); });
+                await app.TypeInto("TxtConfirmSecurityAnswer", "Dallas");
+                await app.Ui(() => prefs.UpdateSecurityQuestionCommand.Execute(null));
                 await app.WaitFor(() => !prefs.EditSecurityQuestionEnabled, "the saved question");
                 Assert.Equal("In what city were you born?", prefs.OriginalQuestion);
                 Assert.Equal("In what city were you born?", (await Backend()).SecurityQuestion);
@@ -195,7 +207,10 @@ namespace DRALEVIA.Tests
                 Assert.StartsWith("Alert\nSomething is going on at our end.", await app.AlertOn(prefs.SaveCommand));
                 Assert.Equal("CommunicationPrefsPage", app.Page.GetType().Name);
 
-                await app.Ui(() => { prefs.UsageAlertPercentage = 15; prefs.BudgetAlertAmount = "200"; prefs.SelectedLanguage = "Spanish"; prefs.SaveCommand.Execute(); });
+                await app.Ui(() => prefs.UsageAlertPercentage = 15);
+                await app.TypeInto("TxtEnterAmount", "200");
+                await app.ChooseItem("Spanish");
+                await app.Ui(() => prefs.SaveCommand.Execute());
                 await app.On<ProfileInformationViewModel>("ProfileInformationPage");
                 await app.WaitFor(() => profile.PreferredLanguage == "Spanish", "the preferences read back");
                 Assert.Equal((string.Format("{0:C}", 200m), "15%"), (profile.BudgetAlertThreshold, profile.UsageAlertThreshold));
