@@ -220,20 +220,12 @@ namespace DRALEVIA.Tests
         public static bool Shows(this AppFixture app, Element root, string text) => Shown(root).OfType<Label>().Any(l => l.Text == text);
 
         /// <summary>Picks the item in the page's picker that lists it (a picker with no name or automation ID) as the phone's renderer does.</summary>
-        public static Task ChooseItem(this AppFixture app, string item) => app.Ui(() =>
-        {
-            var picker = ((IElementController)app.Page).Descendants().OfType<Picker>().Single(p => p.Items.Contains(item));
-            ((IElementController)picker).SetValueFromRenderer(Picker.SelectedIndexProperty, picker.Items.IndexOf(item));
-        });
+        public static async Task ChooseItem(this AppFixture app, string item) =>
+            await app.Choose(await Device.InvokeOnMainThreadAsync(() => (View)((IElementController)app.Page).Descendants().OfType<Picker>().Single(p => p.Items.Contains(item))), item);
 
         /// <summary>Types into the page's plain entry that shows the placeholder (an entry with no name or automation ID) as the phone's renderer does.</summary>
-        public static Task TypeIntoPlaceholder(this AppFixture app, string placeholder, string text) => app.Ui(() =>
-        {
-            IElementController entry = Shown(app.Page).OfType<Entry>().Single(e => e.Placeholder == placeholder);
-            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
-            entry.SetValueFromRenderer(Entry.TextProperty, text);
-            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
-        });
+        public static async Task TypeIntoPlaceholder(this AppFixture app, string placeholder, string text) =>
+            await app.TypeInto(await Device.InvokeOnMainThreadAsync(() => (View)Shown(app.Page).OfType<Entry>().Single(e => e.Placeholder == placeholder)), text);
 
         /// <summary>Types into the page's auto-complete box (by name) as its renderer does.</summary>
         public static Task TypeIntoSearch(this AppFixture app, string box, string text) =>
