@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using DRALEVIA.Mobile.Controls;
 using DRALEVIA.Mobile.Core.Common.Dialogs;
 using DRALEVIA.Mobile.Core.DataServices;
 using DRALEVIA.Mobile.Core.Models;
@@ -161,6 +162,11 @@ namespace DRALEVIA.Tests
             var inner = picker as Picker ?? ((IElementController)picker).Descendants().OfType<Picker>().Single();
             ((IElementController)inner).SetValueFromRenderer(Picker.SelectedIndexProperty, inner.Items.IndexOf(item));
         });
+
+        /// <summary>Picks the month and year in the page's month/year picker (by name) as the phone's renderer does.</summary>
+        public static Task PickPeriod(this AppFixture app, string picker, int month, int year) => app.Ui(() =>
+            ((IElementController)((IElementController)app.Page.FindByName<View>(picker)).Descendants().OfType<MonthAndYearPickerView>().Single())
+                .SetValueFromRenderer(MonthAndYearPickerView.SelectedPeriodProperty, new Period { Month = month, Year = year }));
 
         /// <summary>The page's field by its name or automation ID.</summary>
         private static Task<View> Field(this AppFixture app, string field) =>

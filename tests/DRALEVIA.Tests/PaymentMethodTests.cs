@@ -80,7 +80,7 @@ namespace DRALEVIA.Tests
             await app.TypeInto("TxtNickName", nickname);
             await app.TypeInto("TxtName", "John Smith");
             await app.TypeInto("TxtCreditCardNumber", "4012888888881881");
-            await app.Ui(() => card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 });
+            await app.PickPeriod("expirationDate", 8, DateTime.Today.Year + 2);
             await app.TypeInto("TxtCvvNumber", "123");
             await app.TypeInto("TxtZipCode", "75201");
             await app.WaitFor(() => !string.IsNullOrEmpty(card.SelectedCardType), "the card number's tokenizing");
@@ -183,7 +183,7 @@ namespace DRALEVIA.Tests
             var card = await app.On<CardPaymentMethodViewModel>("CardPaymentMethodPage");
             await app.TypeInto("TxtName", "John Smith");
             await app.TypeInto("TxtCreditCardNumber", "4012888888881882");
-            await app.Ui(() => card.ExpirationDate = new Period { Month = 8, Year = DateTime.Today.Year + 2 });
+            await app.PickPeriod("expirationDate", 8, DateTime.Today.Year + 2);
             await app.TypeInto("TxtCvvNumber", "123");
             await app.TypeInto("TxtZipCode", "75201");
             await app.Tap(card.SaveCommand);

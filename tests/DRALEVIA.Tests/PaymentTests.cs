@@ -171,7 +171,7 @@ namespace DRALEVIA.Tests
             await app.TypeInto("TxtCreditCardNumber", "4012888888881881");
             await app.WaitFor(() => card.SelectedCardType == "Credit", "the card number to be tokenized");
             await app.TypeInto("TxtName", "John Smith");
-            await app.Ui(() => card.ExpirationDate = new Period { Month = 5, Year = DateTime.Today.Year + 2 });
+            await app.PickPeriod("expirationDate", 5, DateTime.Today.Year + 2);
             await app.TypeInto("TxtCvvNumber", "123");
             await app.TypeInto("TxtZipCode", "75201");
             await app.Ui(() => card.SaveCommand.Execute());
