@@ -184,7 +184,13 @@ namespace DRALEVIA.Tests
             var shop = await app.On<ShopPlanViewModel>("ShopPlanPage");
             await app.WaitFor(() => shop.Offers?.Count > 0 && shop.CurrentPlan != null, "the offers and the current plan");
             Assert.DoesNotContain(shop.Offers, o => o.Name == "Free Nights 12");
-            await app.Ui(() => shop.SelectPlanCommand.Execute(shop.Offers.First(o => o.Name == "Saver 24")));
+            // The offer's row as the list shows it; the user taps its Select Plan.
+            await app.Ui(() =>
+            {
+                var row = (View)app.Page.FindByName<CollectionView>("OffersCollection").ItemTemplate.CreateContent();
+                row.BindingContext = shop.Offers.First(o => o.Name == "Saver 24");
+                ((IButtonController)((IElementController)row).Descendants().OfType<Button>().Single(b => b.Text == "Select Plan")).SendClicked();
+            });
             await app.On<OrderInformationViewModel>("OrderInformationPage");
             var page = app.Page;
             RadioButton[] dates = null;
