@@ -454,6 +454,10 @@ namespace DRALEVIA.Mobile.Controls
                 }
 
                 EntryIsFocused = false;
+                if (TxtEntry.IsFocused)
+                {
+                    TxtEntry.Unfocus();
+                }
                 Resources["FrameEntryStyle"] = Resources["NormalFrameEntryStyle"];
               
                 // EntryUnFocus is raised on the main thread, with the caller's sender and args
