@@ -29,12 +29,15 @@ namespace DRALEVIA.Mobile.Controls
 
         private static void OnEventFormattedLabelTextChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            // A null or empty value returns early, so the label keeps the spans from the previous
-            // value.
+            // A null or empty value clears the spans from the previous value.
             if (newValue != null && !string.IsNullOrEmpty(newValue.ToString()))
             {
                 var control = (LabelControl)bindable;
                 control.txtFormatedText.FormattedText = FormatText(bindable, newValue, 0);
+            }
+            else
+            {
+                ((LabelControl)bindable).txtFormatedText.FormattedText = null;
             }
         }
 
@@ -46,6 +49,10 @@ namespace DRALEVIA.Mobile.Controls
                 var control = (LabelControl)bindable;
                 control.txtSuperscriptText.FormattedText = FormatText(bindable, newValue, 1);
             }
+            else
+            {
+                ((LabelControl)bindable).txtSuperscriptText.FormattedText = null;
+            }
         }
 
         private static void OnEventPostSuperscriptTextChanged(BindableObject bindable, object oldValue, object newValue)
@@ -54,6 +61,10 @@ namespace DRALEVIA.Mobile.Controls
             {
                 var control = (LabelControl)bindable;
                 control.txtPostSuperText.FormattedText = FormatText(bindable, newValue, 2);
+            }
+            else
+            {
+                ((LabelControl)bindable).txtPostSuperText.FormattedText = null;
             }
         }
 
@@ -177,8 +188,9 @@ namespace DRALEVIA.Mobile.Controls
                 else if (currentText.Contains("<b>"))
                 {
                     // The first bold piece found renders the whole split string at once, bold and
-                    // plain pieces in order, and then returns. Pieces before it have already added
-                    // their spans.
+                    // plain pieces in order, and then returns. Spans added by earlier pieces are
+                    // cleared first.
+                    baseLine.Spans.Clear();
                     foreach (var text in currentTexts)
                     {
                         if (text.Contains("<b>"))
