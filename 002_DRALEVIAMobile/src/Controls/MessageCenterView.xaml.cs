@@ -26,10 +26,7 @@ namespace DRALEVIA.Mobile.Controls
                 // A null source, or one that is not an ICollection, counts as zero messages.
                 int messagecount = (LvMessages.ItemsSource as System.Collections.ICollection)?.Count ?? 0;
 
-                if (messagecount == 0)
-                {
-                    NoAlertsContainer.IsVisible = true;
-                }
+                NoAlertsContainer.IsVisible = messagecount == 0;
                 // With no messages, keep one row of height so the footer notice still has room.
                 if (messagecount < 1) messagecount = 1;
 
