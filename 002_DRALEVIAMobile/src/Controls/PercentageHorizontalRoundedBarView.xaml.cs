@@ -42,9 +42,9 @@ namespace DRALEVIA.Mobile.Controls
 
         /// <summary>
         /// Zero or negative percentages are shown as 0.1 so a thin sliver of fill stays visible
-        /// instead of a zero-width column.
+        /// instead of a zero-width column; percentages above 100 are shown as 100.
         /// </summary>
-        private double ActualDisplayPercentage => Percentage > 0 ? Percentage : 0.1;
+        private double ActualDisplayPercentage => Percentage > 100 ? 100 : Percentage > 0 ? Percentage : 0.1;
 
         public double BarHeight
         {
