@@ -57,7 +57,7 @@ namespace DRALEVIA.Mobile.Effects
         /// <param name="color">Switch's color </param>
         public static void SetColorOff(BindableObject view, string color)
         {
-            view.SetValue(ColorOffProperty, color);
+            view.SetValue(ColorOffProperty, new ColorTypeConverter().ConvertFromInvariantString(color));
         }
 
         /// <summary>
@@ -127,8 +127,9 @@ namespace DRALEVIA.Mobile.Effects
             }
             else
             {
-                // Remove if set
+                // Remove and add again so the platform side reads the current colors
                 view.Effects.Remove(colorEffect);
+                view.Effects.Add(new ToggledSwitchColorEffect());
             }
         }
     }
