@@ -23,7 +23,7 @@ namespace DRALEVIA.Mobile.Unity
             // platform file override the same keys in config.json.
             builder.AddJsonFile(new Utilities.ResourceFileProvider(), "config.json", false, false);
             // The whole name is lowercased, so "iOS" loads "platform.ios.json".
-            builder.AddJsonFile(new Utilities.ResourceFileProvider(), $"platform.{Device.RuntimePlatform}.json".ToLower(), false, false);
+            builder.AddJsonFile(new Utilities.ResourceFileProvider(), $"platform.{Device.RuntimePlatform}.json".ToLowerInvariant(), false, false);
 
             var config = builder.Build();
             var settings = config.Get<Configuration>();
