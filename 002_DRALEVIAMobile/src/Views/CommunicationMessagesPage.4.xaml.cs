@@ -17,8 +17,7 @@ namespace DRALEVIA.Mobile.Views
         {
             InitializeComponent();
 
-            // This handler is never removed, so the page stays subscribed to the static display
-            // event after it is closed.
+            // This handler is removed when the page disappears and added again when it appears.
             DeviceDisplay.MainDisplayInfoChanged += DeviceDisplay_MainDisplayInfoChanged;
 
             // BindingContext is cast to CommunicationMessagesViewModel here and in the size and
@@ -41,11 +40,14 @@ namespace DRALEVIA.Mobile.Views
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            DeviceDisplay.MainDisplayInfoChanged -= DeviceDisplay_MainDisplayInfoChanged;
+            DeviceDisplay.MainDisplayInfoChanged += DeviceDisplay_MainDisplayInfoChanged;
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
+            DeviceDisplay.MainDisplayInfoChanged -= DeviceDisplay_MainDisplayInfoChanged;
         }
 
         protected override void OnSizeAllocated(double width, double height)
