@@ -29,7 +29,7 @@ namespace DRALEVIA.Mobile.Views
             if ((BindingContext as LoginViewModel).FingerPrintVisibility)
             {
                 (BindingContext as LoginViewModel).OnGoToLoginPage();
-                return base.OnBackButtonPressed();
+                return true;
             }
             // The page is hidden only while no dialog is showing. With one open, the base handling
             // applies.
