@@ -115,7 +115,7 @@ namespace DRALEVIA.Mobile.Views
                     if (currDate != DateTime.Today.Date)
                     {
                         month = new Month(currDate.Month);
-                        if (currDate < lastDate)
+                        if (currDate <= lastDate)
                         {
                             months.Add(month);
                         }
