@@ -37,7 +37,11 @@ namespace DRALEVIA.Mobile.Droid.Renderers
 
             // If there is an element (XF side) do something with it.
             // This is the custom WebView with BearerToken
-            AuthenticatedWebView element = e.OldElement ?? e.NewElement ??
+            if (e.OldElement != null)
+                e.OldElement.ViewerReloading -= WebView_ReloadViewer;
+            if (e.NewElement == null && e.OldElement != null)
+                return;
+            AuthenticatedWebView element = e.NewElement ??
                        throw new Exception("Renderer element failed to initialize");
 
 
