@@ -68,14 +68,18 @@ namespace DRALEVIA.Mobile.Droid.Renderers
         #region METHODS 
         /// <summary>
         /// Handles the toolbar's navigation button. A page that intercepts Back gets the click;
-        /// otherwise a FlyoutPage root opens its menu. When neither applies the click does nothing,
-        /// since this listener replaces the toolbar's own.
+        /// otherwise a pushed page is popped, or a FlyoutPage root opens its menu. When none
+        /// applies the click does nothing, since this listener replaces the toolbar's own.
         /// </summary>
         void Android.Views.View.IOnClickListener.OnClick(Android.Views.View view)
         {
             if (CurrentPage != null && CurrentPage.ShouldInterceptBackButton)
             {
                 CurrentPage.OnBackButtonClicked();
+            }
+            else if (Element.Navigation.NavigationStack.Count > 1)
+            {
+                Element.PopAsync();
             }
             else if (Application.Current.MainPage is FlyoutPage)
             {
