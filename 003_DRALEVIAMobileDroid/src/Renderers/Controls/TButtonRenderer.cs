@@ -21,7 +21,7 @@ namespace DRALEVIA.Mobile.Droid.Renderers.Controls
 		protected override void OnElementChanged(ElementChangedEventArgs<Button> e)
 		{
 			base.OnElementChanged(e);
-			var button = (TButton)e.NewElement;
+			var button = e.NewElement as TButton;
 			if (button != null)
 			{
 				// set properties
@@ -35,7 +35,11 @@ namespace DRALEVIA.Mobile.Droid.Renderers.Controls
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			base.OnElementPropertyChanged(sender, e);
-			var view = (TButton)Element;
+			var view = Element as TButton;
+			if (view == null)
+			{
+				return;
+			}
 
 			if (e.PropertyName == TButton.PaddingProperty.PropertyName)
 			{
