@@ -152,7 +152,9 @@ namespace DRALEVIA.Mobile.Droid.Renderers.Controls
         protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             base.OnElementPropertyChanged(sender, e);
-            var view = (TPicker)Element;
+            var view = Element as TPicker;
+            if (view == null)
+                return;
 
             if (e.PropertyName == TPicker.FontProperty.PropertyName)
             {
