@@ -96,7 +96,7 @@ namespace DRALEVIA.Mobile.Droid.Renderers
             {
                 if (Control.PointToPosition((int)e.GetX(), (int)e.GetY()) == _mPosition)
                 {
-                    base.DispatchTouchEvent(e);
+                    return base.DispatchTouchEvent(e);
                 }
                 else
                 {
