@@ -45,14 +45,14 @@ namespace DRALEVIA.Mobile.Common
         }
 
         /// <summary>
-        /// The manager is disposed as soon as the task is handed back, not when the task completes.
+        /// The manager is disposed when the task completes, not as soon as the task is handed back.
         /// </summary>
-        public static Task<ServiceResult<TResult>> CallAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler, Action<Exception> errorCallback = null)
+        public static async Task<ServiceResult<TResult>> CallAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler, Action<Exception> errorCallback = null)
             where TClient : IApiAccessor
         {
             using (var manager = client.GetManager())
             {
-                return manager.InvokeAsync(clientHandler, errorCallback);
+                return await manager.InvokeAsync(clientHandler, errorCallback);
             }
         }
 
@@ -72,24 +72,24 @@ namespace DRALEVIA.Mobile.Common
         /// <summary>
         /// Unlike CallWaitable, this passes no attempt count, so the manager's own default applies.
         /// </summary>
-        public static Task<ServiceResult<TResult>> CallWaitableAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler)
+        public static async Task<ServiceResult<TResult>> CallWaitableAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler)
             where TClient : IApiAccessor
         {
             using (var manager = client.GetManager())
             {
-                return manager.WaitCallAsync(clientHandler);
+                return await manager.WaitCallAsync(clientHandler);
             }
         }
 
         /// <summary>
         /// The token is passed through so the caller can stop the waiting or retrying.
         /// </summary>
-        public static Task<ServiceResult<TResult>> CallVolatileAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler, CancellationToken cancellationToken)
+        public static async Task<ServiceResult<TResult>> CallVolatileAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler, CancellationToken cancellationToken)
             where TClient : IApiAccessor
         {
             using (var manager = client.GetManager())
             {
-                return manager.WaitCallAsync(clientHandler, cancellationToken);
+                return await manager.WaitCallAsync(clientHandler, cancellationToken);
             }
         }
 
@@ -97,12 +97,12 @@ namespace DRALEVIA.Mobile.Common
         /// Returns the bare result rather than a ServiceResult, so the caller gets no status
         /// wrapper to inspect.
         /// </summary>
-        public static Task<TResult> WaitCallResultAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler)
+        public static async Task<TResult> WaitCallResultAsync<TClient, TResult>(this TClient client, Func<TClient, Task<TResult>> clientHandler)
             where TClient : IApiAccessor
         {
             using (var manager = client.GetManager())
             {
-                return manager.WaitResultAsync(clientHandler);
+                return await manager.WaitResultAsync(clientHandler);
             }
         }
     }
