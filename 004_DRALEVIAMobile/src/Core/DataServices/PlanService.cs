@@ -27,8 +27,8 @@ namespace DRALEVIA.Mobile.Core.DataServices
         private IPlanApi PlanClient { get; set; }
 
         /// <summary>
-        /// A missing profile cancels the shared default token and returns null, which makes the
-        /// overload below throw on PartnerNumber.
+        /// A missing profile cancels the shared default token and returns null; the parameterless
+        /// overload below then reports the call as cancelled.
         /// </summary>
         private UserProfile Profile
         {
@@ -46,7 +46,13 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
         public async Task<ServiceResult<PlansAndProducts>> GetPlansAndProducts()
         {
-            var result = await this.GetPlansAndProducts(this.Profile);
+            var profile = this.Profile;
+            if (profile == null)
+            {
+                throw new OperationCanceledException();
+            }
+
+            var result = await this.GetPlansAndProducts(profile);
             return result;
         }
 
