@@ -136,7 +136,7 @@ namespace DRALEVIA.Tests
         }
 
         [Fact]
-        public async Task Task_cache_shares_one_task_per_key_until_forced_and_keeps_a_failure()
+        public async Task Task_cache_shares_one_task_per_key_until_forced_and_runs_again_after_a_failure()
         {
             var cache = new TaskCacheService();
             var gate = new TaskCompletionSource<int>();
@@ -156,7 +156,7 @@ namespace DRALEVIA.Tests
             Func<Task<int>> broken = () => { fails++; throw new InvalidOperationException("down"); };
             await Assert.ThrowsAsync<InvalidOperationException>(() => cache.ExecuteOrGetFromCache("usage", broken));
             await Assert.ThrowsAsync<InvalidOperationException>(() => cache.ExecuteOrGetFromCache("usage", broken));
-            Assert.Equal(1, fails);
+            Assert.Equal(2, fails);
 
             var logout = new CancellationTokenSource();
             cache.UpdateTokenSource(logout);

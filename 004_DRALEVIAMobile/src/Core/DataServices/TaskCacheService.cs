@@ -61,10 +61,10 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
             // The check and the assignment are separate steps, so two callers racing on a new key
             // may both start a task and the later one stays stored.
-            if (!TaskDictionary.ContainsKey(key) || forceRefresh)
+            if (!TaskDictionary.TryGetValue(key, out Task cached) || cached.IsFaulted || cached.IsCanceled || forceRefresh)
             {
-                // A faulted task stays cached and is rethrown on every later read until
-                // forceRefresh replaces it.
+                // A faulted or cancelled task is replaced by a new run on the next call for the
+                // key.
                 TaskDictionary[key] = Task.Run(actionHandler, cancellationToken);
             }
 
