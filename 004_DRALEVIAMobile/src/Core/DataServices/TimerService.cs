@@ -17,7 +17,11 @@ namespace DRALEVIA.Mobile.Core.DataServices
             // Zero or negative durations are ignored and no timer is created.
             if (timeSpan.TotalMilliseconds > 0)
             {
-                // The timer being replaced is not stopped, so it can still fire.
+                // The timer being replaced is stopped before the new one takes its name.
+                if (timerCallbackDictionary.TryGetValue(timerName, out TimedAction previous))
+                {
+                    previous.Stop();
+                }
                 timerCallbackDictionary[timerName] = new TimedAction(timeSpan, timerCallbackHandler);
             }
         }
@@ -26,6 +30,10 @@ namespace DRALEVIA.Mobile.Core.DataServices
         {
             if (timeSpan.TotalMilliseconds > 0)
             {
+                if (timerCallbackDictionary.TryGetValue(timerName, out TimedAction previous))
+                {
+                    previous.Stop();
+                }
                 timerCallbackDictionary[timerName] = new TimedAction(timeSpan, true, timerCallbackHandler);
             }
         }
