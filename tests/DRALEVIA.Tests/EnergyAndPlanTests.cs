@@ -113,6 +113,14 @@ namespace DRALEVIA.Tests
             await app.Ui(() => StackedColumns(view).First().SelectedDataPointIndex = 1);
             Assert.False(await Device.InvokeOnMainThreadAsync(() => view.FindByName<Label>("lblViewDetailedUsage").IsVisible));
             Assert.Equal(GetUsageInfoRequest.GranularityEnum.Hour, graph.SelectedGranularity);
+            // The oldest month shown drills down to its own days as well.
+            await app.Ui(() => { graph.SelectedGranularityTabItem = graph.GranularityTabItems[0]; graph.OnFiltersChangeCommand.Execute(); });
+            await app.WaitFor(() => graph.UsageHistory?.Count == 6 && graph.UsageHistory[0].Period == first, "the months");
+            var oldest = graph.UsageHistory[0];
+            await app.Ui(() => columns.SelectedDataPointIndex = 0);
+            await TapDetailedUsageLink(view);
+            await app.WaitFor(() => graph.SelectedGranularity == GetUsageInfoRequest.GranularityEnum.Day && graph.UsageHistory.Count == 6
+                && graph.UsageHistory.All(d => d.Period >= oldest.PeriodStart && d.Period <= oldest.PeriodEnd && d.TotalUsage > 0), "the days of the oldest month");
             await app.Ui(() => { graph.SelectedChartTypeTabItem = graph.ChartTypeTabItems[1]; graph.OnFiltersChangeCommand.Execute(); });
             await app.WaitFor(() => graph.IsCostGraph && graph.ChartTypeTitle == "$" && graph.UsageHistory.All(h => h.TotalValue == h.TotalCost), "the cost graph");
 

@@ -191,12 +191,22 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 adjustedTo = maxDate;
 
             // The page size is twice recordsToBuffer, starting at page 0 and sorted newest first.
-            GetUsageInfoRequest getUsageInfoRequest1 = new GetUsageInfoRequest(partnerNumber, accountNumber, esiid, new DateTime?(adjustedFrom), new DateTime?(adjustedTo), new GetUsageInfoRequest.GranularityEnum?(granularity), new bool?(isCost), new int?(recordsToBuffer * 2), new int?(0), new GetUsageInfoRequest.SortDirectionEnum?(GetUsageInfoRequest.SortDirectionEnum.DESC));
-            GetUsageInfoResponse response = await consumptionApi.ConsumptionGetUsageAsync(getUsageInfoRequest1);
+            // Pages are requested until a page comes back shorter than the page size.
+            System.Collections.Generic.List<UsageInfo> records = new System.Collections.Generic.List<UsageInfo>();
+            int pageIndex = 0;
+            GetUsageInfoResponse response;
+            do
+            {
+                GetUsageInfoRequest getUsageInfoRequest1 = new GetUsageInfoRequest(partnerNumber, accountNumber, esiid, new DateTime?(adjustedFrom), new DateTime?(adjustedTo), new GetUsageInfoRequest.GranularityEnum?(granularity), new bool?(isCost), new int?(recordsToBuffer * 2), new int?(pageIndex), new GetUsageInfoRequest.SortDirectionEnum?(GetUsageInfoRequest.SortDirectionEnum.DESC));
+                response = await consumptionApi.ConsumptionGetUsageAsync(getUsageInfoRequest1);
+                if (response?.Records != null)
+                    records.AddRange(response.Records);
+                pageIndex++;
+            } while (response?.Records != null && response.Records.Any() && response.Records.Count() >= recordsToBuffer * 2);
             System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> result = new System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>();
             // Records are kept only if at least one has a non-zero cost and non-zero usage, or a
             // null value. If all are zero, an empty dictionary is cached for the range instead.
-            if (response?.Records != null && response.Records.Any(ui =>
+            if (records.Any(ui =>
             {
                 double? cost = ui.Cost;
                 double num = 0.0;
@@ -205,7 +215,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
             {
                 // Records are keyed by period, so a duplicate period keeps the last record. A
                 // record with a null DisplayedPeriod throws here.
-                foreach (UsageInfo record in response.Records)
+                foreach (UsageInfo record in records)
                     result[record.DisplayedPeriod.Value] = record;
 
             }
