@@ -151,12 +151,12 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
 			// month/day/year, e.g. 03/05/24.
 			var billFirstStart = $"{invoice.Meters.FirstOrDefault().BillFrom:MM/dd/yy}";
 			string billEnd;
-			// With more than two meters the end date is taken from the second-to-last meter; with
-			// one or two meters it comes from the first meter, so a single meter yields its own
+			// With more than one meter the end date is taken from the last meter; with
+			// one meter it comes from the first meter, so a single meter yields its own
 			// BillFrom - BillTo range.
-			if (invoice.Meters.Count > 2)
+			if (invoice.Meters.Count > 1)
 			{
-				billEnd = $"{invoice.Meters.Skip(invoice.Meters.Count - 2).FirstOrDefault().BillTo:MM/dd/yy}";
+				billEnd = $"{invoice.Meters.LastOrDefault().BillTo:MM/dd/yy}";
 			}
 			else
 			{
