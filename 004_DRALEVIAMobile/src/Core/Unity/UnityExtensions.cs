@@ -18,9 +18,9 @@ namespace DRALEVIA.Mobile.Core.Unity
 
             foreach (var item in x)
             {
-                // Resolving by RegisteredType without the name resolves the default registration
-                // for that type, not the named one.
-                yield return c.Resolve(item.RegisteredType);
+                // Resolving by RegisteredType together with the registration name resolves
+                // the matching registration for that type.
+                yield return c.Resolve(item.RegisteredType, item.Name);
             }
         }
     }
