@@ -165,6 +165,11 @@ namespace DRALEVIA.Tests
             await app.TapMenu("Dashboard");
             await app.On<AccountDashboardViewModel>("AccountDashboardPage");
             await app.WaitFor(() => app.Shows(app.Page.FindByName<View>("freedomRewardsView"), (balance - 10).ToString("$0.00")), "the new balance on the widget");
+
+            // The payment history lists the redemption as paid with rewards.
+            await app.TapMenu("Billing & Payment History");
+            var payments = await OpenedHistory();
+            Assert.Contains(payments.HistoryDataItems.OfType<PaymentHistoryModel>(), p => p.Amount == 10 && p.PaymentMethodDescription == "Rewards");
         }
 
         [Fact]

@@ -139,9 +139,8 @@ namespace DRALEVIA.Mobile.Models
             get
             {
                 // Trims asterisks from both ends only, e.g. "****1234" becomes "1234". It runs
-                // before the branch, so a null DisplayAccountNumber throws even for wallet and
-                // rewards payments.
-                var digits = DisplayAccountNumber.Trim(new char[] { '*' });
+                // before the branch, and a null DisplayAccountNumber gives null digits.
+                var digits = DisplayAccountNumber?.Trim(new char[] { '*' });
                 if (IsCard)
                 {
                     return "Card ending in " + digits;
