@@ -567,6 +567,7 @@ namespace DRALEVIA.Mobile.ViewModels
                         {
                             await this.AlertAsync("", this.CurrentItem["ErrorNoESIId"], "Ok");
                             await this._navigationService.NavigateAsync("/LoginPage");
+                            return;
                         }
 
                         ValidateCustomerSecurityQuestions request = this.GetValidateSecurityQuestionRequest();
