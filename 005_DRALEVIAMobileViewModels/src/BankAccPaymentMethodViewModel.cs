@@ -337,12 +337,14 @@ namespace DRALEVIA.Mobile.ViewModels
                     // CascadeMode.Stop is set on the validator, so only the first failure is
                     // shown.
                     await AlertAsync(title, validationResult.Errors[0].ErrorMessage, cancelText, "Close");
+                    BankAccPaymentMethodIsVisible = true;
                 }        
                 
             }
             catch (Exception ex)
             {               
                 ExceptionsManager.RecordException(this, ex);              
+                BankAccPaymentMethodIsVisible = true;
             }
         }
 
@@ -740,22 +742,30 @@ namespace DRALEVIA.Mobile.ViewModels
                 // may arrive out of order, so the last one to finish wins.
                 this.WhenAnyValue(r => r.InputSearchText).Subscribe(async searchText =>
                 {
-                    //calling the Api to get the data
-                    var response = await bankSearchService.PaymentMethodsSearchBank(searchText,10);
-
-                    sourceCache.Edit(innerCache =>
+                    try
                     {
-                        // The cache is cleared before adding hits, so a null response leaves an
-                        // empty list rather than stale results.
-                        innerCache.Clear();
+                        //calling the Api to get the data
+                        var response = await bankSearchService.PaymentMethodsSearchBank(searchText,10);
 
-                        if (response != null)
+                        sourceCache.Edit(innerCache =>
                         {
-                            //from response to model mapping
-                            var hits = mapper.Map<List<BankSearchHit>>(response.SearchResults.Hits);
-                            innerCache.AddOrUpdate(hits);
-                        }
-                    });
+                            // The cache is cleared before adding hits, so a null response leaves an
+                            // empty list rather than stale results.
+                            innerCache.Clear();
+
+                            if (response != null)
+                            {
+                                //from response to model mapping
+                                var hits = mapper.Map<List<BankSearchHit>>(response.SearchResults.Hits);
+                                innerCache.AddOrUpdate(hits);
+                            }
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        ExceptionsManager.RecordException(this, ex);
+                        ExceptionsManager.RecordEvent("Bank_Search_Failure", this);
+                    }
                 }, ex => {
                     ExceptionsManager.RecordException(this, ex);
                     ExceptionsManager.RecordEvent("Bank_Search_Failure", this);
