@@ -19,7 +19,7 @@ namespace DRALEVIA.Mobile.ViewModels
             RuleFor(bank => bank.AccountHolderName).NotEmpty().WithMessage(ValidationMessages.BANKACCOUNTHOLDERNAME);
             RuleFor(bank => bank.AccountHolderName).HolderNameValidation().WithMessage(ValidationMessages.INVALIDBANKACCOUNTHOLDERNAME);
             RuleFor(bank => bank.SelectedHit).NotNull().WithMessage(ValidationMessages.ROUTINGNUMBERREQUIRED);
-            RuleFor(bank => bank.SelectedHit.Routing).RoutingNumberValidation();
+            When(bank => bank.SelectedHit != null, () => RuleFor(bank => bank.SelectedHit.Routing).RoutingNumberValidation());
             RuleFor(bank => bank.BankAccountNumber).BankAccountNumberValidation();
             RuleFor(bank => bank.ConfirmBankAccountNumber).NotEmpty().WithMessage(ValidationMessages.CONFIRMBANKACCOUNTNUMBER);
             // This rule is on the whole object so it can compare two properties. The comparison is
