@@ -711,8 +711,8 @@ namespace DRALEVIA.Mobile.ViewModels
         /// <param name="itemId">Item id.</param>
         public async Task GetSitecoreContentById(string itemId)
         {
-            // The completion source is set only when content loads. If the service returns null,
-            // or the busy action throws, the final await never completes and the caller hangs.
+            // The completion source is set when content loads. If the service returns null, or
+            // the busy action throws, it is completed with null after the busy action returns.
             var completionSource = new TaskCompletionSource<string>();
             // Content is fetched only once per viewmodel. Once CurrentItem is set, later calls
             // return without reloading.
@@ -738,6 +738,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     }
                 }
             });
+            completionSource.TrySetResult(null);
             await completionSource.Task;
         }
 
@@ -747,8 +748,8 @@ namespace DRALEVIA.Mobile.ViewModels
         /// <param name="viewModel"></param>
         public async Task GetSitecoreContentByName(string viewModel)
         {
-            // Same as loading by id. A null page or a failed load leaves this completion source
-            // unset, so the await at the end never finishes.
+            // Same as loading by id. A null page or a failed load completes this completion
+            // source with null after the busy action returns.
             var completionSource = new TaskCompletionSource<string>();
             if (CurrentItem != null)
             {
@@ -769,6 +770,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     }
                 }
             });
+            completionSource.TrySetResult(null);
             await completionSource.Task;
         }
 
