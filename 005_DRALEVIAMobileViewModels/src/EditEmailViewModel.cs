@@ -194,6 +194,7 @@ namespace DRALEVIA.Mobile.ViewModels
             };
 
             var navigationParameters = new NavigationParameters();
+            bool saved = false;
 
             await PerformBusyActionAsync(async () =>
             {
@@ -214,20 +215,25 @@ namespace DRALEVIA.Mobile.ViewModels
                     // Uses the address that was sent, not the Email property, which could have
                     // been edited while the call was running.
                     UserProfile.EmailAddress = request.EmailAddress;
-                    
+
+                    // The flag is added only when the update succeeded.
+                    navigationParameters.Add("UserProfileUpdated", true);
+                    saved = true;
                 }
                 else if (result.Messages != null && result.Messages.Any())
                 {
                     await DialogService.ShowAlertDialogAsync("Update Failed", string.Join(Environment.NewLine, result.Messages));
                 }
-
-                // The flag is added for every non-null response, on success or failure.
-                navigationParameters.Add("UserProfileUpdated", true);
+                else
+                {
+                    await DialogService.ShowAlertDialogAsync("Update Failed", "The email address could not be updated.");
+                }
 
                 return;
             });
 
-            await NavigationService.GoBackAsync(navigationParameters);
+            if (saved)
+                await NavigationService.GoBackAsync(navigationParameters);
         }
 
         private async void OnCancelCommand()
