@@ -35,6 +35,7 @@ namespace DRALEVIA.Mobile.ViewModels
         private readonly IValidator<EditPaymentMethodViewModel> validator;
         private PaymentMethodModel? selectedPaymentMethod;
         private string? headerIconPath;
+        private bool saveSucceeded;
 
         #endregion
 
@@ -305,6 +306,7 @@ namespace DRALEVIA.Mobile.ViewModels
             var result = await validator.ValidateAsync(this);
             if (result.IsValid)
             {
+                saveSucceeded = false;
                 // Any type other than CreditCard is saved through the bank account endpoint.
                 if (PaymentMethod.PaymentType == PaymentTypeEnum.CreditCard)
                 {
@@ -318,6 +320,11 @@ namespace DRALEVIA.Mobile.ViewModels
             else
             {
                 await AlertAsync("Error", result.Errors[0].ErrorMessage,"Close");
+                return;
+            }
+            if (!saveSucceeded)
+            {
+                return;
             }
             EnableEditDetails = false;
             var p = new NavigationParameters();
@@ -371,15 +378,17 @@ namespace DRALEVIA.Mobile.ViewModels
                     {"New Nickname", NickName}
                 };
                 ExceptionsManager.RecordEvent("Payment_Edit_Credit_Card_Success", this);
+                saveSucceeded = true;
             }
             else
             {
                 UserProperty = new Dictionary<string, string>()
                 {
                     {"Payment Method", BillAndPaymentsHelper.GetDefaultNickNameForBankIfEmpty(PaymentMethod.Nickname, PaymentMethod.BankAcountType.HasValue ? PaymentMethod.BankAcountType.Value.ToString() : "Bank", PaymentMethod.AccountId) },
-                    {"Error Message", result.HasError ? result?.Exception.Message : string.Empty}
+                    {"Error Message", result != null && result.HasError ? result.Exception?.Message : string.Empty}
                 };
                 ExceptionsManager.RecordEvent("Payment_Edit_Credit_Card_Failure", this);
+                await AlertAsync("Error", "Unable to save the payment method", "Close");
             }
         }
 
@@ -423,15 +432,17 @@ namespace DRALEVIA.Mobile.ViewModels
                     {"New Nickname", NickName}
                 };
                 ExceptionsManager.RecordEvent("Payment_Edit_Bank_Account_Success", this);
+                saveSucceeded = true;
             }
             else
             {
                 UserProperty = new Dictionary<string, string>()
                 {
                     {"Payment Method", BillAndPaymentsHelper.GetDefaultNickNameForBankIfEmpty(PaymentMethod.Nickname, PaymentMethod.BankAcountType.HasValue ? PaymentMethod.BankAcountType.Value.ToString() : "Bank", PaymentMethod.AccountId) },
-                    {"Error Message", result.HasError ? result?.Exception.Message : string.Empty}
+                    {"Error Message", result != null && result.HasError ? result.Exception?.Message : string.Empty}
                 };
                 ExceptionsManager.RecordEvent("Payment_Edit_Bank_Account_Failure", this);
+                await AlertAsync("Error", "Unable to save the payment method", "Close");
 
             }
         }
@@ -523,7 +534,7 @@ namespace DRALEVIA.Mobile.ViewModels
             }
             else if(deletePaymentMethodResult.Result.HasError)
             {
-                ExceptionsManager.Manage(this, deletePaymentMethodResult.Exception);
+                ExceptionsManager.Manage(this, deletePaymentMethodResult.Result.Exception);
             }
         }
 
