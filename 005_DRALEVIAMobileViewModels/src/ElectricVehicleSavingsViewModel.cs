@@ -202,6 +202,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 // The widget is hidden first, so a failed or early-exiting load never leaves an
                 // earlier account's EV widget visible.
                 ShouldShowEvWidget = false;
+                ShouldShowEvSavingsEstimate = false;
 
                 await PerformBusyActionAsync(async () =>
                 {
@@ -229,8 +230,8 @@ namespace DRALEVIA.Mobile.ViewModels
                     // drives the EV savings estimate.
                     var showSeasonPass = await LoadSeasonPass(ShouldShowEvWidget, currentProfile);
 
-                    // When the season pass has no savings these flags are left as they were, so an
-                    // estimate shown on an earlier load can stay visible after a refresh.
+                    // When the season pass has no savings these flags keep the hidden values set
+                    // at the start of this load.
                     if (showSeasonPass)
                     {
                         // The two views exclude each other: EV customers get the savings estimate
