@@ -107,8 +107,8 @@ namespace DRALEVIA.Mobile.ViewModels
                 return;
             }
 
-            // The result is only set when the content loads. If the page context is null, the
-            // final await never completes and the caller hangs.
+            // The result is set when the content loads, and also when the page context is null so
+            // the final await completes.
             var completionSource = new TaskCompletionSource<string>();
             EmergencyNotificationPageContext = await sitecoreService.LoadPageByItemId(itemId);
 
@@ -130,6 +130,7 @@ namespace DRALEVIA.Mobile.ViewModels
             else
             {
                  ExceptionsManager.Manage(this, new Exception());
+                 completionSource.TrySetResult(null);
             }
 
             await completionSource.Task;
