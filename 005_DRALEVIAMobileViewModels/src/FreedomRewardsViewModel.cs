@@ -190,11 +190,11 @@ namespace DRALEVIA.Mobile.ViewModels
                         return;
                     }
 
-                    // Reaching this line needs at least one entry, since zero entries with any
+                    // Reaching this line may leave no entry, since zero entries with any
                     // nonzero amount go on.
-                    contractId = rewardsDetail.FirstOrDefault().Contract;
+                    contractId = rewardsDetail?.FirstOrDefault()?.Contract;
                     ShouldShowEstimatedRewards = RewardsSummary.PendingAmount > 0.00m;
-                    if (ShouldShowEstimatedRewards && rewardsDetail.Any())
+                    if (ShouldShowEstimatedRewards && rewardsDetail != null && rewardsDetail.Any())
                     {
                         var rewardsPendingDetail = rewardsDetail
                         .LastOrDefault(x => x.StatusFlag.ToUpper() == "P");
