@@ -19,7 +19,7 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers
         public static string GetAmountIntegerPartAsText(decimal amount)
         {
             var absAmount = Math.Abs(amount);
-            var floorPart = Math.Floor(absAmount);
+            var floorPart = Math.Floor(decimal.Round(absAmount, 2));
             var result = amount < decimal.Zero ? $"-{floorPart}" : $"{floorPart}";
 
             return result;
@@ -31,7 +31,7 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers
         /// </summary>
         public static string GetAmountDecimalPartAsText(decimal amount)
         {
-            amount = Math.Abs(amount);
+            amount = decimal.Round(Math.Abs(amount), 2);
             var floorPart = Math.Floor(amount);
 
             var decimalPart = amount - floorPart;
