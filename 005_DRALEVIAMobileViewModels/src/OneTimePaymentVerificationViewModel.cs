@@ -120,6 +120,9 @@ namespace DRALEVIA.Mobile.ViewModels {
 
                     if (confirmPayDuplicate) {
                         paymentResults = await this.MakeOneTimePayment();
+                    } else {
+                        this.IsPaymentProcessing = false;
+                        return;
                     }
                 } else if (this.AmountToPay.ToDecimal() > 0 && this.AmountToPay.ToDecimal() > this.AmountDue) {
                     bool confirmGreaterAmount = await this.ConfirmAsync("",
@@ -239,7 +242,7 @@ namespace DRALEVIA.Mobile.ViewModels {
                 result = paymentHistoryResponse.Response.Select(a => this.mapper.Map<PaymentHistoryModel>(a)).ToList();
             }
 
-            if (paymentHistoryResponse.HasError) {
+            if (paymentHistoryResponse != null && paymentHistoryResponse.HasError) {
                 this.ExceptionsManager.RecordEvent("Payment History Response throws exception", this);
             }
             return result;
