@@ -321,9 +321,9 @@ namespace DRALEVIA.Mobile.ViewModels
         /// <param name="parameters">The parameters.</param>
         public override void Initialize(INavigationParameters parameters)
         {
-            // Any failure while reading parameters or formatting the plan text is recorded through
-            // ExceptionsManager and does not propagate, so base.Initialize is skipped in that
-            // case.
+            // Any failure while reading parameters is recorded through ExceptionsManager and does
+            // not propagate, so base.Initialize is skipped in that case. A failure while formatting
+            // the plan text is recorded the same way and the remaining parameters are still applied.
             try
             {
                 // The keys read here must match those that OrderInformationViewModel puts into its
@@ -336,7 +336,15 @@ namespace DRALEVIA.Mobile.ViewModels
                         // Needs CurrentItem to be loaded already, with a "PlanDetailText" format
                         // string taking name, term and rate as its three arguments. BaseRate is
                         // multiplied by 100, so a rate of 0.119 is shown as 11.9.
-                        NewPlanInfo = string.Format(CurrentItem["PlanDetailText"], selectedPlan?.Name, selectedPlan?.Term, selectedPlan?.BaseRate*100 );
+                        try
+                        {
+                            NewPlanInfo = string.Format(CurrentItem["PlanDetailText"], selectedPlan?.Name, selectedPlan?.Term, selectedPlan?.BaseRate*100 );
+                        }
+                        catch (Exception ex)
+                        {
+                            ExceptionsManager.Manage(this, ex);
+                            ExceptionsManager.RecordEvent("OrderConfirmationViewModel", this);
+                        }
                     }
                 }
 
