@@ -440,8 +440,8 @@ namespace DRALEVIA.Mobile.ViewModels
 
             // When ShowWantDifferentDate is true, the service's DefaultDate is preselected;
             // otherwise the first meter-read date is used. An empty ListOfMeterRead in the second
-            // case makes FirstOrDefault return null and throws.
-            var selected = ShowWantDifferentDate ? res.DefaultDate : res.ListOfMeterRead.FirstOrDefault().MeterReadDate;
+            // case falls back to DefaultDate.
+            var selected = ShowWantDifferentDate || !res.ListOfMeterRead.Any() ? res.DefaultDate : res.ListOfMeterRead.First().MeterReadDate;
 
             // Every entry matching the chosen date is flagged as selected, and entries are never
             // cleared, so flags from an earlier list object stay as they were.
