@@ -301,6 +301,8 @@ namespace DRALEVIA.Mobile.ViewModels
                 // AddSelection caps the selection count at four.
                 HasThirdSplitAmount = SelectedPaymentMethods.Count > 2;
                 HasFourthSplitAmount = SelectedPaymentMethods.Count > 3;
+                if (!HasThirdSplitAmount) ThirdSplitAmount = "0.00";
+                if (!HasFourthSplitAmount) FourthSplitAmount = "0.00";
                 ShowSplitAmount = true;
             }
             else

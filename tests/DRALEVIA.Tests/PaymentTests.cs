@@ -126,15 +126,24 @@ namespace DRALEVIA.Tests
             await app.Ui(() => pay.SplitPaymentCommand.Execute());
             var split = await app.On<PayMyBillSplitPaymentViewModel>("PayMyBillSplitPaymentPage");
             await app.WaitFor(() => split.PaymentMethods?.Count == pay.PaymentMethods.Count && split.AmountDue == due, "the methods to split over");
-            foreach (var method in new[] { "1111", "6789" })
+            async Task TapMethod(string method)
             {
                 // A tap while the last one is still applied is dropped, as on the phone.
                 await app.WaitFor(() => ((ICommand)split.SelectionChangedCommand).CanExecute(null), "the list to take a tap");
                 await app.Ui(() => split.SelectedPaymentMethod = split.PaymentMethods.Single(m => m.DisplayAccountNumber == method));
                 await app.WaitFor(() => split.SelectedPaymentMethod == null, "the selection");
             }
+            foreach (var method in new[] { "1111", "6789", "0019" })
+                await TapMethod(method);
             await app.Ui(() => split.ContinueCommand.Execute());
-            await app.WaitFor(() => split.ShowSplitAmount, "the amount fields");
+            await app.WaitFor(() => split.ShowSplitAmount && split.HasThirdSplitAmount, "the amount fields");
+            // An amount typed for a third method that the user then goes back and untaps is not paid.
+            await app.TypeIntoPlaceholder("Third amount", "5.00");
+            await app.Ui(() => split.BackToPaymentDetailCommand.Execute());
+            await app.WaitFor(() => !split.ShowSplitAmount, "the methods");
+            await TapMethod("0019");
+            await app.Ui(() => split.ContinueCommand.Execute());
+            await app.WaitFor(() => split.ShowSplitAmount && !split.HasThirdSplitAmount, "the amount fields");
             await app.TypeIntoPlaceholder("First amount", "10.01");
             await app.TypeIntoPlaceholder("Second amount", "11.02");
             Assert.Equal(21.03m, split.PaymentAmount);
