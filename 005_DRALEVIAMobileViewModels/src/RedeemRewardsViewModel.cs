@@ -203,9 +203,10 @@ namespace DRALEVIA.Mobile.ViewModels
                     // A credit or zero balance is treated as 0 owed.
                     BalanceBeforeRewards = balAmt != null && balAmt > 0 ? Convert.ToDecimal(balAmt) : 0.00M;
                     // Prefills the lower of amount owed and reward balance. For example, owing
-                    // 80.00 with 50.00 in rewards suggests 50.00. This only updates the balances
-                    // and does not write RedeemAmount.
+                    // 80.00 with 50.00 in rewards suggests 50.00. This writes RedeemAmount and
+                    // updates the balances.
                     var redeemAmount = BalanceBeforeRewards <= AvailableRewardsBalance ? BalanceBeforeRewards : AvailableRewardsBalance; //Setting up redeem amount if less than available balance
+                    RedeemAmount = redeemAmount.ToString("$0.00", CultureInfo.InvariantCulture);
                     UpdateBalances(redeemAmount);
                 }
             }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using DRALEVIA.Mobile.Controls;
 using DRALEVIA.Mobile.Core.Models;
 using DRALEVIA.Mobile.Models;
 using DRALEVIA.Mobile.ViewModels;
@@ -151,6 +152,10 @@ namespace DRALEVIA.Tests
             var redeem = await app.On<RedeemRewardsViewModel>("RedeemRewardsPage");
             await app.WaitFor(() => redeem.CurrentItem != null && redeem.BalanceBeforeRewards == amountDue, "the redeem page");
             Assert.Equal(balance, redeem.AvailableRewardsBalance);
+            // The field suggests the lower of the amount due and the rewards balance, ready to redeem as it stands.
+            var suggested = System.Math.Min(amountDue, balance).ToString("$0.00", CultureInfo.InvariantCulture);
+            await app.WaitFor(() => ((IElementController)app.Page).Descendants().OfType<GlobalEntryWithImageControl>().Single(e => e.AutomationId == "txtRedeemThisAmount").Text == suggested
+                && ((ICommand)redeem.RedeemRewardsCommand).CanExecute(null), "the suggested amount");
 
             await app.TypeInto("txtRedeemThisAmount", "1000");
             await app.WaitFor(() => ((ICommand)redeem.RedeemRewardsCommand).CanExecute(null), "the redeem button");
@@ -180,7 +185,7 @@ namespace DRALEVIA.Tests
             await app.WaitFor(() => rewards.RewardsSummary != null, "the rewards");
             await app.Ui(() => ((ICommand)rewards.RedeemRewardsCommand).Execute(null));
             var redeem = await app.On<RedeemRewardsViewModel>("RedeemRewardsPage");
-            await app.WaitFor(() => redeem.CurrentItem != null, "the redeem page");
+            await app.WaitFor(() => redeem.CurrentItem != null && redeem.RedeemAmount != "$0.00", "the redeem page and its suggested amount");
 
             await app.TypeInto("txtRedeemThisAmount", "$0.00");
             await app.WaitFor(() => redeem.RedeemAmountError == "Please enter an amount greater than zero", "the zero refused");
