@@ -247,8 +247,17 @@ namespace DRALEVIA.Mobile.ViewModels
                     }
 
                     // The helper never returns null; on failure it returns a result with Success
-                    // set to false. So this branch runs whenever the email passes validation.
+                    // set to false. So this branch runs only when the request succeeded.
                     var response = await InvokeRecoverUsernameCustomerApi(customerApi);
+
+                    if (response?.Success != true)
+                    {
+                        await AlertAsync(
+                            string.Empty,
+                            "We are unable to complete your request at this time.",
+                            "Close");
+                        return;
+                    }
 
                     if (response != null)
                     {

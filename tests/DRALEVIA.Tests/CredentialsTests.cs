@@ -49,7 +49,7 @@ namespace DRALEVIA.Tests
         }
 
         [Fact]
-        public async Task Forgot_username_refuses_abc_as_an_email()
+        public async Task Forgot_username_refuses_abc_as_an_email_and_one_not_on_file()
         {
             var reset = await OpenResetCredentials(false);
             await app.TypeInto("TxtInput", "abc");
@@ -57,6 +57,12 @@ namespace DRALEVIA.Tests
             var alert = await app.AlertOn(reset.SubmitCommand, reset.TxtInput);
 
             Assert.Contains("Please enter a valid email address to continue.", alert);
+            Assert.Equal("ResetCredentialsPage", app.Page.GetType().Name);
+
+            await app.TypeInto("TxtInput", "nobody@example.com");
+            alert = await app.AlertOn(reset.SubmitCommand, reset.TxtInput);
+
+            Assert.Contains("We are unable to complete your request at this time.", alert);
             Assert.Equal("ResetCredentialsPage", app.Page.GetType().Name);
         }
 
