@@ -137,7 +137,7 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 { "selectedPlan", offer },
                 { "currentPlan", CurrentPlanInfo },
-                { "isMTM", CurrentPlan.Term.ToLower() == "months" },
+                { "isMTM", CurrentPlan?.Term?.ToLower() == "months" },
                 { "newPlan", NewPlanInfo }
             };
             await this._navigationService.NavigateAsync("OrderInformationPage", navigationParams);
@@ -279,7 +279,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 // Set the BestOffer property and the FitOffer copy of the view
                 BestOffer = offersCollection.FirstOrDefault();
-                FitOffer = string.Format(CurrentItem["FitOfferText"], BestOffer.Name);
+                FitOffer = string.Format(CurrentItem["FitOfferText"], BestOffer?.Name);
                 return offersCollection;
             }
         }
@@ -357,9 +357,8 @@ namespace DRALEVIA.Mobile.ViewModels
                     // an empty string.
                     if (!string.IsNullOrEmpty(currentTerm)) currentTerm = char.ToUpper(currentTerm[0]) + currentTerm.Remove(0, 1);
                     PlanDetails = string.Format(CurrentItem["PlanDetailText"], currentTerm, currentRate);
-                    // ProductName is a FormattedString, so this argument is formatted through its
-                    // ToString, not as the joined span texts.
-                    CurrentPlanInfo = string.Format(CurrentItem["NewPlanDetailsText"], ProductName, currentTerm, currentRate);
+                    // The current plan name fills the same slot the offer name fills in NewPlanInfo.
+                    CurrentPlanInfo = string.Format(CurrentItem["NewPlanDetailsText"], PlanName, currentTerm, currentRate);
                     
                     ExceptionsManager.RecordEvent("PlanAndProduct_Successfully_Loaded", this);
                 }
