@@ -416,12 +416,14 @@ namespace DRALEVIA.Mobile.ViewModels
                 SummerPassDescription2 = $"${freeElectricity:0.00} in free electricity";
                 SummerPassDescription3 = c[1];
 
-                // Exactly three hottest days are read. Skip(index).FirstOrDefault() yields null
-                // when fewer than three exist. Reading day.Temperature then throws, and the whole
-                // widget is hidden through the catch.
+                // Up to three hottest days are read. Skip(index).FirstOrDefault() yields null
+                // when fewer than three exist, and reading stops at that point; rows without a day
+                // are cleared so days from an earlier load are not shown.
+                Day1 = Day2 = Day3 = null;
                 for (var index = 0; index < 3; index++)
                 {
                     var day = serviceResult.Response.SizzleResult.EtHottestDays.Skip(index).FirstOrDefault();
+                    if (day == null) break;
 
                     var temperature = double.TryParse(day.Temperature, out var dd) ? dd : 0;
 
