@@ -122,10 +122,10 @@ namespace DRALEVIA.Mobile.ViewModels
 				{
 					var result = await PlanService.GetPlansAndProducts(currentProfile.PartnerNumber, currentProfile.SelectedAccountNumber, currentProfile.SelectedEsiId);
 
-					// A failed plans call ends the load without touching ShowWidget, so the widget
-					// keeps the visible state set just above.
+					// A failed plans call ends the load and hides the widget.
 					if (result.Response == null || result.HasError)
 					{
+						ShowWidget = false;
 						ExceptionsManager.RecordEvent("Sunshine-GetPlansAndProductsFailure", this);
 						ExceptionsManager.Manage(this, result.Exception);
 						return; 
