@@ -157,13 +157,8 @@ namespace DRALEVIA.Mobile.ViewModels
 				return;
 			}
 
-			// Once hidden the breakdown is never refreshed again, because nothing shown sets
-			// ShowUsageBreakdown back to true.
-			if (!ShowUsageBreakdown)
-			{
-				return;
-			}
-
+			// A successful call goes on, so it shows the breakdown again after an earlier failure
+			// hid it.
 			var usageBreakdownDataResponse = usageBreakdownResult.Response;
 			if (usageBreakdownDataResponse != null)
 			{
