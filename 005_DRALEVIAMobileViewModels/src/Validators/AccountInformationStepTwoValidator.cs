@@ -42,7 +42,7 @@ namespace DRALEVIA.Mobile.ViewModels.Validators
                 .NotNull().WithMessage("Select Security Question");
 
             RuleFor(a => a.SecurityAnswer)
-                .NotNull().WithMessage("Enter the security Answer");
+                .NotEmpty().WithMessage("Enter the security Answer");
         }
     }
 }
