@@ -149,7 +149,7 @@ namespace DRALEVIA.Services.Client.Api
 				postBody = request; // byte array
 			}
 			// make the HTTP request
-			var response = await DRALEVIA.Services.Client.Client.Configuration.Default.ApiClient.CallApiAsync(path_,
+			var response = await this.Configuration.ApiClient.CallApiAsync(path_,
 				Method.POST,
 				queryParams, postBody, headerParams, formParams, fileParams,
 				pathParams, httpContentType);
@@ -216,7 +216,7 @@ namespace DRALEVIA.Services.Client.Api
 				headerParams.Add("Accept", httpHeaderAccept);
 
 			// make the HTTP request
-			var response = await DRALEVIA.Services.Client.Client.Configuration.Default.ApiClient.CallApiAsync(path_,
+			var response = await this.Configuration.ApiClient.CallApiAsync(path_,
 				Method.POST,
 				queryParams, postBody, headerParams, formParams, fileParams,
 				pathParams, httpContentType);
