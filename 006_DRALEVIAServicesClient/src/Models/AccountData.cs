@@ -241,7 +241,7 @@ namespace DRALEVIA.Services.Client.Models
                 // 2420, and with false it is 2419, so false and null hash differently.
                 int hashCode = 41;
                 if (this.AccountDetail != null)
-                    hashCode = hashCode * 59 + this.AccountDetail.GetHashCode();
+                    hashCode = hashCode * 59 + this.AccountDetail.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.ContractAccountNumber != null)
                     hashCode = hashCode * 59 + this.ContractAccountNumber.GetHashCode();
                 if (this.DueDate != null)
