@@ -294,7 +294,8 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.ContractEnd != null)
                     hashCode = hashCode * 59 + this.ContractEnd.GetHashCode();
                 if (this.Documents != null)
-                    hashCode = hashCode * 59 + this.Documents.GetHashCode();
+                    foreach (var document in this.Documents)
+                        hashCode = hashCode * 59 + (document != null ? document.GetHashCode() : 0);
                 // Reordering the field lines above changes the result for every instance that has
                 // more than one field set.
                 return hashCode;
