@@ -160,7 +160,8 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.CurrentCharges != null)
                     hashCode = hashCode * 59 + this.CurrentCharges.GetHashCode();
                 if (this.Invoices != null)
-                    hashCode = hashCode * 59 + this.Invoices.GetHashCode();
+                    foreach (var invoice in this.Invoices)
+                        hashCode = hashCode * 59 + (invoice == null ? 0 : invoice.GetHashCode());
                 if (this.ContractAccountNumber != null)
                     hashCode = hashCode * 59 + this.ContractAccountNumber.GetHashCode();
                 return hashCode;
