@@ -423,7 +423,7 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.TDSP != null)
                     hashCode = hashCode * 59 + this.TDSP.GetHashCode();
                 if (this.Attributes != null)
-                    hashCode = hashCode * 59 + this.Attributes.GetHashCode();
+                    hashCode = hashCode * 59 + this.Attributes.Aggregate(17, (h, p) => (h * 59 + p.Key.GetHashCode()) * 59 + (p.Value != null ? p.Value.GetHashCode() : 0));
                 return hashCode;
             }
         }
