@@ -421,7 +421,7 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.AgentAssistFee != null)
                     hashCode = hashCode * 59 + this.AgentAssistFee.GetHashCode();
                 if (this.AllowedReconnectionTypes != null)
-                    hashCode = hashCode * 59 + this.AllowedReconnectionTypes.GetHashCode();
+                    hashCode = hashCode * 59 + this.AllowedReconnectionTypes.Aggregate(41, (h, t) => h * 59 + t.GetHashCode());
                 if (this.TDU != null)
                     hashCode = hashCode * 59 + this.TDU.GetHashCode();
                 if (this.DisconnectMessageType != null)
