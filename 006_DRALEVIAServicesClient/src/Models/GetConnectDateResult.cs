@@ -236,7 +236,7 @@ namespace DRALEVIA.Services.Client.Models
                 ) && 
                 (
                     this.Messages == input.Messages ||
-                    this.Messages != null &&
+                    this.Messages != null && input.Messages != null &&
                     this.Messages.SequenceEqual(input.Messages)
                 );
         }
