@@ -278,12 +278,12 @@ namespace DRALEVIA.Services.Client.Models
                 ) && 
                 (
                     this.ItemCriteria == input.ItemCriteria ||
-                    this.ItemCriteria != null &&
+                    this.ItemCriteria != null && input.ItemCriteria != null &&
                     this.ItemCriteria.SequenceEqual(input.ItemCriteria)
                 ) && 
                 (
                     this.OutputCriteria == input.OutputCriteria ||
-                    this.OutputCriteria != null &&
+                    this.OutputCriteria != null && input.OutputCriteria != null &&
                     this.OutputCriteria.SequenceEqual(input.OutputCriteria)
                 ) && 
                 (
