@@ -94,12 +94,12 @@ namespace DRALEVIA.Services.Client.Models
             return 
                 (
                     CardList == input.CardList ||
-                    CardList != null &&
+                    CardList != null && input.CardList != null &&
                     CardList.SequenceEqual(input.CardList)
                 ) && 
                 (
                     BankList == input.BankList ||
-                    BankList != null &&
+                    BankList != null && input.BankList != null &&
                     BankList.SequenceEqual(input.BankList)
                 );
         }
