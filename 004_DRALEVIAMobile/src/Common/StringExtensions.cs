@@ -38,11 +38,12 @@ namespace DRALEVIA.Mobile.Common
             return string.Empty;
         }
         /// <summary>
-        /// Truncates toward zero, e.g. -2.7 gives "-2". Formatting follows the current culture.
+        /// Rounds to cents as GetFraction does, then truncates toward zero, e.g. -2.7 gives "-2" and
+        /// 12.996 gives "13". Formatting follows the current culture.
         /// </summary>
         public static string GetInteger(this decimal amount)
         {
-            var amountAsString = Math.Truncate(amount).ToString();
+            var amountAsString = Math.Truncate(Math.Round(amount, 2, MidpointRounding.AwayFromZero)).ToString();
             return amountAsString;
         }
 
