@@ -205,7 +205,7 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.HighTemperatureDaysChange != null)
                     hashCode = hashCode * 59 + this.HighTemperatureDaysChange.GetHashCode();
                 if (this.GraphEntries != null)
-                    hashCode = hashCode * 59 + this.GraphEntries.GetHashCode();
+                    hashCode = hashCode * 59 + this.GraphEntries.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.UsageScale != null)
                     hashCode = hashCode * 59 + this.UsageScale.GetHashCode();
                 if (this.UsageScaleRows != null)

@@ -138,9 +138,9 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.HomeAttributes != null)
                     hashCode = hashCode * 59 + this.HomeAttributes.GetHashCode();
                 if (this.HomeComparisons != null)
-                    hashCode = hashCode * 59 + this.HomeComparisons.GetHashCode();
+                    hashCode = hashCode * 59 + this.HomeComparisons.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.BillDisaggregations != null)
-                    hashCode = hashCode * 59 + this.BillDisaggregations.GetHashCode();
+                    hashCode = hashCode * 59 + this.BillDisaggregations.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 return hashCode;
             }
         }

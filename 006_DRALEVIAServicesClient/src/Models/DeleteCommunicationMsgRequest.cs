@@ -241,7 +241,7 @@ namespace DRALEVIA.Services.Client.Models
                 // value.
                 int hashCode = 41;
                 if (this.ArcDocId != null)
-                    hashCode = hashCode * 59 + this.ArcDocId.GetHashCode();
+                    hashCode = hashCode * 59 + this.ArcDocId.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.ContactAccountNumber != null)
                     hashCode = hashCode * 59 + this.ContactAccountNumber.GetHashCode();
                 if (this.BusinessPartnerNumber != null)

@@ -121,7 +121,7 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.PartialAmountDue != null)
                     hashCode = hashCode * 59 + this.PartialAmountDue.GetHashCode();
                 if (this.DeferralDates != null)
-                    hashCode = hashCode * 59 + this.DeferralDates.GetHashCode();
+                    hashCode = hashCode * 59 + this.DeferralDates.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 return hashCode;
             }
         }

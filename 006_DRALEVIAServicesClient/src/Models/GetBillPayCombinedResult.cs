@@ -113,7 +113,7 @@ namespace DRALEVIA.Services.Client.Models
             return 
                 (
                     this.GetBillingHistoryByCAResponse == input.GetBillingHistoryByCAResponse ||
-                    this.GetBillingHistoryByCAResponse != null &&
+                    this.GetBillingHistoryByCAResponse != null && input.GetBillingHistoryByCAResponse != null &&
                     this.GetBillingHistoryByCAResponse.SequenceEqual(input.GetBillingHistoryByCAResponse)
                 ) && 
                 (
@@ -123,7 +123,7 @@ namespace DRALEVIA.Services.Client.Models
                 ) && 
                 (
                     this.PaymentDataEntity == input.PaymentDataEntity ||
-                    this.PaymentDataEntity != null &&
+                    this.PaymentDataEntity != null && input.PaymentDataEntity != null &&
                     this.PaymentDataEntity.SequenceEqual(input.PaymentDataEntity)
                 ) && 
                 (
@@ -146,11 +146,11 @@ namespace DRALEVIA.Services.Client.Models
             {
                 int hashCode = 41;
                 if (this.GetBillingHistoryByCAResponse != null)
-                    hashCode = hashCode * 59 + this.GetBillingHistoryByCAResponse.GetHashCode();
+                    hashCode = hashCode * 59 + this.GetBillingHistoryByCAResponse.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.GetDisconnectInformationResponseEntity != null)
                     hashCode = hashCode * 59 + this.GetDisconnectInformationResponseEntity.GetHashCode();
                 if (this.PaymentDataEntity != null)
-                    hashCode = hashCode * 59 + this.PaymentDataEntity.GetHashCode();
+                    hashCode = hashCode * 59 + this.PaymentDataEntity.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.CheckDeferralEligibilityResponse != null)
                     hashCode = hashCode * 59 + this.CheckDeferralEligibilityResponse.GetHashCode();
                 return hashCode;

@@ -173,7 +173,7 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.CurrentCharges != null)
                     hashCode = hashCode * 59 + this.CurrentCharges.GetHashCode();
                 if (this.Invoices != null)
-                    hashCode = hashCode * 59 + this.Invoices.GetHashCode();
+                    hashCode = hashCode * 59 + this.Invoices.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.ContractAccountNumber != null)
                     hashCode = hashCode * 59 + this.ContractAccountNumber.GetHashCode();
                 return hashCode;

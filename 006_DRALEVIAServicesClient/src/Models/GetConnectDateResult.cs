@@ -272,7 +272,7 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.Result != null)
                     hashCode = hashCode * 59 + this.Result.GetHashCode();
                 if (this.Messages != null)
-                    hashCode = hashCode * 59 + this.Messages.GetHashCode();
+                    hashCode = hashCode * 59 + this.Messages.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 return hashCode;
             }
         }

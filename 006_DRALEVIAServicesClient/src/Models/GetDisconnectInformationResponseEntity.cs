@@ -135,9 +135,9 @@ namespace DRALEVIA.Services.Client.Models
                 // set and its hash 7: 41 * 59 + 7 = 2426.
                 int hashCode = 41;
                 if (this.DisconnectInfo != null)
-                    hashCode = hashCode * 59 + this.DisconnectInfo.GetHashCode();
+                    hashCode = hashCode * 59 + this.DisconnectInfo.Aggregate(17, (h, p) => (h * 59 + p.Key.GetHashCode()) * 59 + (p.Value != null ? p.Value.GetHashCode() : 0));
                 if (this.PastDueInfo != null)
-                    hashCode = hashCode * 59 + this.PastDueInfo.GetHashCode();
+                    hashCode = hashCode * 59 + this.PastDueInfo.Aggregate(17, (h, p) => (h * 59 + p.Key.GetHashCode()) * 59 + (p.Value != null ? p.Value.GetHashCode() : 0));
                 if (this.Result != null)
                     hashCode = hashCode * 59 + this.Result.GetHashCode();
                 return hashCode;

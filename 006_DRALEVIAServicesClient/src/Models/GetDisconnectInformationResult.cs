@@ -118,9 +118,9 @@ namespace DRALEVIA.Services.Client.Models
                 // the values produced.
                 int hashCode = 41;
                 if (this.AccountsInDisconnectionPath != null)
-                    hashCode = hashCode * 59 + this.AccountsInDisconnectionPath.GetHashCode();
+                    hashCode = hashCode * 59 + this.AccountsInDisconnectionPath.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.PastDueAccounts != null)
-                    hashCode = hashCode * 59 + this.PastDueAccounts.GetHashCode();
+                    hashCode = hashCode * 59 + this.PastDueAccounts.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 return hashCode;
             }
         }

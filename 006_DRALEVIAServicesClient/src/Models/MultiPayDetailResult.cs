@@ -143,7 +143,7 @@ namespace DRALEVIA.Services.Client.Models
                 ) && 
                 (
                     this.ItemPayDetailResult == input.ItemPayDetailResult ||
-                    this.ItemPayDetailResult != null &&
+                    this.ItemPayDetailResult != null && input.ItemPayDetailResult != null &&
                     this.ItemPayDetailResult.SequenceEqual(input.ItemPayDetailResult)
                 );
         }
@@ -168,7 +168,7 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.ReturnMessage != null)
                     hashCode = hashCode * 59 + this.ReturnMessage.GetHashCode();
                 if (this.ItemPayDetailResult != null)
-                    hashCode = hashCode * 59 + this.ItemPayDetailResult.GetHashCode();
+                    hashCode = hashCode * 59 + this.ItemPayDetailResult.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 return hashCode;
             }
         }

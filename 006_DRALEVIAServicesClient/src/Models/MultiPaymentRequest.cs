@@ -339,9 +339,9 @@ namespace DRALEVIA.Services.Client.Models
                 if (this.ToPlan != null)
                     hashCode = hashCode * 59 + this.ToPlan.GetHashCode();
                 if (this.ItemCriteria != null)
-                    hashCode = hashCode * 59 + this.ItemCriteria.GetHashCode();
+                    hashCode = hashCode * 59 + this.ItemCriteria.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.OutputCriteria != null)
-                    hashCode = hashCode * 59 + this.OutputCriteria.GetHashCode();
+                    hashCode = hashCode * 59 + this.OutputCriteria.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (this.PayChannel != null)
                     hashCode = hashCode * 59 + this.PayChannel.GetHashCode();
                 if (this.LanguagePreference != null)

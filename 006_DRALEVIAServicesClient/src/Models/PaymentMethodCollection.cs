@@ -114,9 +114,9 @@ namespace DRALEVIA.Services.Client.Models
           {
                 int hashCode = 41;
                 if (CardList != null)
-                    hashCode = hashCode * 59 + CardList.GetHashCode();
+                    hashCode = hashCode * 59 + CardList.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 if (BankList != null)
-                    hashCode = hashCode * 59 + BankList.GetHashCode();
+                    hashCode = hashCode * 59 + BankList.Aggregate(41, (h, d) => h * 59 + (d != null ? d.GetHashCode() : 0));
                 return hashCode;
             }
         }
