@@ -1,5 +1,5 @@
-// Stand-in for 003's GooglePayService, the Google Pay wallet (a device service): this machine has no wallet, so it is not
-// available unless a test makes it so (Available). Asked to pay, it sends the "Settings" message as 003's does, and its
+// Stand-in for DRALEVIA.Mobile.Droid's GooglePayService, the Google Pay wallet (a device service): this machine has no wallet, so it is not
+// available unless a test makes it so (Available). Asked to pay, it sends the "Settings" message as DRALEVIA.Mobile.Droid's does, and its
 // sheet returns the token for the amount through the shared completion (GooglePayPayment.Complete), as MainActivity's
 // result handler does for request 991. The token is the wallet card's device number (Card) with the gateway merchant and
 // the amount the sheet was opened with, its signature the SHA-256 of its signed message.

@@ -1,4 +1,4 @@
-// Stand-in for 003's AndroidInitializer: the host's platform initializer for the app's container.
+// Stand-in for DRALEVIA.Mobile.Droid's AndroidInitializer: the host's platform initializer for the app's container.
 using Prism;
 using Prism.Ioc;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Android host (MainActivity over Xamarin.Forms' Android platform): sets up the platform and 003's services, starts the app, shows its pages and answers its alerts.
+// Stand-in for the Android host (MainActivity over Xamarin.Forms' Android platform): sets up the platform and DRALEVIA.Mobile.Droid's services, starts the app, shows its pages and answers its alerts.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -41,7 +41,7 @@ namespace DRALEVIA.Mobile.Host
         }
 
         /// <summary>
-        /// The app's signed-in web view (003's AuthenticatedWebViewRenderer): once both the address and the token are
+        /// The app's signed-in web view (DRALEVIA.Mobile.Droid's AuthenticatedWebViewRenderer): once both the address and the token are
         /// set, the phone loads the address with the token headers; here the host prints what it would load.
         /// </summary>
         private void LoadAuthenticated()

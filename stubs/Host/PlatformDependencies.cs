@@ -1,4 +1,4 @@
-// Stand-in for 003's platform services (003_DRALEVIAMobileDroid/src/DependencyService): what MainActivity registers on a phone, over the host's files and threads.
+// Stand-in for DRALEVIA.Mobile.Droid's platform services (DRALEVIA.Mobile.Droid/src/DependencyService): what MainActivity registers on a phone, over the host's files and threads.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -14,7 +14,7 @@ namespace DRALEVIA.Mobile.Host
 {
     /// <summary>
     /// The content database in the app's folder, copied from the bundled draleviaData.db (the
-    /// phone's asset; 002_DRALEVIAMobile/src/Assets, schema in draleviaData.sql beside it) when absent.
+    /// phone's asset; DRALEVIA.Mobile/src/Assets, schema in draleviaData.sql beside it) when absent.
     /// </summary>
     public class SQLiteDb : ISQLiteDb
     {

@@ -53,7 +53,7 @@ namespace DRALEVIA.Mobile.ViewModels
         private bool biometricAuthenticationSupported = false;
         private static bool sitecoreSyncCompleted;
 
-        // Used by LoginPage (002): a view model without services, for showing the loading indicator.
+        // Used by LoginPage (DRALEVIA.Mobile): a view model without services, for showing the loading indicator.
         public LoginViewModel()
         {
         }
