@@ -3,7 +3,7 @@ using Xamarin.Forms;
 
 namespace DRALEVIA.Mobile.Views
 {
-    // The named elements that InitializeComponent (AccountInformationStepTwoPage.2.xaml.cs)
+    // The named elements that InitializeComponent (AccountInformationStepTwoPage.CodeLayout.cs)
     // builds and the page's code uses.
     public partial class AccountInformationStepTwoPage
     {
