@@ -111,16 +111,16 @@ namespace DRALEVIA.Mobile.Core.DataServices
             System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> dictCachedRange = null;
             // The first cached key whose range fully contains the request wins. Partial overlaps
             // are not merged and cause a new fetch.
-            foreach (string str in cachedRanges.Keys)
+            foreach (string rangeKey in cachedRanges.Keys)
             {
                 // Keys are built by GetCacheKey as "from|to", so splitting on '|' yields exactly
                 // the two bounds.
-                string[] strArray = str.Split('|');
-                DateTime result1 = DateTime.Parse(strArray[0], null, System.Globalization.DateTimeStyles.RoundtripKind);
-                DateTime result2 = DateTime.Parse(strArray[1], null, System.Globalization.DateTimeStyles.RoundtripKind);
-                if (from >= result1 && to <= result2)
+                string[] bounds = rangeKey.Split('|');
+                DateTime cachedFrom = DateTime.Parse(bounds[0], null, System.Globalization.DateTimeStyles.RoundtripKind);
+                DateTime cachedTo = DateTime.Parse(bounds[1], null, System.Globalization.DateTimeStyles.RoundtripKind);
+                if (from >= cachedFrom && to <= cachedTo)
                 {
-                    dictCachedRange = cachedRanges[str];
+                    dictCachedRange = cachedRanges[rangeKey];
                     break;
                 }
             }
@@ -136,33 +136,33 @@ namespace DRALEVIA.Mobile.Core.DataServices
           System.DateTime from,
           System.DateTime to)
         {
-            int num1;
-            int num2;
+            int periodsBefore;
+            int periodsAfter;
             // By default the buffer is split evenly before and after the range. At minDate all of
             // it goes after, and at maxDate nothing goes after. With the default of 24, that is 12
             // periods each side.
             if (from > minDate)
             {
-                num1 = recordsToBuffer / 2;
-                num2 = to < maxDate ? recordsToBuffer / 2 : 0;
+                periodsBefore = recordsToBuffer / 2;
+                periodsAfter = to < maxDate ? recordsToBuffer / 2 : 0;
             }
             else
             {
-                num1 = 0;
-                num2 = to < maxDate ? recordsToBuffer : 0;
+                periodsBefore = 0;
+                periodsAfter = to < maxDate ? recordsToBuffer : 0;
             }
             // If a cached range starts one day after this one, or the range reaches maxDate, all
             // buffering goes backward. Otherwise, if one ends a day before, or the range starts at
             // minDate, all of it goes forward.
             if (cachedRanges.Keys.Any(x => x.StartsWith(from.AddDays(1.0).ToString(), StringComparison.Ordinal)) || to >= maxDate)
             {
-                num1 = recordsToBuffer;
-                num2 = 0;
+                periodsBefore = recordsToBuffer;
+                periodsAfter = 0;
             }
             else if (cachedRanges.Keys.Any(x => x.EndsWith(to.AddDays(-1.0).ToString(), StringComparison.Ordinal)) || from <= minDate)
             {
-                num1 = 0;
-                num2 = recordsToBuffer;
+                periodsBefore = 0;
+                periodsAfter = recordsToBuffer;
             }
             System.DateTime adjustedFrom = from;
             System.DateTime adjustedTo = to;
@@ -171,16 +171,16 @@ namespace DRALEVIA.Mobile.Core.DataServices
             switch (granularity)
             {
                 case GetUsageInfoRequest.GranularityEnum.DAY:
-                    adjustedFrom = from.AddDays((double)(num1 * -1));
-                    adjustedTo = to.AddDays((double)num2);
+                    adjustedFrom = from.AddDays(periodsBefore * -1);
+                    adjustedTo = to.AddDays(periodsAfter);
                     break;
                 case GetUsageInfoRequest.GranularityEnum.HOUR:
-                    adjustedFrom = from.AddHours((double)(num1 * -1));
-                    adjustedTo = to.AddHours((double)num2);
+                    adjustedFrom = from.AddHours(periodsBefore * -1);
+                    adjustedTo = to.AddHours(periodsAfter);
                     break;
                 default:
-                    adjustedFrom = from.AddMonths(num1 * -1);
-                    adjustedTo = to.AddMonths(num2);
+                    adjustedFrom = from.AddMonths(periodsBefore * -1);
+                    adjustedTo = to.AddMonths(periodsAfter);
                     break;
             }
             // The buffered range is clamped again so the service is never asked for data outside
@@ -197,8 +197,8 @@ namespace DRALEVIA.Mobile.Core.DataServices
             GetUsageInfoResponse response;
             do
             {
-                GetUsageInfoRequest getUsageInfoRequest1 = new GetUsageInfoRequest(partnerNumber, accountNumber, esiid, new DateTime?(adjustedFrom), new DateTime?(adjustedTo), new GetUsageInfoRequest.GranularityEnum?(granularity), new bool?(isCost), new int?(recordsToBuffer * 2), new int?(pageIndex), new GetUsageInfoRequest.SortDirectionEnum?(GetUsageInfoRequest.SortDirectionEnum.DESC));
-                response = await consumptionApi.ConsumptionGetUsageAsync(getUsageInfoRequest1);
+                GetUsageInfoRequest usageRequest = new GetUsageInfoRequest(partnerNumber, accountNumber, esiid, new DateTime?(adjustedFrom), new DateTime?(adjustedTo), new GetUsageInfoRequest.GranularityEnum?(granularity), new bool?(isCost), new int?(recordsToBuffer * 2), new int?(pageIndex), new GetUsageInfoRequest.SortDirectionEnum?(GetUsageInfoRequest.SortDirectionEnum.DESC));
+                response = await consumptionApi.ConsumptionGetUsageAsync(usageRequest);
                 if (response?.Records != null)
                     records.AddRange(response.Records);
                 pageIndex++;
@@ -209,8 +209,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
             if (records.Any(ui =>
             {
                 double? cost = ui.Cost;
-                double num = 0.0;
-                return (cost.GetValueOrDefault() != num || !cost.HasValue) && ((cost = ui.TotalUsage).GetValueOrDefault() != num || !cost.HasValue);
+                return (cost.GetValueOrDefault() != 0.0 || !cost.HasValue) && ((cost = ui.TotalUsage).GetValueOrDefault() != 0.0 || !cost.HasValue);
             }))
             {
                 // Records are keyed by period, so a duplicate period keeps the last record. A
