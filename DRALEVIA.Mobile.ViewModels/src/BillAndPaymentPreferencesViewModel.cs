@@ -140,15 +140,14 @@ namespace DRALEVIA.Mobile.ViewModels
             });
             this.WhenAnyValue(x => x.IsAutopayEnable).Subscribe(async autopayEnable =>
             {
-                // The value is named as if it came from the backend, but it is true only when the
-                // change should be handled as a user action.
-                var isSettingValueFromBackend = !viewModelLoading && !suppressPropertyChangedUpdates;
+                // True only when the change should be handled as a user action.
+                var isUserChange = !viewModelLoading && !suppressPropertyChangedUpdates;
                 // When IsAutoPaySetFailed is set, the next change is treated as a rollback. That
                 // change is skipped once and the flag is cleared. For example,
                 // GetOffBalanceMessage sets the flag and then flips IsAutopayEnable, and this
                 // emission does not call AutopayEnableCheck again.
-                if (IsAutoPaySetFailed) isSettingValueFromBackend = IsAutoPaySetFailed = false;
-                if (isSettingValueFromBackend)
+                if (IsAutoPaySetFailed) isUserChange = IsAutoPaySetFailed = false;
+                if (isUserChange)
                     await AutopayEnableCheck();
             });
         }

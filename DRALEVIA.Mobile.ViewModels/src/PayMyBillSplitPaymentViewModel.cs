@@ -26,7 +26,7 @@ namespace DRALEVIA.Mobile.ViewModels
     {
         readonly IServiceManager<IBillingApi> billingManager;
         readonly ICustomerService customerService;
-        IDisposable op1, op3;
+        IDisposable paymentCacheSubscription, splitTotalSubscription;
         readonly IMapper mapper;
 
         readonly SourceCache<MultiSelectPaymentMethodModel, int> paymentCache;
@@ -169,13 +169,13 @@ namespace DRALEVIA.Mobile.ViewModels
             // one.
             paymentCache = new SourceCache<MultiSelectPaymentMethodModel, int>(x => x.ItemPosition);
 
-            // Written last-to-first in one chain so all four fields start at zero before op3
-            // subscribes.
+            // Written last-to-first in one chain so all four fields start at zero before
+            // splitTotalSubscription subscribes.
             ThirdSplitAmount = FourthSplitAmount = SecondSplitAmount = FirstSplitAmount = "0.00";
 
             // Rebinds PaymentMethods on the main thread after each cache change, sorted by
             // selection order, and refreshes the screen only when the cache has items.
-            op1 = paymentCache.Connect()
+            paymentCacheSubscription = paymentCache.Connect()
                 .SubscribeOn(RxApp.TaskpoolScheduler)
                 .Sort(PaymentMethodSortExpressionComparer<MultiSelectPaymentMethodModel>.Ascending(t => t.IsSelected))
                 .ObserveOn(RxApp.MainThreadScheduler)
@@ -227,7 +227,7 @@ namespace DRALEVIA.Mobile.ViewModels
             // Recomputes the total whenever any split field changes. The remaining balance never
             // goes below zero: a due of 100 and splits of 60 and 50 give a total of 110 and a
             // balance of 0.
-            op3 = this?.WhenAnyValue(x => x.FirstSplitAmount, x => x.SecondSplitAmount, x => x.ThirdSplitAmount, x => x.FourthSplitAmount, (a, b, c, d) =>
+            splitTotalSubscription = this?.WhenAnyValue(x => x.FirstSplitAmount, x => x.SecondSplitAmount, x => x.ThirdSplitAmount, x => x.FourthSplitAmount, (a, b, c, d) =>
             {
                 PaymentAmount = firstSplitAmount + secondSplitAmount + thirdSplitAmount + fourthSplitAmount;
                 return PaymentAmount;
@@ -409,7 +409,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     AmountDue = currentAccountAmount.HasValue
                         ? Convert.ToDecimal(currentAccountAmount.Value)
                         : 0;
-                    // Unlike the op3 subscription, this subtraction is not clamped, so the balance
+                    // Unlike splitTotalSubscription, this subtraction is not clamped, so the balance
                     // can go negative if amounts were already entered.
                     RemaniningBalance = AmountDue - PaymentAmount;
                 }
@@ -530,8 +530,8 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             // Ends the cache binding and the total subscription. The constructor does not recreate
             // them, so returning to this same instance leaves the list and totals unbound.
-            op1?.Dispose();
-            op3?.Dispose();
+            paymentCacheSubscription?.Dispose();
+            splitTotalSubscription?.Dispose();
             base.OnDisappearing();
         }
     }

@@ -16,7 +16,7 @@ namespace DRALEVIA.Mobile.Core
             // loaded later are not scanned.
             var types = AppDomain.CurrentDomain
                 .GetAssemblies()
-                .Where(type => type.FullName.StartsWith("DRALEVIA."))
+                .Where(assembly => assembly.FullName.StartsWith("DRALEVIA."))
                 .SelectMany(a => a.GetTypes()
                     .Where(type => baseProfileType.IsAssignableFrom(type)
                         && !type.IsAbstract

@@ -16,7 +16,7 @@ namespace DRALEVIA.Mobile.Core
             // are taken.
             var validatorTypes = AppDomain.CurrentDomain
                 .GetAssemblies()
-                .Where(type => type.FullName.StartsWith("DRALEVIA."))
+                .Where(assembly => assembly.FullName.StartsWith("DRALEVIA."))
                 .SelectMany(a => a.GetTypes()
                     .Where(type => baseValidatorType.IsAssignableFrom(type)
                         && !type.IsAbstract

@@ -13,7 +13,7 @@ namespace DRALEVIA.Mobile.Unity
             // The filter runs on assemblies, not types, despite the lambda name: only loaded
             // assemblies whose full name starts with "DRALEVIA." are scanned, so handlers in
             // assemblies not yet loaded are missed.
-            var errorHandlerTypes = AppDomain.CurrentDomain.GetAssemblies().Where(type => type.FullName.StartsWith("DRALEVIA."))
+            var errorHandlerTypes = AppDomain.CurrentDomain.GetAssemblies().Where(assembly => assembly.FullName.StartsWith("DRALEVIA."))
                                .SelectMany(a => a.GetTypes()
                                .Where(type => type.IsClass && type.IsPublic
                                && typeof(Core.Common.IErrorHandler).IsAssignableFrom(type)

@@ -75,8 +75,8 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
             if (customerResult == null || customerResult.Response == null || customerResult.HasError || customerResult.IsEmpty)
             {
-                string event12 = "Invalid CustomerGetAsync response";
-                Analytics.TrackEvent(event12, eventProperties);
+                string invalidResponseEvent = "Invalid CustomerGetAsync response";
+                Analytics.TrackEvent(invalidResponseEvent, eventProperties);
                 return AuthenticationEnum.ServiceError;
             }
 
@@ -92,8 +92,8 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 if (customer.CustomerClassification != CustomerData.CustomerClassificationEnum.INDIVIDUAL)
                 {
                     eventProperties.Add("CustomerClassification", customer.CustomerClassification.ToString());
-                    string event13 = "Account not supported";
-                    Analytics.TrackEvent(event13, eventProperties);
+                    string unsupportedAccountEvent = "Account not supported";
+                    Analytics.TrackEvent(unsupportedAccountEvent, eventProperties);
                     throw new ApplicationException("Your account type is not supported. Please call 1-800-555-0100 for assistance.");
                 }
             }
@@ -113,8 +113,8 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
             if ((contractAccounts == null) || !contractAccounts.Any())
             {
-                string event17 = "There is no contract account";
-                Analytics.TrackEvent(event17, eventProperties);
+                string noContractAccountEvent = "There is no contract account";
+                Analytics.TrackEvent(noContractAccountEvent, eventProperties);
                 return AuthenticationEnum.ServiceError;
             }
 

@@ -16,11 +16,10 @@ namespace DRALEVIA.Mobile.Core.Models
         #region Implementation of IBaseItem
 
         /// <summary>
-        /// The match is exact and case-sensitive despite the parameter name. It throws if Fields is
-        /// null or no field matches.
+        /// The match is exact and case-sensitive. It throws if Fields is null or no field matches.
         /// </summary>
         [JsonConverter(typeof(ConcreteConverter<Field>))]
-        public IField this[string caseInsensitiveFieldName] => Fields.First(a => a.Name == caseInsensitiveFieldName);
+        public IField this[string fieldName] => Fields.First(a => a.Name == fieldName);
 
         #endregion
 

@@ -18,7 +18,7 @@ namespace DRALEVIA.Mobile.Core.Unity
 
             var containerBuilderTypes = AppDomain.CurrentDomain
                 .GetAssemblies()
-                .Where(type => type.FullName.StartsWith("DRALEVIA."))
+                .Where(assembly => assembly.FullName.StartsWith("DRALEVIA."))
                 .SelectMany(a => a.GetTypes()
                     .Where(type => type.IsClass && typeof(IContainerBuilder).IsAssignableFrom(type)));
 

@@ -189,7 +189,7 @@ namespace DRALEVIA.Mobile.Core.Unity
             // Only assemblies whose full name starts with "DRALEVIA." are scanned, and only types
             // assignable to BindableBase count as view models.
             IEnumerable<Type> viewModelTypes = AppDomain.CurrentDomain.GetAssemblies()
-                                                        .Where((Assembly type) => type.FullName.StartsWith("DRALEVIA."))
+                                                        .Where((Assembly assembly) => assembly.FullName.StartsWith("DRALEVIA."))
                                                         .SelectMany(
                                                              (Assembly a) =>
                                                                  a.GetTypes().Where((Type type) => baseViewModelType.IsAssignableFrom(type)));
