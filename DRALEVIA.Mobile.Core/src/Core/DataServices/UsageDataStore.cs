@@ -17,25 +17,25 @@ namespace DRALEVIA.Mobile.Core.DataServices
         private string partnerNumber;
         private string accountNumber;
         private string esiid;
-        private Dictionary<string, System.Collections.Generic.Dictionary<DateTime, DRALEVIA.Services.Client.Models.UsageInfo>> cachedRanges;
-        private DRALEVIA.Services.Client.Models.GetUsageInfoRequest.GranularityEnum granularity;
+        private Dictionary<string, Dictionary<DateTime, UsageInfo>> cachedRanges;
+        private GetUsageInfoRequest.GranularityEnum granularity;
         private bool isCost;
         private int recordsToBuffer;
-        private DRALEVIA.Services.Client.Api.IConsumptionApi consumptionApi;
-        private System.DateTime minDate = System.DateTime.MinValue;
-        private System.DateTime maxDate = System.DateTime.MaxValue;
+        private IConsumptionApi consumptionApi;
+        private DateTime minDate = DateTime.MinValue;
+        private DateTime maxDate = DateTime.MaxValue;
         /// <summary>
         /// minDate and maxDate bound every request. A value equal to either bound is treated as
         /// open-ended and is never rounded to a day or hour.
         /// </summary>
         public UsageDataStore(
-          DRALEVIA.Services.Client.Api.IConsumptionApi consumptionApi,
+          IConsumptionApi consumptionApi,
           string partnerNumber,
           string accountNumber,
           string esiid,
-          System.DateTime minDate,
-          System.DateTime maxDate,
-          DRALEVIA.Services.Client.Models.GetUsageInfoRequest.GranularityEnum granularity,
+          DateTime minDate,
+          DateTime maxDate,
+          GetUsageInfoRequest.GranularityEnum granularity,
           bool isCost,
           int recordsToBuffer = 24)
         {
@@ -48,12 +48,12 @@ namespace DRALEVIA.Mobile.Core.DataServices
             this.granularity = granularity;
             this.isCost = isCost;
             this.recordsToBuffer = recordsToBuffer;
-            this.cachedRanges = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>>();
+            this.cachedRanges = new Dictionary<string, Dictionary<DateTime, UsageInfo>>();
         }
 
-        public async System.Threading.Tasks.Task<System.Collections.Generic.List<DRALEVIA.Services.Client.Models.UsageInfo>> GetUsage(
-          System.DateTime from,
-          System.DateTime to,
+        public async Task<List<UsageInfo>> GetUsage(
+          DateTime from,
+          DateTime to,
           int pageSize)
         {
             // Clamp the requested range first, so the bound comparisons in the switch below see
@@ -96,19 +96,18 @@ namespace DRALEVIA.Mobile.Core.DataServices
                     adjustedTo = to;
                     break;
             }
-            System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> dictUsages = await GetCachedRange(adjustedFrom, adjustedTo);
+            Dictionary<DateTime, UsageInfo> dictUsages = await GetCachedRange(adjustedFrom, adjustedTo);
             // A cached range can be wider than the request, so records are filtered back to the
             // adjusted window. Records without a DisplayedPeriod are dropped, and at most pageSize
             // records are returned.
-            return dictUsages.Values.Where(x => { DateTime? displayedPeriod = x.DisplayedPeriod; DateTime dateTime = adjustedFrom; return displayedPeriod.HasValue && displayedPeriod.GetValueOrDefault() >= dateTime && ((displayedPeriod = x.DisplayedPeriod).HasValue && displayedPeriod.GetValueOrDefault() <= adjustedTo); })
+            return dictUsages.Values.Where(x => x.DisplayedPeriod >= adjustedFrom && x.DisplayedPeriod <= adjustedTo)
 .Take(pageSize)
 .ToList();
         }
 
-        private async Task<Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>> GetCachedRange(System.DateTime from, System.DateTime to)
+        private async Task<Dictionary<DateTime, UsageInfo>> GetCachedRange(DateTime from, DateTime to)
         {
-            string cacheKey = GetCacheKey(from, to);
-            System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> dictCachedRange = null;
+            Dictionary<DateTime, UsageInfo> dictCachedRange = null;
             // The first cached key whose range fully contains the request wins. Partial overlaps
             // are not merged and cause a new fetch.
             foreach (string rangeKey in cachedRanges.Keys)
@@ -116,8 +115,8 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 // Keys are built by GetCacheKey as "from|to", so splitting on '|' yields exactly
                 // the two bounds.
                 string[] bounds = rangeKey.Split('|');
-                DateTime cachedFrom = DateTime.Parse(bounds[0], null, System.Globalization.DateTimeStyles.RoundtripKind);
-                DateTime cachedTo = DateTime.Parse(bounds[1], null, System.Globalization.DateTimeStyles.RoundtripKind);
+                DateTime cachedFrom = DateTime.Parse(bounds[0], null, DateTimeStyles.RoundtripKind);
+                DateTime cachedTo = DateTime.Parse(bounds[1], null, DateTimeStyles.RoundtripKind);
                 if (from >= cachedFrom && to <= cachedTo)
                 {
                     dictCachedRange = cachedRanges[rangeKey];
@@ -126,15 +125,14 @@ namespace DRALEVIA.Mobile.Core.DataServices
             }
             if (dictCachedRange == null)
             {
-                Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> result = await FetchAndCacheUsageData(from, to);
-                dictCachedRange = result;
+                dictCachedRange = await FetchAndCacheUsageData(from, to);
             }
             return dictCachedRange;
         }
 
-        private async Task<Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>> FetchAndCacheUsageData(
-          System.DateTime from,
-          System.DateTime to)
+        private async Task<Dictionary<DateTime, UsageInfo>> FetchAndCacheUsageData(
+          DateTime from,
+          DateTime to)
         {
             int periodsBefore;
             int periodsAfter;
@@ -154,18 +152,18 @@ namespace DRALEVIA.Mobile.Core.DataServices
             // If a cached range starts one day after this one, or the range reaches maxDate, all
             // buffering goes backward. Otherwise, if one ends a day before, or the range starts at
             // minDate, all of it goes forward.
-            if (cachedRanges.Keys.Any(x => x.StartsWith(from.AddDays(1.0).ToString(), StringComparison.Ordinal)) || to >= maxDate)
+            if (cachedRanges.Keys.Any(x => x.StartsWith(from.AddDays(1).ToString(), StringComparison.Ordinal)) || to >= maxDate)
             {
                 periodsBefore = recordsToBuffer;
                 periodsAfter = 0;
             }
-            else if (cachedRanges.Keys.Any(x => x.EndsWith(to.AddDays(-1.0).ToString(), StringComparison.Ordinal)) || from <= minDate)
+            else if (cachedRanges.Keys.Any(x => x.EndsWith(to.AddDays(-1).ToString(), StringComparison.Ordinal)) || from <= minDate)
             {
                 periodsBefore = 0;
                 periodsAfter = recordsToBuffer;
             }
-            System.DateTime adjustedFrom = from;
-            System.DateTime adjustedTo = to;
+            DateTime adjustedFrom = from;
+            DateTime adjustedTo = to;
             // The buffer counts periods of the current granularity: days, hours, or months for any
             // other granularity.
             switch (granularity)
@@ -192,25 +190,21 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
             // The page size is twice recordsToBuffer, starting at page 0 and sorted newest first.
             // Pages are requested until a page comes back shorter than the page size.
-            System.Collections.Generic.List<UsageInfo> records = new System.Collections.Generic.List<UsageInfo>();
+            List<UsageInfo> records = new List<UsageInfo>();
             int pageIndex = 0;
             GetUsageInfoResponse response;
             do
             {
-                GetUsageInfoRequest usageRequest = new GetUsageInfoRequest(partnerNumber, accountNumber, esiid, new DateTime?(adjustedFrom), new DateTime?(adjustedTo), new GetUsageInfoRequest.GranularityEnum?(granularity), new bool?(isCost), new int?(recordsToBuffer * 2), new int?(pageIndex), new GetUsageInfoRequest.SortDirectionEnum?(GetUsageInfoRequest.SortDirectionEnum.DESC));
+                GetUsageInfoRequest usageRequest = new GetUsageInfoRequest(partnerNumber, accountNumber, esiid, adjustedFrom, adjustedTo, granularity, isCost, recordsToBuffer * 2, pageIndex, GetUsageInfoRequest.SortDirectionEnum.DESC);
                 response = await consumptionApi.ConsumptionGetUsageAsync(usageRequest);
                 if (response?.Records != null)
                     records.AddRange(response.Records);
                 pageIndex++;
             } while (response?.Records != null && response.Records.Any() && response.Records.Count() >= recordsToBuffer * 2);
-            System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo> result = new System.Collections.Generic.Dictionary<System.DateTime, DRALEVIA.Services.Client.Models.UsageInfo>();
+            Dictionary<DateTime, UsageInfo> result = new Dictionary<DateTime, UsageInfo>();
             // Records are kept only if at least one has a non-zero cost and non-zero usage, or a
             // null value. If all are zero, an empty dictionary is cached for the range instead.
-            if (records.Any(ui =>
-            {
-                double? cost = ui.Cost;
-                return (cost.GetValueOrDefault() != 0.0 || !cost.HasValue) && ((cost = ui.TotalUsage).GetValueOrDefault() != 0.0 || !cost.HasValue);
-            }))
+            if (records.Any(ui => ui.Cost != 0.0 && ui.TotalUsage != 0.0))
             {
                 // Records are keyed by period, so a duplicate period keeps the last record. A
                 // record with a null DisplayedPeriod throws here.
@@ -225,7 +219,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
             return result;
         }
 
-        private string GetCacheKey(System.DateTime from, System.DateTime to)
+        private string GetCacheKey(DateTime from, DateTime to)
         {
             return string.Format("{0}|{1}", from, to);
         }
