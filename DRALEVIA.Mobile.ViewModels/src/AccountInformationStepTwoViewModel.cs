@@ -287,9 +287,9 @@ namespace DRALEVIA.Mobile.ViewModels
                         CreateAccountRequest.CustomerClassification = CreateOnlineAccountRequest.CustomerClassificationEnum.Number2;
                     }
                     // A missing security question is sent as an empty string rather than null.
-                    CreateAccountRequest.UserProfile.SecurityQuestion = !string.IsNullOrEmpty(SelectedSecurityQuestion) ? Convert.ToString(SelectedSecurityQuestion) : string.Empty;
+                    CreateAccountRequest.UserProfile.SecurityQuestion = !string.IsNullOrEmpty(SelectedSecurityQuestion) ? SelectedSecurityQuestion : string.Empty;
                     CreateAccountRequest.UserProfile.SecurityAnswer = SecurityAnswer;
-                    CreateAccountRequest.Password = Convert.ToString(Password);
+                    CreateAccountRequest.Password = Password;
                     // When the partner lookup fails or returns nothing, the request still goes on
                     // with the names, email, credentials and account number set elsewhere, but
                     // without address, billing or identity details.

@@ -455,7 +455,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 // The notice is shown only when the flag is "1" and the item's revision differs
                 // from the revision stored in Settings. This way, a revision that is already
                 // stored there is not shown again.
-                return flag.ToString() == "1" && EmergencyNotificationItemRevisionID != string.Empty
+                return flag == "1" && EmergencyNotificationItemRevisionID != string.Empty
                     && EmergencyNotificationItemRevisionID != Settings.EmergencyNotificationRevisionId;
             }
         }

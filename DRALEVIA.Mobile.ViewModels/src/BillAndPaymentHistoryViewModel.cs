@@ -437,7 +437,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 if (!response.HasError && response != null && !string.IsNullOrEmpty(response.Response))
                 {
-                    var confirmNum = (string)response.Response;
+                    var confirmNum = response.Response;
 
                     // The text carries <b> markup, so the label must render HTML.
                     FormattedConfirmText = string.Format("Your scheduled payment has been cancelled. Cancellation confirmation number is <b>{0}</b>", confirmNum);

@@ -1406,7 +1406,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 esaverEnabled = esaverResults.Response.FirstOrDefault().Status;
                 // Convert.ToDecimal turns a null DiscountRate into 0.
                 esaverDiscountAmt = Convert.ToDecimal(esaverResults.Response.FirstOrDefault().DiscountRate);
-                EsaverPlanName = GetFormatedPlanName(Convert.ToString(esaverResults.Response.FirstOrDefault().PlanName));
+                EsaverPlanName = GetFormatedPlanName(esaverResults.Response.FirstOrDefault().PlanName);
                 IsEsaver = esaverEnabled.Value;
                 IsPaperlessBillingEnable = esaverEnabled.Value;
             }

@@ -346,7 +346,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 var amountAndDueDateData = getAccount.Where(a => a.ContractAccountNumber == UserProfile.SelectedAccountNumber).Select(a => a.AmountDue).FirstOrDefault();
                 // A missing amount for the selected account is treated as zero, so nothing is
                 // shown as past due and the cycle-end check can run.
-                var amountAndDueDateResult = (amountAndDueDateData == null) ? (decimal)0.0 : Convert.ToDecimal(amountAndDueDateData);
+                var amountAndDueDateResult = (amountAndDueDateData == null) ? 0m : Convert.ToDecimal(amountAndDueDateData);
 
                 TypeOfMakePaymentButton = CurrentItem[IsAutopayScheduled ? "OneTimePaymentText" : "BillAndPaymentMakePayment"]; //Pay my bill button changes to one time paymnet when autopayment has been scheduled
                 TypeOfAutoPayButton = CurrentItem[IsAutopayScheduled ? "BillAndPaymentAutoPay" : "BillAndPaymentAutoPayOn"];
@@ -359,10 +359,10 @@ namespace DRALEVIA.Mobile.ViewModels
                 // With no invoice the due date is DateTime.MinValue, which is earlier than now,
                 // but IsPastDue still needs a positive amount to be true.
                 DueDate = billDetailsHistory?.BillDueDate ?? default;
-                IsPastDue = DueDate < DateTime.Now && amountAndDueDateResult > (decimal)0.0;
+                IsPastDue = DueDate < DateTime.Now && amountAndDueDateResult > 0m;
                 // The end of the billing cycle is shown only when nothing is owed and the forecast
                 // has a period end.
-                if (amountAndDueDateResult <= (decimal)0.0 && forecast != null)
+                if (amountAndDueDateResult <= 0m && forecast != null)
                 {
                     if (forecast.PeriodEnd != null)
                     {
@@ -431,7 +431,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 if (sCAResponse != null && sCAResponse.Any())
                 {
                     var amountAndDueDateData = sCAResponse.Where(a => a.ContractAccountNumber == UserProfile.SelectedAccountNumber).Select(a => a.AmountDue).FirstOrDefault();
-                    var amountAndDueDateResult = (amountAndDueDateData == null) ? (decimal)0.0 : Convert.ToDecimal(amountAndDueDateData);
+                    var amountAndDueDateResult = (amountAndDueDateData == null) ? 0m : Convert.ToDecimal(amountAndDueDateData);
 
                     DueAmountIntegerPart = amountAndDueDateResult.ToString("N");
                 }

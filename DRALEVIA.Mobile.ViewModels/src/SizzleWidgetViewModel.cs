@@ -327,7 +327,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 // BillingChargeAmount, BillingStart and BillingEnd are read with .Value, so a
                 // period missing any of them throws and is treated as a failure for that period
                 // only.
-                var billingChargeamount = (double)periodItem.BillingChargeAmount.Value;
+                var billingChargeamount = periodItem.BillingChargeAmount.Value;
                 var startDate = periodItem.BillingStart.Value;
                 var endDate = periodItem.BillingEnd.Value;
 

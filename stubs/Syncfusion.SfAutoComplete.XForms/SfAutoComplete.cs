@@ -92,7 +92,7 @@ namespace Syncfusion.SfAutoComplete.XForms
 
         public object SelectedItem
         {
-            get => (object)GetValue(SelectedItemProperty);
+            get => GetValue(SelectedItemProperty);
             set => SetValue(SelectedItemProperty, value);
         }
 

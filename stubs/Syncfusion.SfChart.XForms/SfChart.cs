@@ -179,7 +179,7 @@ namespace Syncfusion.SfChart.XForms
 
         public object ItemsSource
         {
-            get => (object)GetValue(ItemsSourceProperty);
+            get => GetValue(ItemsSourceProperty);
             set => SetValue(ItemsSourceProperty, value);
         }
 

@@ -38,7 +38,7 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers
             decimalPart = decimal.Round(decimalPart, 2); //need to deal with decimalPart like 0.99999999999999999998; without it result will be '99'
             // After rounding to two places, the value here is at most 0.99, so hundredth falls
             // between 0 and 99. For example, 0.05 becomes 5.
-            var hundredth = decimalPart * new decimal(100);
+            var hundredth = decimalPart * 100m;
             decimal tenDelta = 10;
             // Single-digit cents are zero-padded so that 0.05 reads "05" and not "5".
             var isOneDigit = hundredth < tenDelta;

@@ -26,7 +26,7 @@ namespace DRALEVIA.Mobile.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            SetValue(ViewModelLocator.AutowireViewModelProperty, (bool?)true);
+            SetValue(ViewModelLocator.AutowireViewModelProperty, true);
             Resources = CreateResources();
 
             var rootLayout = new StackLayout();

@@ -33,7 +33,7 @@ namespace DRALEVIA.Mobile.Views
                 if (ViewModel is BillAndPaymentPreferencesViewModel viewModel)
                 {
                     // This was determined visually. It should look like all actual payment method rows are displaying
-                    var rowCount = (double)(viewModel.PaymentDataSource?.Count ?? 1); 
+                    var rowCount = viewModel.PaymentDataSource?.Count ?? 1;
                     // With three saved methods the height is 60 * 3 + 85 = 265. A null source
                     // counts as one row, but an empty list counts as zero and leaves only the
                     // header.

@@ -53,14 +53,14 @@ namespace DRALEVIA.Mobile.Views
             {
                 if (ViewModel is ShopPlanViewModel shopPlanViewModel)
                 {
-                    var offers = (double)(shopPlanViewModel.Offers?.Count ?? 0);
+                    var offers = shopPlanViewModel.Offers?.Count ?? 0;
 
                     // A null or empty offers list still keeps the header height.
                     if (offers == 0) { OffersCollection.HeightRequest = HeaderHeight; return; }
                     
                     // Each offer adds one fixed row below the header. For example, two offers give
                     // 320 + 2 × 320 = 960.
-                    OffersCollection.HeightRequest = HeaderHeight + (RowHeight * offers) + 0;
+                    OffersCollection.HeightRequest = HeaderHeight + (RowHeight * offers);
                 }
             }
         }

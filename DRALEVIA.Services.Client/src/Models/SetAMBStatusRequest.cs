@@ -204,7 +204,7 @@ namespace DRALEVIA.Services.Client.Models {
                     this.CANumber.Equals(other.CANumber)
                 ) && 
                 (
-                    (object)this.ServiceContractAddress == (object)other.ServiceContractAddress ||
+                    this.ServiceContractAddress == other.ServiceContractAddress ||
                     this.ServiceContractAddress != null &&
                     this.ServiceContractAddress.Equals(other.ServiceContractAddress)
                 ) && 
