@@ -446,16 +446,16 @@ namespace DRALEVIA.Mobile.ViewModels
                     // Return is flag not found
                     return false;
                 }
-                string flag = EmergencyNotificationPageContext.CurrentItem.Fields["ShowEmergencyNotification"];
-                if (string.IsNullOrEmpty(flag))
+                string showNotification = EmergencyNotificationPageContext.CurrentItem.Fields["ShowEmergencyNotification"];
+                if (string.IsNullOrEmpty(showNotification))
                 {
                     // no value found, not able to display
                     return false;
                 }
-                // The notice is shown only when the flag is "1" and the item's revision differs
+                // The notice is shown only when the field is "1" and the item's revision differs
                 // from the revision stored in Settings. This way, a revision that is already
                 // stored there is not shown again.
-                return flag == "1" && EmergencyNotificationItemRevisionID != string.Empty
+                return showNotification == "1" && EmergencyNotificationItemRevisionID != string.Empty
                     && EmergencyNotificationItemRevisionID != Settings.EmergencyNotificationRevisionId;
             }
         }

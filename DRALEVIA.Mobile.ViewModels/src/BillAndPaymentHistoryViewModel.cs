@@ -546,12 +546,12 @@ namespace DRALEVIA.Mobile.ViewModels
                 // instead of the viewer.
                 if (stream != null && stream.Response != null)
                 {
-                    var param2 = new NavigationParameters
+                    var parameters = new NavigationParameters
                     {
                         { "PdfDocumentStream", stream.Response}
                     };
 
-                    await NavigateAsync("PdfViewerPage", param2);
+                    await NavigateAsync("PdfViewerPage", parameters);
                 }
                 else
                 {

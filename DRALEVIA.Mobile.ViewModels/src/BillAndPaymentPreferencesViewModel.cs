@@ -522,9 +522,9 @@ namespace DRALEVIA.Mobile.ViewModels
 
                     return planAndProducts.Response;
                 });
-                var result1 = result.Response.PlanDetails.First();
-                var isMoveOutAvailable = DateTime.TryParse(result1.MoveOutDate, out DateTime moveOutDate);
-                var isContractStartdateAvailable = DateTime.TryParse(result1.ContractStartDate, out DateTime contractStartdate);
+                var planDetail = result.Response.PlanDetails.First();
+                var isMoveOutAvailable = DateTime.TryParse(planDetail.MoveOutDate, out DateTime moveOutDate);
+                var isContractStartdateAvailable = DateTime.TryParse(planDetail.ContractStartDate, out DateTime contractStartdate);
                 if (isMoveOutAvailable && isContractStartdateAvailable)
                 {
                     // if not using/expired .

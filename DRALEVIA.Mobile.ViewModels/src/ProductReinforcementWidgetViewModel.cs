@@ -110,7 +110,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 await PerformBusyActionAsync(async () =>
                 {
-                    var response1 = await Task.Run(async () =>
+                    var billingPeriods = await Task.Run(async () =>
                     {
                         var result = await ConsumptionService.CallAsync(api => api.GetBillingPeriods(currentProfile.SelectedAccountNumber, currentProfile.SelectedEsiId), error =>
                         {
@@ -122,7 +122,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                     // An empty or failed list of billing periods ends the load quietly; the error
                     // callback has already handled any service error.
-                    var isSucessful = response1 != null && response1.Response != null && response1.Response.NotNullOrEmpty();
+                    var isSucessful = billingPeriods != null && billingPeriods.Response != null && billingPeriods.Response.NotNullOrEmpty();
 
                     if (!isSucessful)
                     {
@@ -131,7 +131,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                     // Only the first billing period is used; a null BillingStart or BillingEnd
                     // throws here and is caught below.
-                    var billingPeriodInfo = response1.Response?.FirstOrDefault();
+                    var billingPeriodInfo = billingPeriods.Response?.FirstOrDefault();
                     var startDate = billingPeriodInfo.BillingStart.Value;
                     var endDate = billingPeriodInfo.BillingEnd.Value;
 

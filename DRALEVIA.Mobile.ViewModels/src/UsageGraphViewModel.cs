@@ -490,8 +490,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 {
                     foreach (var li in ud.UsageLineItems)
                     {
-                        bool flag = li.Category.Label.Equals("Billed Data", StringComparison.OrdinalIgnoreCase);
-                        if (flag)
+                        if (li.Category.Label.Equals("Billed Data", StringComparison.OrdinalIgnoreCase))
                         {
                             li.Category.Color = "EstimatedColor";
                             li.Category.Label = "Estimated";

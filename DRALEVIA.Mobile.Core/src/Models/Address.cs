@@ -41,13 +41,11 @@ namespace DRALEVIA.Mobile.Models
                 return false;
             }
 
-            var flag =
+            return
                 string.Equals(this.StreetNumber, other.StreetNumber, StringComparison.OrdinalIgnoreCase) &&
                 string.Equals(this.StreetName, other.StreetName, StringComparison.OrdinalIgnoreCase) &&
                 string.Equals(this.City, other.City, StringComparison.OrdinalIgnoreCase) &&
                 string.Equals(this.State, other.State, StringComparison.OrdinalIgnoreCase);
-
-            return flag;
         }
 
         public override bool Equals(object obj)

@@ -13,9 +13,8 @@ namespace DRALEVIA.Mobile.Views
             MonthNumber = monthNumber;
             // Year 2000 is only a placeholder; monthNumber must be 1 to 12 or the constructor
             // throws ArgumentOutOfRangeException.
-            DateTime dateTime = new DateTime(2000, MonthNumber, 1);
             // "MMMM" gives the full month name in the current culture.
-            MonthName = dateTime.ToString("MMMM");      
+            MonthName = new DateTime(2000, MonthNumber, 1).ToString("MMMM");      
         }    
     }
 }

@@ -6,28 +6,27 @@ namespace DRALEVIA.Mobile.Core.Common
     {
         private static string ToFormalDateString(DateTime date)
         {
-            DateTime dateTime = date;
-            string str1 = string.Empty;
-            int day = dateTime.Day;
+            string suffix;
+            int day = date.Day;
             // Days 11 to 13 take "th" despite ending in 1 to 3. For example, 1 gives "1st", 12
             // gives "12th", and 22 gives "22nd".
             if (day % 10 == 1 && day != 11)
             {
-                str1 = "st";
+                suffix = "st";
             }
             else if (day % 10 == 2 && day != 12)
             {
-                str1 = "nd";
+                suffix = "nd";
             }
             else if (day % 10 == 3 && day != 13)
             {
-                str1 = "rd";
+                suffix = "rd";
             }
             else
             {
-                str1 = "th";
+                suffix = "th";
             }
-            return "Due Date: " + dateTime.ToString("MMMM d") + str1;
+            return "Due Date: " + date.ToString("MMMM d") + suffix;
         }
     }
 }
