@@ -56,7 +56,7 @@ namespace DRALEVIA.Mobile.Droid
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            if (requestCode == 991)
+            if (requestCode == GooglePayService.LOAD_PAYMENT_DATA_REQUEST_CODE)
             {
                 GooglePayPayment.Complete(resultCode == Result.Ok
                     ? JsonConvert.DeserializeObject<GooglePaymentResponse>(PaymentData.GetFromIntent(data).ToJson()).PaymentMethodData.TokenizationData.Token

@@ -26,7 +26,7 @@ namespace DRALEVIA.Mobile.Droid.DependencyService
         /// The payment result returns to the current activity under this request code, so the
         /// result handler has to compare against this same value.
         /// </summary>
-        private const int LOAD_PAYMENT_DATA_REQUEST_CODE = 991;
+        internal const int LOAD_PAYMENT_DATA_REQUEST_CODE = 991;
 
         public async Task<bool> IsGooglePayAvailable()
         {

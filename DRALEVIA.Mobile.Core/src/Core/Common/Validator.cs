@@ -145,7 +145,7 @@ namespace DRALEVIA.Mobile.Core.Common
             {
                 // The nickname may contain at most four digits, probably so a card number cannot
                 // be used as a nickname. For example, "Card 1234" passes and "Card 12345" fails.
-                return nickName.Trim().Count(numcount => char.IsNumber(numcount)) <= 4;
+                return nickName.Trim().Count(numcount => char.IsNumber(numcount)) <= Constants.VALIDATION_TXUCREDITCARD.NUMBER_OF_NUMERIC_ALLOWED_IN_NICKNAME;
             }
 
             return false;
