@@ -19,7 +19,7 @@ using Xamarin.Forms;
 
 namespace DRALEVIA.Tests
 {
-    /// <summary>The steps a user takes in the app, shared by the job tests.</summary>
+    /// <summary>The steps a user takes in the app, shared by the tests.</summary>
     public static class AppSteps
     {
         /// <summary>Starts from the login page; returns its view model.</summary>

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace DRALEVIA.Tests
 {
-    /// <summary>Saved cards and bank accounts, AutoPay, paperless billing and average monthly billing (jobs 24-29).</summary>
+    /// <summary>Saved cards and bank accounts, AutoPay, paperless billing and average monthly billing.</summary>
     [Collection("App")]
     public class PaymentMethodTests
     {
