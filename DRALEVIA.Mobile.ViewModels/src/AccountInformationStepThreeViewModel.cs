@@ -110,8 +110,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 var response = await Task.Run(async () =>
                     await CustomerApiClientManager.InvokeAsync(async cl =>
                     {
-                        var result = await cl.CustomerCreateOnlineAccountAsync(coaRequest);
-                        return result;
+                        return await cl.CustomerCreateOnlineAccountAsync(coaRequest);
                     }));
                 // The sign-up counts as done only when the call returned, reported no error,
                 // carried a response, and that response's Success is exactly true. Anything else

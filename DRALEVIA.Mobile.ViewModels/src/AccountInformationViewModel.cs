@@ -448,8 +448,7 @@ namespace DRALEVIA.Mobile.ViewModels
                             // result is awaited before any bound property is set.
                             IsValidAccountDRALEVIAResult validateResponse = await Task.Run<IsValidAccountDRALEVIAResult>(async () =>
                             {
-                                var result = await this.customerAccountApi.CustomerAccountVerifyAccountAsync(this.TxtAccountNumber);
-                                return result;
+                                return await this.customerAccountApi.CustomerAccountVerifyAccountAsync(this.TxtAccountNumber);
                             });
 
                             //SMB and Mass classifications are handled as SMBPostPay.
@@ -573,8 +572,7 @@ namespace DRALEVIA.Mobile.ViewModels
                         ValidateCustomerSecurityQuestions request = this.GetValidateSecurityQuestionRequest();
                         var securityQuestionsResponse = await Task.Run<HttpStatusResult>(async () =>
                         {
-                            var result = await this.customerAccountApi.CustomerAccountVerifySecurityQuestionsAsync(request);
-                            return result;
+                            return await this.customerAccountApi.CustomerAccountVerifySecurityQuestionsAsync(request);
                         });
                         // A null response or a missing Success value counts as failure.
                         if (securityQuestionsResponse != null && securityQuestionsResponse.Success.GetValueOrDefault(false))
@@ -647,8 +645,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 {
                     var response = await Task.Run<ServiceResult<List<string>>>(async () =>
                     {
-                        var result = await this.SitecoreApiClientManager.InvokeAsync(async cl => await cl.SitecoreGetTaxonomyItemsByNodeAsync(secuirtyQuestions));
-                        return result;
+                        return await this.SitecoreApiClientManager.InvokeAsync(async cl => await cl.SitecoreGetTaxonomyItemsByNodeAsync(secuirtyQuestions));
                     });
                     // The states list is replaced only by a successful, non-null response.
                     // Otherwise the previous list stays.

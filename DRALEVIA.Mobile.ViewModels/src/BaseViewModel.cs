@@ -199,9 +199,7 @@ namespace DRALEVIA.Mobile.ViewModels
             get
             {
                 // Calls the profile service on every read, so the value is never cached.
-                var profile = ProfileService.GetCurrentProfile();
-
-                return profile;
+                return ProfileService.GetCurrentProfile();
             }
         }
 

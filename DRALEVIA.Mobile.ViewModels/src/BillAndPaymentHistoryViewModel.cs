@@ -371,14 +371,10 @@ namespace DRALEVIA.Mobile.ViewModels
             // the await.
             var response = await Task.Run(async () =>
             {
-                var response = await paymentApiClientManager.InvokeAsync(async (cl) =>
+                return await paymentApiClientManager.InvokeAsync(async (cl) =>
                 {
-                    var result = await cl.PaymentGetPaymentHistoryAsync(UserProfile.SelectedAccountNumber, historyItemsToShow);
-
-                    return result;
+                    return await cl.PaymentGetPaymentHistoryAsync(UserProfile.SelectedAccountNumber, historyItemsToShow);
                 });
-
-                return response;
             });
 
             // An empty response leaves PaymentHistoryItems unchanged, so items from an earlier
@@ -398,14 +394,10 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             var response = await Task.Run(async () =>
             {
-                var response = await billingApiClientManager.InvokeAsync(async (cl) =>
+                return await billingApiClientManager.InvokeAsync(async (cl) =>
                 {
-                    var result = await cl.BillingGetBillHistoryAsync(UserProfile.SelectedAccountNumber, historyItemsToShow);
-
-                    return result;
+                    return await cl.BillingGetBillHistoryAsync(UserProfile.SelectedAccountNumber, historyItemsToShow);
                 });
-
-                return response;
             });
 
             // Maps the whole response, not just Invoices; Invoices only gates whether mapping
@@ -430,9 +422,7 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 var response = await paymentApiClientManager.InvokeAsync(async (paymentApi) =>
                 {
-                    var stringResponse = await paymentApi.PaymentCancelSchedulePaymentAsync(selectedPayment.ConfirmationId);
-
-                    return stringResponse;
+                    return await paymentApi.PaymentCancelSchedulePaymentAsync(selectedPayment.ConfirmationId);
                 });
 
                 if (!response.HasError && response != null && !string.IsNullOrEmpty(response.Response))
@@ -535,9 +525,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                     stream = await billingApiClientManager.InvokeAsync(async (cl) =>
                     {
-                        var result = await cl.BillingGetCurrentBillAsync(UserProfile.SelectedAccountNumber, selectedItem?.documentId);
-
-                        return result;
+                        return await cl.BillingGetCurrentBillAsync(UserProfile.SelectedAccountNumber, selectedItem?.documentId);
                     });
 
                 }, false);

@@ -496,8 +496,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 {
                     var planAndProducts = await planApiClientManager.InvokeAsync(async (cl) =>
                     {
-                        var response = await cl.PlanGetPlansAndProductsAsync(UserProfile.PartnerNumber, UserProfile.SelectedAccountNumber, UserProfile.SelectedEsiId);
-                        return response;
+                        return await cl.PlanGetPlansAndProductsAsync(UserProfile.PartnerNumber, UserProfile.SelectedAccountNumber, UserProfile.SelectedEsiId);
                     });
 
                     // Each failure case throws inside the busy action. The outer catch logs the
@@ -561,8 +560,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     {
                         var setAMBStatusResponse = await profileAndSettingsApiClientManager.InvokeAsync(async (cl) =>
                         {
-                            var response = await this.InvokeSetAMBStatusApi(cl);
-                            return response;
+                            return await this.InvokeSetAMBStatusApi(cl);
                         });
 
                         //Send billing change request
@@ -632,8 +630,7 @@ namespace DRALEVIA.Mobile.ViewModels
                         {
                             var setAMBStatusResponse = await profileAndSettingsApiClientManager.InvokeAsync(async (cl) =>
                             {
-                                var response = await this.InvokeCancelAMBApi(cl);
-                                return response;
+                                return await this.InvokeCancelAMBApi(cl);
                             });
 
                             //Send billing change request
@@ -804,8 +801,7 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 var serviceResult = await billingApiClientManager.InvokeAsync(async (cl) =>
                 {
-                    var response = await cl.BillingSetPaperLessBillingAsync(request);
-                    return response;
+                    return await cl.BillingSetPaperLessBillingAsync(request);
                 });
 
                 if (serviceResult == null)
@@ -1422,13 +1418,10 @@ namespace DRALEVIA.Mobile.ViewModels
 
         private async Task<ServiceResult<List<BillingTypeInformation>>> GetPaperllessBillingStatus()
         {
-            var result = await billingApiClientManager.InvokeAsync(async (cl) =>
+            return await billingApiClientManager.InvokeAsync(async (cl) =>
             {
-                var response = await cl.BillingGetBillingTypeAsync(UserProfile.PartnerNumber);
-                return response;
+                return await cl.BillingGetBillingTypeAsync(UserProfile.PartnerNumber);
             });
-
-            return result;
 
         }
 
@@ -1436,8 +1429,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             return await profileAndSettingsApiClientManager.InvokeAsync(async (cl) =>
             {
-                var response = await cl.ProfileAndSettingsGetAMBStatusAsync(UserProfile.PartnerNumber, UserProfile.SelectedAccountNumber);
-                return response;
+                return await cl.ProfileAndSettingsGetAMBStatusAsync(UserProfile.PartnerNumber, UserProfile.SelectedAccountNumber);
             });
         }
 

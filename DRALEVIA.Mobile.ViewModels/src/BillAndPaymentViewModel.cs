@@ -291,8 +291,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             var defaultRsp = await Task.Run(async () =>
             {
-                var rewardsInfo = await rewardsService.GetRewardsActivity(accountNumber, forceReload);
-                return rewardsInfo;
+                return await rewardsService.GetRewardsActivity(accountNumber, forceReload);
             });
             // The error is recorded only when the result is both empty and failed; Response is
             // returned either way and may be null.
@@ -319,8 +318,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             var defaultRsp = await Task.Run(async () =>
             {
-                var forecast = await ConsumptionService.CallAsync(svc => svc.GetForecastInfo(accountNumber, esiId, partnerNumber));
-                return forecast;
+                return await ConsumptionService.CallAsync(svc => svc.GetForecastInfo(accountNumber, esiId, partnerNumber));
             });
             // Same rule as the rewards call: record only an empty failed result, and a null
             // forecast skips the cycle-end display.
@@ -420,8 +418,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                 var getCAResponse = await Task.Run(async () =>
                 {
-                    var svcResult = await customerService.GetAccounts();
-                    return svcResult;
+                    return await customerService.GetAccounts();
                 });
                 if (getCAResponse.HasError)
                 {

@@ -485,8 +485,7 @@ namespace DRALEVIA.Mobile.ViewModels
             }
             var resp = await PerformBusyActionAsync(async () =>
             {
-                var znRes = await TokenizeCard();
-                return znRes;
+                return await TokenizeCard();
             });
             // The duplicate check compares this token with the AccountId values of the methods
             // passed in through navigation.
@@ -559,8 +558,7 @@ namespace DRALEVIA.Mobile.ViewModels
             }
             var znRes = await this.PerformBusyActionAsync(async () =>
             {
-                var res = await TokenizeCard();
-                return res;
+                return await TokenizeCard();
             });
             _tokenizedNumber = znRes.Response;
             if (CheckExistingCard(_tokenizedNumber))

@@ -353,8 +353,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     message.IsRead = dmi.Response.Success.GetValueOrDefault(false);
                     var result = await this.billingApiClientManager.InvokeAsync(async cl =>
                     {
-                        var data = await cl.BillingGetCommunicationMessageAsync(message.ArchiveId, message.ArcDocId);
-                        return data;
+                        return await cl.BillingGetCommunicationMessageAsync(message.ArchiveId, message.ArcDocId);
                     });
                     // The document stream itself is passed to the viewer page as a navigation
                     // parameter.

@@ -310,7 +310,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
             // GraphPeriod and TotalUsage use .Value and throw if the service leaves them null;
             // every other field defaults to zero.
-            var model = new DRALEVIA.Mobile.Core.Models.BillComparisonModel
+            return new DRALEVIA.Mobile.Core.Models.BillComparisonModel
             {
                 InitialPeriod = new MonthConsumptionModel
                 {
@@ -340,8 +340,6 @@ namespace DRALEVIA.Mobile.ViewModels
                 DisplayAverageTemperatureChange = response.DisplayAverageTemperatureChange.GetValueOrDefault(),
                 HighTemperatureDaysChange = response.HighTemperatureDaysChange.GetValueOrDefault()
             };
-
-            return model;
         }
 
 

@@ -339,7 +339,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             var result = await PerformBusyActionAsync(async () =>
             {
-                var serviceResult = await paymentMethodsManager.InvokeAsync(async (cl) =>
+                return await paymentMethodsManager.InvokeAsync(async (cl) =>
                 {
                     var updateCardProfileRequest = new UpdateCardProfileRequest()
                     {
@@ -354,7 +354,6 @@ namespace DRALEVIA.Mobile.ViewModels
 
                     return await cl.PaymentMethodsUpdateCardAsync(updateCardProfileRequest);
                 });
-                return serviceResult;
             });
 
             // Success needs all four conditions: a non-null result, no error flag, and non-null
@@ -396,7 +395,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             var result = await PerformBusyActionAsync(async () =>
             {
-                var serviceResult = await paymentMethodsManager.InvokeAsync(async (cl) =>
+                return await paymentMethodsManager.InvokeAsync(async (cl) =>
                 {
                     var updateBankRequest = new UpdateBankProfileRequest()
                     {
@@ -407,10 +406,8 @@ namespace DRALEVIA.Mobile.ViewModels
                         RoutingNumber = PaymentMethod.RoutingNumber
                     };
 
-                    var result = await cl.PaymentMethodsUpdateBankAccountAsync(updateBankRequest);
-                    return result;
+                    return await cl.PaymentMethodsUpdateBankAccountAsync(updateBankRequest);
                 });
-                return serviceResult;
             });
 
             // These are the same four success conditions used by SaveCard.
@@ -489,13 +486,11 @@ namespace DRALEVIA.Mobile.ViewModels
             // the start.
             var deletePaymentMethodResult = paymentMethodsManager.InvokeAsync(async (api) =>
             {
-                var result = await api.PaymentMethodsDeletePaymentMethodAsync(UserProfile.PartnerNumber, selectedPaymentMethod.ProfileId);
-                return result;
+                return await api.PaymentMethodsDeletePaymentMethodAsync(UserProfile.PartnerNumber, selectedPaymentMethod.ProfileId);
             });
             await PerformBusyActionAsync( async () =>
             {
-                var result = await deletePaymentMethodResult;
-                return result;
+                return await deletePaymentMethodResult;
             });
 
             if (deletePaymentMethodResult == null)

@@ -48,8 +48,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             ServiceResult<ServiceResult<List<string>>> brightIdeasResponse = await PerformBusyActionAsync(async () =>
             {
-                var result = await brightIdeasApiClientManager.InvokeAsync(async cl => await cl.SitecoreGetBrightIdeasAsync(), null);
-                return result;
+                return await brightIdeasApiClientManager.InvokeAsync(async cl => await cl.SitecoreGetBrightIdeasAsync(), null);
             });
 
             // Both wrapper layers are checked because the outer result wraps the API client

@@ -290,13 +290,11 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             // GetSelectedAccount runs on a thread-pool thread, and the result is awaited before
             // any bound property is assigned from it.
-            var account = await Task.Run(() =>
+            return await Task.Run(() =>
             {
                 currentProfile = profile;
-                var selectedAccount = currentProfile.GetSelectedAccount();
-                return selectedAccount;
+                return currentProfile.GetSelectedAccount();
             });
-            return account;
         }
 
         /// <summary>

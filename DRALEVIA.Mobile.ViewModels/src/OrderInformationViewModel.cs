@@ -480,13 +480,11 @@ namespace DRALEVIA.Mobile.ViewModels
         /// <returns>Task&lt;CustomerAccountModel&gt;.</returns>
         private async Task<CustomerAccountModel> GetUserProfile(UserProfile profile)
         {
-            var account = await Task.Run(() =>
+            return await Task.Run(() =>
             {
                 currentProfile = profile;
-                var selectedAccount = currentProfile.GetSelectedAccount();
-                return selectedAccount;
+                return currentProfile.GetSelectedAccount();
             });
-            return account;
         }
 
         /// <summary>
@@ -591,13 +589,10 @@ namespace DRALEVIA.Mobile.ViewModels
 
             // The API call is wrapped in PerformBusyActionAsync, and its ServiceResult is returned
             // to the caller unchanged.
-            var response = await PerformBusyActionAsync(async () =>
+            return await PerformBusyActionAsync(async () =>
             {
-                var response = await enrollmentApi.ChangePlan(request);
-                return response;
+                return await enrollmentApi.ChangePlan(request);
             });
-
-            return response;
         }
 
         /// <summary>
@@ -614,8 +609,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
             var response = await PerformBusyActionAsync(async () =>
             {
-                var response = await enrollmentApi.GetConnectDate(request);
-                return response;
+                return await enrollmentApi.GetConnectDate(request);
             });
             // Assumes a Response is present; if it is null, this throws, and the exception reaches
             // the awaiting profile-load handler.

@@ -139,9 +139,7 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 var serviceResult = await Task.Run(async () =>
                 {
-                    var result = await PlanService.GetPlansAndProducts(partnerNumber, accountNumber, esiId, true);
-
-                    return result;
+                    return await PlanService.GetPlansAndProducts(partnerNumber, accountNumber, esiId, true);
                 });
 
                 if (serviceResult.Response == null || serviceResult.HasError)

@@ -112,12 +112,10 @@ namespace DRALEVIA.Mobile.ViewModels
                 {
                     var billingPeriods = await Task.Run(async () =>
                     {
-                        var result = await ConsumptionService.CallAsync(api => api.GetBillingPeriods(currentProfile.SelectedAccountNumber, currentProfile.SelectedEsiId), error =>
+                        return await ConsumptionService.CallAsync(api => api.GetBillingPeriods(currentProfile.SelectedAccountNumber, currentProfile.SelectedEsiId), error =>
                         {
                             ExceptionsManager.Manage(this, error);
                         });
-
-                        return result;
                     });
 
                     // An empty or failed list of billing periods ends the load quietly; the error
@@ -137,9 +135,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
                     var response = await Task.Run(async () =>
                     {
-                        var result = await ConsumptionService.CallAsync(api => api.GetProductSavings(currentProfile.PartnerNumber, currentProfile.SelectedAccountNumber, currentProfile.SelectedEsiId, startDate, endDate));
-
-                        return result;
+                        return await ConsumptionService.CallAsync(api => api.GetProductSavings(currentProfile.PartnerNumber, currentProfile.SelectedAccountNumber, currentProfile.SelectedEsiId, startDate, endDate));
                     });
 
                     if (response.HasError)

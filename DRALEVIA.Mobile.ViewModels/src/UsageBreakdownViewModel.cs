@@ -146,8 +146,7 @@ namespace DRALEVIA.Mobile.ViewModels
 			(
 				async svc =>
 				{
-					var usageBreakdownData = await svc.GetUsageBreakdown(profile.PartnerNumber, profile.SelectedAccountNumber, profile.SelectedEsiId, duration);
-					return usageBreakdownData;
+					return await svc.GetUsageBreakdown(profile.PartnerNumber, profile.SelectedAccountNumber, profile.SelectedEsiId, duration);
 				}
 			));
 

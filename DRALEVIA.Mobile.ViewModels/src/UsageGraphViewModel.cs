@@ -547,7 +547,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
         private UsageDetailsGroupedLineItem GetGroupAdjustedLineItem(UsageDetails usageDetails, UsageLineItem lineItem)
         {
-            var result = new UsageDetailsGroupedLineItem
+            return new UsageDetailsGroupedLineItem
             {
                 CategoryLabel = lineItem.Category.Label,
                 ActualPortion = lineItem.ActualPortion ?? 0,
@@ -555,7 +555,6 @@ namespace DRALEVIA.Mobile.ViewModels
                 Index = lineItem.Category.Index,
                 UsageDetails = usageDetails
             };
-            return result;
         }
 
         private void ViewDetailedUsageTapped(GetUsageInfoRequest.GranularityEnum currentGranularity)

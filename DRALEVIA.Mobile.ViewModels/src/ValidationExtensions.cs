@@ -92,8 +92,7 @@ namespace DRALEVIA.Mobile.ViewModels
         /// </summary>
         public static IRuleBuilderOptions<T, string> ConfirmSecurityAnswerValidation<T>(this IRuleBuilder<T, string> rule, Func<T, string> confirmSecurityAnswer)
         {
-            var builderOptions = rule.NotEmpty().WithMessage(ValidationMessages.SECURITYQUESTIONANSWERREQUIRED).Must((T target, string answer) => string.Equals(answer, confirmSecurityAnswer(target), StringComparison.OrdinalIgnoreCase)).WithMessage(ValidationMessages.CONFIRMSECURITYANSWERMATCHREQUIRED);
-            return builderOptions;
+            return rule.NotEmpty().WithMessage(ValidationMessages.SECURITYQUESTIONANSWERREQUIRED).Must((T target, string answer) => string.Equals(answer, confirmSecurityAnswer(target), StringComparison.OrdinalIgnoreCase)).WithMessage(ValidationMessages.CONFIRMSECURITYANSWERMATCHREQUIRED);
         }
 
         /// <summary>
@@ -102,8 +101,7 @@ namespace DRALEVIA.Mobile.ViewModels
         /// </summary>
         public static IRuleBuilderOptions<T, string> EmailAddressConfirmValidation<T>(this IRuleBuilder<T, string> rule, Func<T, string> confirmAddressSelector)
         {
-            var builderOptions = rule.NotEmpty().WithMessage(ValidationMessages.EC_EMAILADDRESSREQUIRED).Must(addr => Validator.ValidateEmailFormat(addr)).WithMessage(ValidationMessages.EC_INVALIDEMAILADDRESSFORMAT).Must((target, addr) => addr.Equals(confirmAddressSelector(target), StringComparison.OrdinalIgnoreCase)).WithMessage(ValidationMessages.EC_CONFIRMEMAILADDRESSMATCHREQUIRED);
-            return builderOptions;
+            return rule.NotEmpty().WithMessage(ValidationMessages.EC_EMAILADDRESSREQUIRED).Must(addr => Validator.ValidateEmailFormat(addr)).WithMessage(ValidationMessages.EC_INVALIDEMAILADDRESSFORMAT).Must((target, addr) => addr.Equals(confirmAddressSelector(target), StringComparison.OrdinalIgnoreCase)).WithMessage(ValidationMessages.EC_CONFIRMEMAILADDRESSMATCHREQUIRED);
         }
 
         /// <summary>

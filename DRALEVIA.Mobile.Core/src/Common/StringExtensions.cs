@@ -43,8 +43,7 @@ namespace DRALEVIA.Mobile.Common
         /// </summary>
         public static string GetInteger(this decimal amount)
         {
-            var amountAsString = Math.Truncate(Math.Round(amount, 2, MidpointRounding.AwayFromZero)).ToString();
-            return amountAsString;
+            return Math.Truncate(Math.Round(amount, 2, MidpointRounding.AwayFromZero)).ToString();
         }
 
         /// <summary>
@@ -149,8 +148,7 @@ namespace DRALEVIA.Mobile.Common
             if (string.IsNullOrEmpty(number) == false &&
                 number.Length >= last)
             {
-                var ret = number.Substring(number.Length - last).PadLeft(number.Length, '*');
-                return ret;
+                return number.Substring(number.Length - last).PadLeft(number.Length, '*');
             }
 
             return number;

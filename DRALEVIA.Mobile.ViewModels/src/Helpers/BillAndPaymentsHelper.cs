@@ -20,9 +20,7 @@ namespace DRALEVIA.Mobile.ViewModels.Helpers
         {
             var absAmount = Math.Abs(amount);
             var floorPart = Math.Floor(decimal.Round(absAmount, 2));
-            var result = amount < decimal.Zero ? $"-{floorPart}" : $"{floorPart}";
-
-            return result;
+            return amount < decimal.Zero ? $"-{floorPart}" : $"{floorPart}";
         }
 
         /// <summary>

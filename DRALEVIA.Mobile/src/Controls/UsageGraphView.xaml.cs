@@ -310,12 +310,11 @@ namespace DRALEVIA.Mobile.Controls
                 }
             }
 
-            var adjustedColorModel = new ChartColorModel
+            return new ChartColorModel
             {
                 Palette = ChartColorPalette.Custom,
                 CustomBrushes = colorsList
             };
-            return adjustedColorModel;
         }
         private void SetColumnColors(ColumnSeries series)
         {

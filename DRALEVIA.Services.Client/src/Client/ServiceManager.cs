@@ -159,9 +159,7 @@ namespace DRALEVIA.Services.Client.Client
         {
             // Uses the instance-wide token, so the 15 second default deadline covers every call
             // made through this manager, not just this one.
-            var result = await WaitCallAsync(executionHandler, TokenSource.Token, MaxDefaultServiceRetries);
-            
-            return result;
+            return await WaitCallAsync(executionHandler, TokenSource.Token, MaxDefaultServiceRetries);
         }
         /// <summary>
         /// Invokes async call with retry capability

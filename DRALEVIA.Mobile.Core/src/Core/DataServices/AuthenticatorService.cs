@@ -108,8 +108,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
             // error branch and is tracked as an unknown error.
             if (token.HasValue() && setCurrentProfile)
             {
-                var result = await userProfileService.SetCurrentProfile(localAccount, token);
-                return result;
+                return await userProfileService.SetCurrentProfile(localAccount, token);
             }
             else
             {
@@ -235,9 +234,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                     throw new Exception("There was a problem updating the local account");
                 }
 
-                var result = await userProfileService.SetCurrentProfile(updatedAccount, accessToken);
-
-                return result;
+                return await userProfileService.SetCurrentProfile(updatedAccount, accessToken);
             }
             else
             {

@@ -43,35 +43,26 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
         public async Task<ServiceResult<List<ESaverDetails>>> GeteSaverResult()
         {
-            var eSaverResult = await this.customerApiClientManager.InvokeAsync<List<ESaverDetails>>(async cl =>
+            return await this.customerApiClientManager.InvokeAsync<List<ESaverDetails>>(async cl =>
             {
-                var result = await InvokeGetEsaverISUMethodsApi(cl);
-                return result;
+                return await InvokeGetEsaverISUMethodsApi(cl);
             });          
-
-            return eSaverResult;
         }
 
         public async Task<ServiceResult<StoredPaymentMethodInformation>> GetRecurringPayments()
         {
-            var recurringPaymentResult = await this.setupAutoPayApiClientManager.InvokeAsync<StoredPaymentMethodInformation>(async (paymentApi) =>
+            return await this.setupAutoPayApiClientManager.InvokeAsync<StoredPaymentMethodInformation>(async (paymentApi) =>
             {
-                var result = await InvokeRecurringPaymentApi(paymentApi);
-                return result;
+                return await InvokeRecurringPaymentApi(paymentApi);
             });
-
-            return recurringPaymentResult;
         }
 
         public async Task<ServiceResult<HttpStatusResult>> CancelRecurringPaymentCardMethod(string profileId)
         {
-            var cancelPaymentResult = await this.setupAutoPayApiClientManager.InvokeAsync<HttpStatusResult>(async (paymentApi) =>
+            return await this.setupAutoPayApiClientManager.InvokeAsync<HttpStatusResult>(async (paymentApi) =>
             {
-                var result = await InvokeCancelRecurringPaymentCardMethodsApi(paymentApi, profileId);
-                return result;
+                return await InvokeCancelRecurringPaymentCardMethodsApi(paymentApi, profileId);
             });
-
-            return cancelPaymentResult;
         }
 
         private async Task<HttpStatusResult> InvokeCancelRecurringPaymentCardMethodsApi(IPaymentMethodsApi client, string profileId)
@@ -95,8 +86,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 UserName = UserProfile.UserName,
                 PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
             };
-            var serviceresult = await client.PaymentMethodsCancelRecurringPaymentAsync(cancelPaymentCardRequest);
-            return serviceresult;
+            return await client.PaymentMethodsCancelRecurringPaymentAsync(cancelPaymentCardRequest);
         }
 
         private async Task<List<ESaverDetails>> InvokeGetEsaverISUMethodsApi(ICustomerApi customerApi)
@@ -131,12 +121,10 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
         public async Task<ServiceResult<HttpStatusResult>> CompleteAutoPayEnrollment(PaymentMethodModel selectedPaymentMethod, bool oneTimePaymentRequired, decimal pendingBalanceAmount)
         {
-            var enrollmentResult = await this.setupAutoPayApiClientManager.InvokeAsync<HttpStatusResult>(async (cl) =>
+            return await this.setupAutoPayApiClientManager.InvokeAsync<HttpStatusResult>(async (cl) =>
             {
-                var result = await CompleteAutoPayEnrollment(cl, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
-                return result;
+                return await CompleteAutoPayEnrollment(cl, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
             });
-            return enrollmentResult;
         }
 
         /// <summary>
@@ -149,14 +137,12 @@ namespace DRALEVIA.Mobile.Core.DataServices
             {
                 case PaymentMethodInformation.PaymentTypeEnum.Card:
                     {
-                        var cardEnrollmentResult = await this.SetupAutoPayCardInformation(paymentMethodService, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
-                        return cardEnrollmentResult;
+                        return await this.SetupAutoPayCardInformation(paymentMethodService, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
                     }
 
                 case PaymentMethodInformation.PaymentTypeEnum.Bank:
                     {
-                        var bankEnrollmentResult = await this.SetupAutoPayBankAccountInformation(paymentMethodService, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
-                        return bankEnrollmentResult;
+                        return await this.SetupAutoPayBankAccountInformation(paymentMethodService, selectedPaymentMethod, oneTimePaymentRequired, pendingBalanceAmount);
                     }
             }
             return null;
@@ -200,8 +186,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 PaymentDetails = creditCardInfo,
                 PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
             };
-            var serviceresult = await paymentApi.PaymentMethodsSetupAutoPayCardAsync(payMethodRequest);
-            return serviceresult;
+            return await paymentApi.PaymentMethodsSetupAutoPayCardAsync(payMethodRequest);
         }
 
         private async Task<HttpStatusResult> SetupAutoPayBankAccountInformation(IPaymentMethodsApi paymentApi, PaymentMethodModel paymentMethod, bool oneTimePaymentRequired, decimal pendingBalanceAmount)
@@ -241,8 +226,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 Channel = SetupAutoPayRequest.ChannelEnum.MobileWeb,
                 PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
             };
-            var serviceresult = await paymentApi.PaymentMethodsSetupAutoPayBankAccountAsync(payMethodRequest);
-            return serviceresult;
+            return await paymentApi.PaymentMethodsSetupAutoPayBankAccountAsync(payMethodRequest);
         }
 
         private async Task<List<PaymentMethodModel>> InvokeGetPaymentMethodsApi(IPaymentMethodsApi paymentApi)
@@ -268,8 +252,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
         {
             var paymentMethodResult = await setupAutoPayApiClientManager.InvokeAsync<List<PaymentMethodModel>>(async (paymentApi) =>
             {
-                var result = await InvokeGetPaymentMethodsApi(paymentApi);
-                return result;
+                return await InvokeGetPaymentMethodsApi(paymentApi);
             });
             // HasError is read before the null check, so a null result would throw rather than
             // fall through to the return below.

@@ -48,8 +48,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
         {
             // A null or empty query returns null without calling the API.
             if (string.IsNullOrEmpty(query)) return null;
-            var resp = await this.BankSearchApi.PaymentMethodsSearchBank(query, pageSize);
-            return resp;
+            return await this.BankSearchApi.PaymentMethodsSearchBank(query, pageSize);
         }
     }
 }

@@ -44,8 +44,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 }
             }
 
-            var isValidCache = cacheItemRevisions.Any(a => a.ItemId == item.ItemId && a.Revision == item.Revision);
-            return isValidCache;
+            return cacheItemRevisions.Any(a => a.ItemId == item.ItemId && a.Revision == item.Revision);
         }
 
         public async Task<bool> IsCacheValid(CachedMedia item)
@@ -61,8 +60,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
             }
 
             // Media IDs are stored as strings, so they are parsed into a Guid before comparison.
-            var isValidCache = cacheMediaRevisions.Any(a => a.ItemId == StringExtensions.ParseGuid(item.ItemId) && a.Revision == item.Revision);
-            return isValidCache;
+            return cacheMediaRevisions.Any(a => a.ItemId == StringExtensions.ParseGuid(item.ItemId) && a.Revision == item.Revision);
         }
 
         async Task<IEnumerable<RevisionItem>> GetRevisions(CachedItem item)

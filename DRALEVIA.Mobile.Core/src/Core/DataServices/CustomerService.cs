@@ -31,9 +31,8 @@ namespace DRALEVIA.Mobile.Core.DataServices
         {
             // Accounts are fetched for the current profile's partner number with no caching,
             // although a cache service is injected.
-            var result = await customerAccountManager.InvokeAsync(
+            return await customerAccountManager.InvokeAsync(
                    ca => ca.CustomerAccountGetAccountsAsync(UserProfile.PartnerNumber, null, null));
-            return result;
         }
     }
 }

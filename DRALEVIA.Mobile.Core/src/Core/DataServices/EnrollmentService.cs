@@ -49,8 +49,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
         /// </summary>
         public async Task<ServiceResult<MeterDatesResponse>> GetMeterDates(MeterDatesRequest request, bool forceRefresh = false)
         {
-            var result = await this.EnrollmentClient.CallAsync(api => api.GetConnectDate(request));
-            return result;
+            return await this.EnrollmentClient.CallAsync(api => api.GetConnectDate(request));
         }
 
         /// <summary>
@@ -58,8 +57,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
         /// </summary>
         public async Task<ServiceResult<GetOffersResponse>> GetOffersAsync(GetOffersRequest request, bool forceRefresh = true)
         {
-            var result = await this.EnrollmentClient.CallAsync(api => api.GetOffers(request));
-            return result;
+            return await this.EnrollmentClient.CallAsync(api => api.GetOffers(request));
         }
     }
 }

@@ -52,25 +52,21 @@ namespace DRALEVIA.Mobile.Core.DataServices
                 throw new OperationCanceledException();
             }
 
-            var result = await this.GetPlansAndProducts(profile);
-            return result;
+            return await this.GetPlansAndProducts(profile);
         }
 
         public async Task<ServiceResult<PlansAndProducts>> GetPlansAndProducts(UserProfile profile)
         {
-            var result = await this.GetPlansAndProducts(profile.PartnerNumber, profile.SelectedAccountNumber, profile.SelectedEsiId);
-            return result;
+            return await this.GetPlansAndProducts(profile.PartnerNumber, profile.SelectedAccountNumber, profile.SelectedEsiId);
         }
 
         public async Task<ServiceResult<PlansAndProducts>> GetPlansAndProducts(string partnerNumber, string accountNumber, string esiId, bool forceRefresh = true)
         {
             // Caches per partner, account and ESI ID; forceRefresh defaults to true, so the
             // default call always refetches.
-            var result = await this.CacheService.ExecuteOrGetFromCache($"GetPlansAndProducts-{partnerNumber}-{accountNumber}-{esiId}",
+            return await this.CacheService.ExecuteOrGetFromCache($"GetPlansAndProducts-{partnerNumber}-{accountNumber}-{esiId}",
                 async () => await this.PlanClient.CallAsync(api => api.PlanGetPlansAndProductsAsync(partnerNumber, accountNumber, esiId, null, null)),
                 forceRefresh);
-
-            return result;
         }
     }
 }

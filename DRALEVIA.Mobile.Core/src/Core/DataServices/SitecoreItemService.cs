@@ -108,9 +108,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
 
             // Only the path and raw language string are passed on; the request object is not sent.
-            var itemRevisionList = await this.sitecoreApi.SitecoreGetRevisionItemsAsync(parms.ItemPath, itemLanguage);
-
-            return itemRevisionList;
+            return await this.sitecoreApi.SitecoreGetRevisionItemsAsync(parms.ItemPath, itemLanguage);
         }
 
 
@@ -120,12 +118,10 @@ namespace DRALEVIA.Mobile.Core.DataServices
         {
             // The language enum is sent as its numeric value in text form, and the last argument
             // is always null.
-            var navigationMenu = await sitecoreApi.SitecoreGetMenuItemsAsync(bpNumber,
+            return await sitecoreApi.SitecoreGetMenuItemsAsync(bpNumber,
                                                                              accountNumber,
                                                                              ((int)language).ToString(),
                                                                              null);
-
-            return navigationMenu;
         }
 
         public async Task<byte[]> GetMediaByUrl(string mediaUrl)
@@ -254,16 +250,12 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
         private async Task<ScItemsResponse> GetDatasourceFromChildren(ISitecoreItem sitecoreItem)
         {
-            var dataSource = await GetItemById(sitecoreItem.Id, sitecoreItem.Source.Language);
-
-            return dataSource;
+            return await GetItemById(sitecoreItem.Id, sitecoreItem.Source.Language);
         }
 
         public async Task<ContentItem> GetContentItemById(string itemId, string itemLanguage = "en")
         {
-            var itemResult = await sitecoreApi.SitecoreGetContentByIdAsync(itemId, itemLanguage);
-
-            return itemResult;
+            return await sitecoreApi.SitecoreGetContentByIdAsync(itemId, itemLanguage);
         }
     }
 }

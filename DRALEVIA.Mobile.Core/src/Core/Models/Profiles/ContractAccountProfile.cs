@@ -26,7 +26,7 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
         /// </summary>
         private ServiceAddress ConstructServiceAddressModel(ContractAccountDetail source, ResolutionContext context)
         {
-            var serviceAddress = new ServiceAddress
+            return new ServiceAddress
             {
                 AccountNumber = source.ContractAccountNumber,
                 EsiId = source.EsiId,
@@ -38,8 +38,6 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
                 UnitNumber = source.Address.UnitNumber,
                 State = source.Address.State
             };
-
-            return serviceAddress;
         }
         
         /// <summary>
@@ -65,7 +63,7 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
             if (source == null)
                 return null;
 
-            var address = new DRALEVIA.Mobile.Models.Address
+            return new DRALEVIA.Mobile.Models.Address
             {
                 StreetName = source.StreetName,
                 StreetNumber = source.StreetNumber,
@@ -75,8 +73,6 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
                 UnitNumber = source.UnitNumber,
                 State = source.State
             };
-
-            return address;
         }
 
         private CustomerAccountModel ConstructCustomerAccountModel(ContractAccountDetail source, ResolutionContext context)

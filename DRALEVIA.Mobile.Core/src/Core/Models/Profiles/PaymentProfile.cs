@@ -29,14 +29,13 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
 		    // The title-cased name is computed once so Bankname and DisplayText stay identical,
 		    // giving text like "First Bank - 123456789".
 		    var titleCaseBankName = source.Fields.Bankname.TitleCaseString();
-			var result = new BankSearchHit
+			return new BankSearchHit
 			{
 				Id=source.Id,
 				Bankname=titleCaseBankName,
 				Routing=source.Fields.Routing,
 				DisplayText=titleCaseBankName+" - "+source.Fields.Routing
 			};
-			return result;
 		}
 
 		List<BankSearchHit> ConvertBankSearchList(List<Hit> source, ResolutionContext context)
@@ -70,8 +69,7 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
 				Tender=source.BankAccountInformation.Tender
 			};
 
-			var result = context.Mapper.Map<PaymentMethodModel>(bankInfo);
-			return result;
+			return context.Mapper.Map<PaymentMethodModel>(bankInfo);
 		}
 
 		PaymentMethodModel ConvertCardMethod(AddCardRequest source, ResolutionContext context)

@@ -33,7 +33,7 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
 		{
 			// Missing amounts become zero and a missing enrollment date becomes DateTime.MinValue,
 			// so the summary never holds nulls for these fields.
-			var result = new RewardsSummaryModel
+			return new RewardsSummaryModel
 			{
 				ActiveAmount=source.ActiveAmount ?? 0.00M,
 				ContractAccount=source.ContractAccount,
@@ -43,7 +43,6 @@ namespace DRALEVIA.Mobile.Core.Models.Profiles
 				TrulyIndicator=source.TrulyIndicator,
 				EnrollDate=source.EnrollDate??DateTime.MinValue
 			};
-			return result;
 		}
 
 		IEnumerable<RewardsItemModel> ConvertRewardsItem(RewardsActivityResponse source, ResolutionContext context)
