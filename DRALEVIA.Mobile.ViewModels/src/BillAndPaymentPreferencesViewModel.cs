@@ -794,7 +794,7 @@ namespace DRALEVIA.Mobile.ViewModels
                 ContractAccountNumber = UserProfile.SelectedAccountNumber,
                 TenderType = PaymentAccountInformation.TenderTypeEnum.ONLINE,
                 Username = UserProfile.UserName,
-                PayChannel = DRALEVIA.Mobile.Common.Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
+                PayChannel = Helper.CurrentDeviceOS().Equals(DeviceOSEnum.IOS) ? "iOS" : "Android"
             };
             var request = new AddPaperlessBillingRequest(paymentAccountInformation, IsPaperlessBillingEnable, userlevel, language, channel);
             await PerformBusyActionAsync(async () =>

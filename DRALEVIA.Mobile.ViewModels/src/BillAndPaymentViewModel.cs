@@ -414,7 +414,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             await PerformBusyActionAsync(async () =>
             {
-                System.Collections.Generic.List<DRALEVIA.Services.Client.Models.AccountData> sCAResponse = null;
+                List<AccountData> sCAResponse = null;
 
                 var getCAResponse = await Task.Run(async () =>
                 {

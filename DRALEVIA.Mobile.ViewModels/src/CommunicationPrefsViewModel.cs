@@ -233,9 +233,9 @@ namespace DRALEVIA.Mobile.ViewModels
             {
                 if (result.Response.Success.GetValueOrDefault(false))
                 {
-                    DRALEVIA.Mobile.Core.AnalyticsTracker.Track("UpdateProfile", "dralevia.mobile.profile_update", 1);
+                    AnalyticsTracker.Track("UpdateProfile", "dralevia.mobile.profile_update", 1);
 
-                    DRALEVIA.Mobile.Core.AnalyticsTracker.Track("SaveCommunicationPreferences", "dralevia.mobile.save_communication_preferences", 1);
+                    AnalyticsTracker.Track("SaveCommunicationPreferences", "dralevia.mobile.save_communication_preferences", 1);
 
                     NavigationParameters parameters = new NavigationParameters();
                     // Success is known to be true here, so the previous page always receives true

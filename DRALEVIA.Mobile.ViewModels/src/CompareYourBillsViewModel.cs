@@ -310,7 +310,7 @@ namespace DRALEVIA.Mobile.ViewModels
 
             // GraphPeriod and TotalUsage use .Value and throw if the service leaves them null;
             // every other field defaults to zero.
-            return new DRALEVIA.Mobile.Core.Models.BillComparisonModel
+            return new BillComparisonModel
             {
                 InitialPeriod = new MonthConsumptionModel
                 {

@@ -602,7 +602,7 @@ namespace DRALEVIA.Mobile.ViewModels
         {
             switch (UserProfile.GetSelectedAccount().DunningLevel)
             {
-                case DRALEVIA.Services.Client.Models.ContractAccountDetail.DunningLevelEnum.Item0:
+                case ContractAccountDetail.DunningLevelEnum.Item0:
 
                     // Paying at least the amount due picks the greater-or-equal message. For
                     // example, 120 against 100 due picks it, and 80 picks the less-than message.
@@ -633,7 +633,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     }
 
                     break;
-                case DRALEVIA.Services.Client.Models.ContractAccountDetail.DunningLevelEnum.Item1:
+                case ContractAccountDetail.DunningLevelEnum.Item1:
 
                     if (PaymentAmount >= UserProfile.GetSelectedAccount().AmountDue)
                     {
@@ -655,7 +655,7 @@ namespace DRALEVIA.Mobile.ViewModels
                     }
 
                     break;
-                case DRALEVIA.Services.Client.Models.ContractAccountDetail.DunningLevelEnum.Item3:
+                case ContractAccountDetail.DunningLevelEnum.Item3:
 
                     if (PaymentAmount >= UserProfile.GetSelectedAccount().AmountDue)
                     {

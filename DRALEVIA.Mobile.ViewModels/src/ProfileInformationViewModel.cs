@@ -33,7 +33,7 @@ namespace DRALEVIA.Mobile.ViewModels
         /// <summary>
         /// Holds the last preferences response; overwritten on every fetch.
         /// </summary>
-        DRALEVIA.Services.Client.Models.CustomerPreferencesMobileResponse preferencesResponse = null;
+        CustomerPreferencesMobileResponse preferencesResponse = null;
 
         string accountOwner;
         string userName;

@@ -125,7 +125,7 @@ namespace DRALEVIA.Mobile.ViewModels
             this.consumptionService = consumptionService;
         }
 
-        public async Task SelectPlan(DRALEVIA.Services.Client.Models.Offer offer)
+        public async Task SelectPlan(Offer offer)
         {
             // A positive Term gives " 12 " plus the period text; zero or a negative term gives the
             // month-to-month text, each with a leading space for the format string.

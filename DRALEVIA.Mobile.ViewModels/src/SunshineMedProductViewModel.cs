@@ -165,7 +165,7 @@ namespace DRALEVIA.Mobile.ViewModels
 		/// </summary>
 		private void MockData()
 		{
-			this.Savings = new DRALEVIA.Services.Client.Models.ProductSavings()
+			this.Savings = new ProductSavings()
 			{
 				SavingsFromLastCycle = 11.47M,
 				TotalSeasonalSavings = 11.47M,

@@ -21,7 +21,7 @@ namespace DRALEVIA.Mobile.Controls
             base.InitializeChild(parent);
         }
 
-        void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
 

@@ -45,7 +45,7 @@ namespace DRALEVIA.Mobile.Unity
             container.RegisterType<ICacheValidator, CacheValidator>();
             container.RegisterType<IAutopayService, AutopayService>();
             container.RegisterType<ICommunicationMessageService, CommunicationMessageService>();
-            container.RegisterType<IEmergencyNotificationSyncService, DRALEVIA.Mobile.Core.DataServices.EmergencyNotificationSyncService>(LifetimeManagerType.Singleton);
+            container.RegisterType<IEmergencyNotificationSyncService, EmergencyNotificationSyncService>(LifetimeManagerType.Singleton);
             container.RegisterType<IBankSearchService, BankSearchService>(LifetimeManagerType.Singleton);
             container.RegisterType<IEnrollmentService, EnrollmentService>();
 

@@ -37,7 +37,7 @@ namespace DRALEVIA.Mobile.Views
             // sticking; the handler detaches so later layout passes do not move that point.
             _lvFilterTop = this.LvFilter.Y;
         }
-        private void CmScrollView_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void CmScrollView_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if ((e.PropertyName.Equals(ScrollView.ScrollYProperty.PropertyName)))
             {

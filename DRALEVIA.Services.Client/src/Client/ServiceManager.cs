@@ -245,7 +245,7 @@ namespace DRALEVIA.Services.Client.Client
                 }
                 if (retryAttempts > 0)
                 {
-                    System.Threading.Thread.Sleep(RetryWaitInterval);
+                    Thread.Sleep(RetryWaitInterval);
                 }
 
                 result = Invoke(clientHandler);

@@ -76,7 +76,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                     loadingDialogInstance.Hide();
                 }
             }
-            var instance = new DRALEVIA.Mobile.Core.Common.Dialogs.AlertDialogPage(title, message, "")
+            var instance = new AlertDialogPage(title, message, "")
             {
                 CloseButtonText = closeButton
             };
@@ -95,7 +95,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                     loadingDialogInstance.Hide();
                 }
             }
-            var instance = new DRALEVIA.Mobile.Core.Common.Dialogs.AlertDialogPage(title, message1, message2)
+            var instance = new AlertDialogPage(title, message1, message2)
             {
                 CloseButtonText = closeButton
             };
@@ -113,7 +113,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                     loadingDialogInstance.Hide();
                 }
             }
-            var instance = new DRALEVIA.Mobile.Core.Common.Dialogs.AlertDialogPage(title, message, null)
+            var instance = new AlertDialogPage(title, message, null)
             {
                 CloseButtonText = closeButton,
                 Items = items
@@ -142,7 +142,7 @@ namespace DRALEVIA.Mobile.Core.DataServices
                     loadingDialogInstance.Hide();
                 }
             }
-            var instance = new DRALEVIA.Mobile.Core.Common.Dialogs.ConfirmationDialogPage(title, message)
+            var instance = new ConfirmationDialogPage(title, message)
             {
                 YesButtonText = okButton,
                 NoButtonText = noButton,

@@ -32,7 +32,7 @@ namespace DRALEVIA.Mobile.Core.Models
 
         #region Card fields
 
-        public DRALEVIA.Services.Client.Models.CardInformation.CardTypeEnum? CardType { get; set; }
+        public CardInformation.CardTypeEnum? CardType { get; set; }
 
         public DateTime? Expiration { get; set; }
 
@@ -44,7 +44,7 @@ namespace DRALEVIA.Mobile.Core.Models
 
         #region Bank fields
 
-        public DRALEVIA.Services.Client.Models.BankAccountInformation.BankAcountTypeEnum? BankAcountType { get; set; }
+        public BankAccountInformation.BankAcountTypeEnum? BankAcountType { get; set; }
 
         public string RoutingNumber { get; set; }
 
