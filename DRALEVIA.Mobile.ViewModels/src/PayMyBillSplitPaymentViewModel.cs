@@ -22,7 +22,7 @@ using DRALEVIA.Services.Client.Client;
 
 namespace DRALEVIA.Mobile.ViewModels
 {
-    public class PayMyBillSplitPaymentViewModel : BaseViewModel, INavigationAware
+    public class PayMyBillSplitPaymentViewModel : BaseViewModel, INavigationAware, IDestructible
     {
         readonly IServiceManager<IBillingApi> billingManager;
         readonly ICustomerService customerService;
@@ -526,13 +526,12 @@ namespace DRALEVIA.Mobile.ViewModels
             }, false);
         }
 
-        public override void OnDisappearing()
+        public void Destroy()
         {
-            // Ends the cache binding and the total subscription. The constructor does not recreate
-            // them, so returning to this same instance leaves the list and totals unbound.
+            // Ends the cache binding and the total subscription once the page has left the
+            // stack; the review page and back keep them running.
             paymentCacheSubscription?.Dispose();
             splitTotalSubscription?.Dispose();
-            base.OnDisappearing();
         }
     }
 }

@@ -144,13 +144,20 @@ namespace DRALEVIA.Tests
             await TapMethod("0019");
             await app.Ui(() => split.ContinueCommand.Execute());
             await app.WaitFor(() => split.ShowSplitAmount && !split.HasThirdSplitAmount, "the amount fields");
-            await app.TypeIntoPlaceholder("First amount", "10.01");
+            await app.TypeIntoPlaceholder("First amount", "10.00");
             await app.TypeIntoPlaceholder("Second amount", "11.02");
+            await app.Ui(() => split.ContinueCommand.Execute());
+            // Back from the review, an amount typed again changes the total.
+            var review = await app.On<PayMyBillTotalViewModel>("PayMyBillTotalPage");
+            await app.Ui(() => review.BackToPaymentDetailCommand.Execute());
+            await app.On<PayMyBillSplitPaymentViewModel>("PayMyBillSplitPaymentPage");
+            await app.TypeIntoPlaceholder("First amount", "10.01");
             Assert.Equal(21.03m, split.PaymentAmount);
             await app.Ui(() => split.ContinueCommand.Execute());
 
             var total = await app.On<PayMyBillTotalViewModel>("PayMyBillTotalPage");
             await app.WaitFor(() => total.PaymentButtonText != null, "the review");
+            Assert.Equal(21.03m, total.PaymentAmount);
             Assert.Equal(new[] { ("1111", 10.01m), ("6789", 11.02m) }, total.SelectedPaymentMethods.Select(p => (p.Item1.DisplayAccountNumber, p.Item2)));
             await app.Ui(() => ((ICommand)total.ContinueCommand).Execute(null));
             var (dialog, title, text) = await app.Dialog();

@@ -27,6 +27,12 @@ namespace Prism.Navigation
     {
     }
 
+    /// <summary>Told when its page leaves the navigation stack for good.</summary>
+    public interface IDestructible
+    {
+        void Destroy();
+    }
+
     public interface IInitialize
     {
         void Initialize(INavigationParameters parameters);

@@ -1,6 +1,7 @@
 // Stand-in for Prism.Forms' PageNavigationService: navigation by URI over Xamarin.Forms pages resolved from the container.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Prism.Common;
 using Prism.Ioc;
@@ -42,6 +43,7 @@ namespace Prism.Navigation
                 parameters = parameters ?? new NavigationParameters();
                 (from.BindingContext as INavigatedAware)?.OnNavigatedFrom(parameters);
                 (PageUtilities.GetCurrentPage(Application.Current.MainPage)?.BindingContext as INavigatedAware)?.OnNavigatedTo(parameters);
+                (from.BindingContext as IDestructible)?.Destroy();
             });
         }
 
@@ -53,10 +55,13 @@ namespace Prism.Navigation
                 if (!(from?.Parent is NavigationPage navigationPage) || navigationPage.Navigation.NavigationStack.Count < 2)
                     return;
 
+                var popped = navigationPage.Navigation.NavigationStack.Skip(1).ToList();
                 await navigationPage.PopToRootAsync(false);
                 parameters = parameters ?? new NavigationParameters();
                 (from.BindingContext as INavigatedAware)?.OnNavigatedFrom(parameters);
                 (navigationPage.RootPage.BindingContext as INavigatedAware)?.OnNavigatedTo(parameters);
+                foreach (var page in popped)
+                    (page.BindingContext as IDestructible)?.Destroy();
             });
         }
 
