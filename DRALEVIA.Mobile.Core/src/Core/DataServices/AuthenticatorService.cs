@@ -104,11 +104,10 @@ namespace DRALEVIA.Mobile.Core.DataServices
 
             var token = await AuthenticateAsync(userName, storedPassword);
 
-            // When setCurrentProfile is false, even a successful sign-in falls through to the
-            // error branch and is tracked as an unknown error.
-            if (token.HasValue() && setCurrentProfile)
+            // The profile is set only when asked; a sign-in without it still succeeds.
+            if (token.HasValue())
             {
-                return await userProfileService.SetCurrentProfile(localAccount, token);
+                return setCurrentProfile ? await userProfileService.SetCurrentProfile(localAccount, token) : AuthenticationEnum.LoginSuccess;
             }
             else
             {
