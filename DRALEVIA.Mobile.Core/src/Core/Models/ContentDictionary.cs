@@ -19,6 +19,7 @@ namespace DRALEVIA.Mobile.Core.Models
         public ContentDictionary(ContentItem item)
         {
             this.contentItem = item;
+            this.itemGuid = item.Id;
             // Keeps the same dictionary reference, not a copy.
             this.innerDictionary = item.Fields;
         }
