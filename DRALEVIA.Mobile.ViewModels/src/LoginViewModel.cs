@@ -364,10 +364,11 @@ namespace DRALEVIA.Mobile.ViewModels
         private async Task AuthenticateWithBiometricsAsync()
         {
             LocalAccount deviceAccount = await credentialService.FindAccountAsync();
-            AppEnums.AuthenticationEnum callStatus = await authService.AuthenticateCachedUserAsync(deviceAccount.UserName, true);
+            AppEnums.AuthenticationEnum callStatus = await authService.AuthenticateCachedUserAsync(deviceAccount?.UserName, true);
 
             // Success requires both a stored account and a Success status from the cached-user
-            // call; any other status records a biometric failure.
+            // call; any other status records a biometric failure. With no stored account, the
+            // cached-user call finds none and reports a service error.
             if (deviceAccount != null && callStatus == AppEnums.AuthenticationEnum.LoginSuccess)
             {
                 // The enrollment flag is set on the stored account after a successful biometric
