@@ -196,9 +196,9 @@ namespace DRALEVIA.Mobile.ViewModels
                     {
                         foreach (var id in scheduledPaymentMethods)
                         {
-                            // The last-four value is compared against ProfileId, so a method is
-                            // marked only where these two hold the same text.
-                            var deletablePaymentMethod = paymentData.FirstOrDefault(p => p.ProfileId == id);
+                            // Matched, as the scheduled payments were, by the last four digits
+                            // of the account shown.
+                            var deletablePaymentMethod = paymentData.FirstOrDefault(p => p.DisplayAccountNumber.Right(4) == id);
                             if (deletablePaymentMethod != null)
                             {
                                 deletablePaymentMethod.CanDelete = true;
